@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace CalveNex
 {
-    public class CFRConvert : Form
+    public partial class CFRConvert : Form
     {
         private CalveNex wave;
         public bool extRun = true;

@@ -12,21 +12,7 @@ using System.Net.NetworkInformation;
 using System.Security.Principal;
 using System.ServiceProcess;
 using System.IO.Compression;
-using FileLocker;
 using Microsoft.Win32;
-using WindowsFirewallHelper;
-using DarkUI.Controls;
-using DarkUI.Forms;
-using DarkUI.Docking;
-using DarkUI.Win32;
-using CalveNex.dir;
-using FolderSelect;
-using winversion;
-using RComIGC;
-using RDisplayVer;
-using RParts;
-using NvAPIWrapper;
-using NvAPIWrapper.GPU;
 
 namespace CalveNex
 {

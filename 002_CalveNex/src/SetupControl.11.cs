@@ -8,198 +8,98 @@ namespace CalveNex
 {
 	public partial class SetupControl : Form
 	{
-		public bool uwpdebug;
 
-		private bool ACPAFDSVC;
 
-		private bool ACPBTACX;
 
-		private bool ACPBus2;
 
-		private bool ACPHPd;
 
-		private bool ACPUsbAfd;
 
-		private bool NoACPAfd;
 
-		private bool NoACPBtAfd;
 
-		private bool NoACPBus;
 
-		private bool NoHDABus;
 
-		private bool NoHDMI;
 
-		private bool NoI2STDM;
 
-		private bool NoSAFD;
 
-		private bool NoSWR;
 
-		private bool NoSDWC;
 
-		private bool NoSDWS;
 
-		private bool NoACPAFDSVC;
 
-		private bool NoACPBTACX;
 
-		private bool NoACPBus2;
 
-		private bool NoACPHPd;
 
-		private bool NoACPUsbAfd;
 
-		private ComboBox InfFilesListValue;
 
-		private CheckBox CNCbranch;
 
-		private CheckBox UseUWPAppx;
 
-		private TextBox JsonScript;
 
-		private TextBox amdacpbusINF;
 
-		private TextBox ScriptT9;
 
-		private TextBox HDABusINF;
 
-		private TextBox I2STDMINF;
 
-		private TextBox SWRINF;
 
-		private TextBox HDMIINF;
 
-		private TextBox ACPafdINF;
 
-		private TextBox ACPBtINF;
 
-		private TextBox SAFDINF;
 
-		private TextBox UCSIINF;
 
-		private TextBox LedAPPS;
 
-		private TextBox LedINF;
 
-		private TextBox RMSDKINF;
 
-		private TextBox ccbranch;
 
-		private TextBox amdLink;
 
-		private ComboBox MSIXPack;
 
-		private Label AppxLB;
 
-		public CheckBox LegacyModeSetup;
 
-		public CheckBox RadeonSettingsUI;
 
-		public CheckBox InstallCCCMode;
 
-		public CheckBox AMDHDA;
 
-		public CheckBox NaviUCSI;
 
-		public CheckBox ledUSB;
 
-		public CheckBox RMSDK;
 
-		public CheckBox LedUSBApp;
 
-		private ComboBox mirUWPCombox;
 
-		private CheckBox mirUWP;
 
-		private Button SearcherUWPMain;
 
-		private TextBox CustomInstallerPath;
 
-		private TextBox SDWSjson;
 
-		private TextBox SDWCjson;
 
-		public CheckBox AMDIPUSrv;
 
-		private TextBox AMDIPUjson;
 
-		public CheckBox AMDPCIbusInstall;
 
-		private TextBox AMDpciJson;
 
-		private ComboBox InfFilesListValue2;
 
-		private CheckBox PreferOCL;
 
-		private CheckBox PreferWIN2;
 
-		private CheckBox PreferWIN;
 
-		private CheckBox PreferOCL2;
 
-		public CheckBox AMDIPUSrvMCDM;
 
-		public CheckBox AMDIPUSrvWDF;
 
-		private TextBox AMDIPUjsonMCDM;
 
-		private TextBox AMDIPUjsonWDF;
 
-		public CheckBox AMDInstallManager;
 
-		public CheckBox amdisp;
 
-		public CheckBox ROCm_RayTracing_Dev;
 
-		public CheckBox ROCm_RayTracing_RT;
 
-		public CheckBox ROCm_Libs_Dev;
 
-		public CheckBox ROCm_Libs_RT;
 
-		public CheckBox isHIPSDKInstaller;
 
-		public CheckBox ROCmVisualStudioPlugin;
 
-		public CheckBox ROCm_SDK_Core;
 
-		public CheckBox ROCm_RTC_Dev;
 
-		public CheckBox ROCm_RTC_RT;
 
-		/// <summary>
-		/// Used as the lowercased file-name prefix of store packages in the MSStore folder.
-		/// </summary>
-		public string AMDGraphicsAppxPackage;
 
-		public bool ACPAfd;
 
-		public bool ACPBtAfd;
 
-		public bool ACPBus;
 
-		public bool HDABus;
 
-		public bool I2STDM;
 
-		public bool SAFD;
 
-		public bool SWR;
 
-		public bool SDWC;
 
-		public bool SDWS;
 
-		/// <summary>
-		/// displayPathOut is the drivers subfolder for the PCI, PreferOCL and PreferWIN entries.
-		/// displayPathOut2 serves only the "2" variants.
-		/// </summary>
-		private string displayPathOut;
 
-		private string displayPathOut2;
 
-		private string EnableDIMEInstall;
 
 		/// <summary>
 		/// Builds JsonScript from the checked options. An entry is appended only when its option is

@@ -5,9 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Management;
 using System.Windows.Forms;
-using ACThemeManager;
 using CalveNex.Properties;
-using ExtendedControls;
 using Microsoft.Win32;
 
 namespace CalveNex

@@ -8,7 +8,6 @@ using System.ServiceProcess;
 using System.Security.Policy;
 using System.Runtime.InteropServices.ComTypes;
 using System.Drawing;
-using Win32;
 using System.IO.Compression;
 using System.Net.NetworkInformation;
 using Microsoft.Win32.SafeHandles;

@@ -14,121 +14,9 @@ namespace CalveNex
 {
     public partial class SetupControl : Form
     {
-        /// <summary>
-        /// These flags have no control of their own. They stay false unless the matching element in
-        /// the XML sets them.
-        /// </summary>
-        private bool NoACPAfd=false;
-        private bool NoACPBtAfd=false;
-        private bool NoACPBus=false;
-        private bool NoHDABus=false;
-        private bool NoHDMI=false;
-        private bool NoI2STDM=false;
-        private bool NoSAFD=false;
-        private bool NoSWR=false;
-        private bool NoSDWC=false;
-        private bool NoSDWS=false;
-        private bool NoACPAFDSVC=false;
-        private bool NoACPBTACX=false;
-        private bool NoACPBus2=false;
-        private bool NoACPHPd=false;
-        private bool NoACPUsbAfd = false;
-        private TextBox WindowsDisplay;
-        private TextBox DriverPackageINFFile;
-        private CheckBox UserApps;
-        private TabControl SetupTab;
-        private CheckBox CIMPacked;
-        private CheckBox CNCbranch;
-        private CheckBox UseUWPAppx;
-        public CheckBox RADGraphics;
-        public CheckBox LegacyModeSetup;
-        public CheckBox RadeonSettingsUI;
-        public CheckBox MSVSInstall;
-        public CheckBox InstallCCCMode;
-        public CheckBox hdabus;
-        public CheckBox CrashDriver;
-        public CheckBox PCIBus;
-        public CheckBox XE;
-        public ComboBox UseSetupApp;
-        public CheckBox Noise;
-        public CheckBox AMDHDA;
-        public CheckBox NaviUCSI;
-        public CheckBox ledUSB;
-        public CheckBox RMSDK;
-        public CheckBox LedUSBApp;
-        public ComboBox InstallationType;
-        public CheckBox HardwareIDList;
-        public CheckBox StopWU;
-        public CheckBox DisWU;
-        private CheckBox CIMRename;
-        public CheckBox AutoBackupRadeonPanel;
-        public CheckBox AutoKillSetup;
-        private CheckBox EECM;
-        public CheckBox CDS;
-        public CheckBox DeleteRadeonMenu;
-        public CheckBox disReLive;
-        public CheckBox disRadeonDTO;
-        public CheckBox CompliModeSvrAticm;
-        private TextBox CustomInstallerPath;
-        public CheckBox dvrPatcher;
-        public CheckBox AMDOCLDialog;
-        public CheckBox AutoULPSdis;
-        public CheckBox FastCleanChk;
-        public CheckBox RemoveRSXCM;
-        public CheckBox FModeRadeon;
-        public CheckBox AFMFAPIs;
-        public CheckBox ReBarAutoOff;
-        public CheckBox AMDIPUSrv;
-        public CheckBox EnableHagsSupport;
-        public CheckBox DoNotamdPCIbus;
-        public CheckBox AMDPCIbusInstall;
-        public CheckBox EnableLCM;
-        public CheckBox bdInstaller;
-        public CheckBox InstallDX11UMD;
-        /// <summary>
-        /// The fallback settings file, used when the custom installer folder has no Display.xml.
-        /// </summary>
-        public string XMLDefaultPath;
-        private TextBox CCCReferPath;
-        public string gpuNameID;
-        private ComboBox SelectProfile;
-        private CheckBox AutoProfile;
-        public CheckBox PopUpDX11;
-        private CheckBox DevPatcher;
-        public string DevString;
-        public string DevString2;
-        private CheckBox DevPatcher2;
 
-        private CheckBox PreferOCL;
-        private CheckBox PreferWIN2;
-        private CheckBox PreferWIN;
-        private CheckBox PreferOCL2;
-        private CheckBox PriDriverRP;
 
-        private string XMLSource;
 
-        public CheckBox VideoUpscaleCHK;
-        public CheckBox DisplaySpecsCHK;
-        public CheckBox DisplayColorEnhCHK;
-        public CheckBox DisplayColorSettingCHK;
-        public CheckBox DisplayTabCHK;
-        public CheckBox FreeSyncCHK;
-        public CheckBox OGLTrpCHK;
-        public CheckBox TessellCHK;
-        public CheckBox FrameRateCHK;
-        public CheckBox RadeonESyncCHK;
-        public CheckBox RadeonISCHK;
-        public CheckBox RadeonChillCHK;
-        public CheckBox AFMFCHK;
-        public CheckBox RadeonRSRCHK;
-        public CheckBox VRTabCHK;
-        public CheckBox OCTabCHK;
-        public CheckBox SmartTabCHK;
-        public CheckBox AMDCRUCHK;
-        public CheckBox CheckAMDSoftwareUpdCHK;
-        public CheckBox AMDRadeonHKSCHK;
-        private ComboBox CustomRadeonPreset;
-        private ComboBox RadeonContextMode;
 
         /// <summary>
         /// Returns the AMDSoftwareItemSelected value as text. A missing key returns an empty
@@ -194,22 +82,6 @@ namespace CalveNex
             catch (Exception) { return true; }
         }
 
-        private CheckBox AMDHIPModeOnly;
-        private CheckBox InstallAMDRadeonProvideDefender;
-        public CheckBox AMDIPUSrvMCDM;
-        public CheckBox AMDIPUSrvWDF;
-        public CheckBox RadeonPanelUWPLogin;
-        public CheckBox AMDInstallManager;
-        public CheckBox amdisp;
-        public CheckBox ROCm_RayTracing_Dev;
-        public CheckBox ROCm_RayTracing_RT;
-        public CheckBox ROCm_Libs_Dev;
-        public CheckBox ROCm_Libs_RT;
-        public CheckBox isHIPSDKInstaller;
-        public CheckBox ROCmVisualStudioPlugin;
-        public CheckBox ROCm_RTC_Dev;
-        public CheckBox ROCm_RTC_RT;
-        public CheckBox AMDCCUMDDialog;
 
         /// <summary>
         /// Picks the settings file, filters the profile list by Windows version, applies the saved

@@ -11,7 +11,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.ServiceProcess;
 using System.Windows.Forms;
-using CalveNex.MsalExtension;
 using Microsoft.CSharp;
 
 namespace CalveNex

@@ -1,0 +1,21 @@
+#!/bin/bash
+# Builds the solution and runs the xunit tests under Mono and Xvfb.
+# Prints "N passed, N failed" and exits non-zero when a test fails.
+set -e
+cd "$(dirname "$0")/.."
+dotnet build CalveNex.sln -nologo -v q
+OUT=tests/bin/Debug/net48
+export MONO_IOMAP=all
+export TMPDIR=$(mktemp -d) MONO_REGISTRY_PATH=$(mktemp -d) HOME=$(mktemp -d)
+export PATH="$PWD/stubs/bin:$PATH"
+set +e
+xvfb-run -a -s "-screen 0 1024x768x24" mono "$(cat $OUT/runner.path)" $OUT/Tests.dll -nologo -parallel none -xml tests/results.xml
+set -e
+python3 - <<'PY'
+import sys, xml.etree.ElementTree as ET
+r = ET.parse('tests/results.xml').getroot()
+passed = sum(int(a.get('passed', 0)) for a in r.iter('assembly'))
+failed = sum(int(a.get('failed', 0)) + int(a.get('errors', 0)) for a in r.iter('assembly'))
+print("%d passed, %d failed" % (passed, failed))
+sys.exit(1 if failed or not passed else 0)
+PY
