@@ -7,7 +7,7 @@ dotnet build CalveNex.sln -nologo -v q
 OUT=tests/bin/Debug/net48
 export MONO_IOMAP=all
 export TMPDIR=$(mktemp -d) MONO_REGISTRY_PATH=$(mktemp -d) HOME=$(mktemp -d)
-export PATH="$PWD/stubs/bin:$PATH"
+export PATH="$PWD/stubs/WindowsTools:$PATH"
 set +e
 xvfb-run -a -s "-screen 0 1024x768x24" mono "$(cat $OUT/runner.path)" $OUT/Tests.dll -nologo -parallel none -xml tests/results.xml
 set -e

@@ -690,7 +690,7 @@ public partial class CalveNex : Form
             // never overwritten at startup.
             if (!File.Exists(xmlPath))
             {
-                xmlWrite(setDefaultValue: true);
+                xmlWrite(true);
             }
             OSvc = GetWindowsVersion();
             DDUInfo.Text = "CalveNex version " + System.Windows.Forms.Application.ProductVersion + " ; " + OSvc;
@@ -748,7 +748,7 @@ public partial class CalveNex : Form
                     DrvSecton.SelectedIndex = 0;
                 }
             }
-            SaveFinderDriverListBackup(isSet: true);
+            SaveFinderDriverListBackup(true);
             UpdatePatch = 0;
             InstallUPS = false;
             StartQuickLauncherUI();
@@ -916,7 +916,7 @@ public partial class CalveNex : Form
         if (RscLoad == 51)
         {
             loadWindows.SetInfo(6);
-            SyncDrvHistory(isSetText: true);
+            SyncDrvHistory(true, false, string.Empty);
         }
         if (RscLoad == 55)
         {

@@ -610,7 +610,7 @@ public partial class SACUtility : Form
 		{
 			// The log text is passed along, and the Radeon-only flag is kept as set by the
 			// constructor unless a manual cleanup cleared it.
-			setups.InstallRunOut(SkippingMode, DebugMode: false, FormClosing2: true, outputTextBox.Text);
+			setups.InstallRunOut(SkippingMode, false, true, outputTextBox.Text);
 		}
 	}
 
