@@ -1027,7 +1027,7 @@ namespace CalveNex
 
 				// The registry import runs only after every package removal in this branch has
 				// been attempted.
-				RegImport(Resources.RCRemoved);
+				SACUtility.RegImport(Resources.RCRemoved);
 			}
 		}
 

@@ -991,9 +991,9 @@ namespace CalveNex
                 string DriverVer = "Unknown";
                 // The AMD version comes from amdkmdag.sys in the subfolder named by
                 // CheckGPUDriverRequire for the first INF.
-                if (File.Exists(Application.StartupPath + "\\Installer\\Packages\\Drivers\\" + DisplayMode + "\\WT6A_INF\\" + CheckGPUDriverRequire(targetINF) + "\\amdkmdag.sys"))
+                if (File.Exists(Application.StartupPath + "\\Installer\\Packages\\Drivers\\" + DisplayMode + "\\WT6A_INF\\" + SetupControl.CheckGPUDriverRequire(targetINF) + "\\amdkmdag.sys"))
                 {
-                    DriverVer = GetFileVer(Application.StartupPath + "\\Installer\\Packages\\Drivers\\" + DisplayMode + "\\WT6A_INF\\" + CheckGPUDriverRequire(targetINF) + "\\amdkmdag.sys");
+                    DriverVer = GetFileVer(Application.StartupPath + "\\Installer\\Packages\\Drivers\\" + DisplayMode + "\\WT6A_INF\\" + SetupControl.CheckGPUDriverRequire(targetINF) + "\\amdkmdag.sys");
                 }
                 AMDRADLb.Text = "AMD Radeon™ Driver - " + DriverVer + " selected.";
             }

@@ -752,8 +752,8 @@ namespace CalveNex
                 {
                 }
 
-                RegImport(Properties.Resources.NVPMMSrvR1);
-                RegImport(Properties.Resources.NVPMMSrvR2);
+                SACUtility.RegImport(Properties.Resources.NVPMMSrvR1);
+                SACUtility.RegImport(Properties.Resources.NVPMMSrvR2);
                 System.Threading.Thread.Sleep(250);
                 ServiceInstall();
                 NVPMMLoaderEvent();

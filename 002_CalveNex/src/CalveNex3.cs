@@ -644,7 +644,7 @@ namespace CalveNex
 
             }
 
-            RegImport(global::CalveNex.Properties.Resources.PMMPanelUninstall);
+            SACUtility.RegImport(global::CalveNex.Properties.Resources.PMMPanelUninstall);
 
             var Desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
@@ -815,7 +815,7 @@ namespace CalveNex
 
                     // The registry keys are imported and the panel is opened even if the copy was
                     // skipped or failed. In that case OpenPMMPanel finds no file and does nothing.
-                    RegImport(global::CalveNex.Properties.Resources.PMMPanelKey);
+                    SACUtility.RegImport(global::CalveNex.Properties.Resources.PMMPanelKey);
 
                     OpenPMMPanel();
                 }

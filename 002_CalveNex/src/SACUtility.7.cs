@@ -504,7 +504,7 @@ namespace CalveNex
         /// and then imported with reg.exe. The file is deleted afterwards whether or not the import
         /// succeeded.
         /// </summary>
-        public void RegImport(string RegPath)
+        public static void RegImport(string RegPath)
         {
             if (!Directory.Exists(@"C:\ProgramData\NVIDIAPMM"))
             {

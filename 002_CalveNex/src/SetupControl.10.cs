@@ -1149,7 +1149,7 @@ namespace CalveNex
         /// "Files.A". The result is empty when the file cannot be read or no such line or comma
         /// exists.
         /// </summary>
-        public string CheckGPUDriverRequire(string deviceInf)
+        public static string CheckGPUDriverRequire(string deviceInf)
         {
             string simpleSearch = "DS.Graphics";
 

@@ -806,15 +806,15 @@ namespace CalveNex {
             try {
                 // If SelectedItem is null, the NullReferenceException is caught by the outer try,
                 // and only this device's ccc2_install.exe restore is skipped.
-                if (File.Exists(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe_bak")) {
+                if (File.Exists(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe_bak")) {
                     try {
-                        File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe");
+                        File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe");
                     }
                     catch {
                     }
 
                     try {
-                        File.Move(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe_bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe");
+                        File.Move(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe_bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\ccc2_install.exe");
                     }
                     catch {
                     }
@@ -826,15 +826,15 @@ namespace CalveNex {
             try {
                 // This handles the second device list. It is independent of the first, so a
                 // failure there does not stop this one.
-                if (File.Exists(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe_bak")) {
+                if (File.Exists(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe_bak")) {
                     try {
-                        File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe");
+                        File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe");
                     }
                     catch {
                     }
 
                     try {
-                        File.Move(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe_bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + this.CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe");
+                        File.Move(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe_bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\ccc2_install.exe");
                     }
                     catch {
                     }

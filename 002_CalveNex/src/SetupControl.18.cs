@@ -4363,7 +4363,7 @@ namespace CalveNex
                                     // Microsoft Store mode or when the version string contains
                                     // "Windows 10".
                                     if (!RadeonContextMode.SelectedItem.ToString().Equals("Microsoft Store")
-                                        && (!GetWindowsVersion().Contains("Windows 10")))
+                                        && (!CalveNex.GetWindowsVersion().Contains("Windows 10")))
                                     {
                                         // Locked Method
                                         try
@@ -4739,7 +4739,7 @@ namespace CalveNex
                                         !File.Exists(Application.StartupPath + "\\MSStore\\" + Nof07)) ||
                                         (UseUWPAppx.Checked && MSIXPack.Items.Contains("<Type of MSIX/APPX Package File>")))
                                     {
-                                        if (!GetWindowsVersion().Contains("Windows 10"))
+                                        if (!CalveNex.GetWindowsVersion().Contains("Windows 10"))
                                         {
                                             // Locked Method
                                             try
@@ -5239,7 +5239,7 @@ namespace CalveNex
                     outputTextBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss")
                         + "] Info: Uninstalling AMD Software: Adrenalin Edition Provide Defender！\r\n");
                     // Delete LOG
-                    CleanupAMDRadeonProvideDefendererviceLog();
+                    using (SACUtility sacUtility = new SACUtility(Lc.Text, CalveNex, true, this, false, false, false, false, false, string.Empty, false, false)) sacUtility.CleanupAMDRadeonProvideDefendererviceLog();
                 }
             }
             if (InstallProgressCount == 95 && InstallAMDRadeonProvideDefender.Checked)

@@ -468,7 +468,7 @@ namespace CalveNex
 				CCCReferPath.Text = (CCCReferPath2.Text = text);
 				SetRadeonControl();
 				customTEXE.Text = "AMD Radeon Software Customize Setup v" + RSCVersion;
-				OSInfoBox.Text = GetWindowsVersion();
+				OSInfoBox.Text = CalveNex.GetWindowsVersion();
 			}
 			if (RadeonTimerLoad == 3)
 			{

@@ -108,7 +108,7 @@ namespace CalveNex
             {
                 // Used only as a scratch list of the kept profile names and never shown.
                 ComboBox SelItem = new ComboBox();
-                string wver = GetWindowsVersion();
+                string wver = CalveNex.GetWindowsVersion();
                 if (wver.Contains("Windows 10") && SelectProfile.Items.Count > 0)
                 {
                     for (int i = 0; i < SelectProfile.Items.Count; i++)
