@@ -1378,65 +1378,24 @@ namespace CalveNex
         /// </summary>
         private void registryEditorTrustedInstallerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!Directory.Exists("C:\\ProgramData\\drRun"))
-            {
-                try
-                {
-                    Directory.CreateDirectory("C:\\ProgramData\\drRun");
-                }
-                catch
-                {
-                }
-            }
-
-            try
-            {
-                File.WriteAllBytes("C:\\ProgramData\\drRun\\PowerRun.exe", Properties.Resources.PowerRun);
-            }
-            catch
-            {
-            }
-
-            try
-            {
-                Process.Start("C:\\ProgramData\\drRun\\PowerRun.exe", "regedit.exe");
-            }
-            catch
-            {
-            }
+            RunPowerRun("regedit.exe");
         }
 
         private void commandPromptTrustedInstallerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!Directory.Exists("C:\\ProgramData\\drRun"))
-            {
-                try
-                {
-                    Directory.CreateDirectory("C:\\ProgramData\\drRun");
-                }
-                catch
-                {
-                }
-            }
-
-            try
-            {
-                File.WriteAllBytes("C:\\ProgramData\\drRun\\PowerRun.exe", Properties.Resources.PowerRun);
-            }
-            catch
-            {
-            }
-
-            try
-            {
-                Process.Start("C:\\ProgramData\\drRun\\PowerRun.exe", "cmd.exe");
-            }
-            catch
-            {
-            }
+            RunPowerRun("cmd.exe");
         }
 
         private void powerShellTrustedInstallerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunPowerRun("powershell.exe");
+        }
+
+        /// <summary>
+        /// Writes PowerRun out of the resources to C:\ProgramData\drRun and starts it with the program
+        /// to run as TrustedInstaller; failures are ignored.
+        /// </summary>
+        private void RunPowerRun(string RunProgram)
         {
             if (!Directory.Exists("C:\\ProgramData\\drRun"))
             {
@@ -1459,7 +1418,7 @@ namespace CalveNex
 
             try
             {
-                Process.Start("C:\\ProgramData\\drRun\\PowerRun.exe", "powershell.exe");
+                Process.Start("C:\\ProgramData\\drRun\\PowerRun.exe", RunProgram);
             }
             catch
             {
@@ -1472,32 +1431,7 @@ namespace CalveNex
         /// </summary>
         private void superCommandLineToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!Directory.Exists("C:\\ProgramData\\drRun"))
-            {
-                try
-                {
-                    Directory.CreateDirectory("C:\\ProgramData\\drRun");
-                }
-                catch
-                {
-                }
-            }
-
-            try
-            {
-                File.WriteAllBytes("C:\\ProgramData\\drRun\\PowerRun.exe", Properties.Resources.PowerRun);
-            }
-            catch
-            {
-            }
-
-            try
-            {
-                Process.Start("C:\\ProgramData\\drRun\\PowerRun.exe");
-            }
-            catch
-            {
-            }
+            RunPowerRun(string.Empty);
         }
 
         private void autoDiagnosticReportingToolStripMenuItem_Click(object sender, EventArgs e)
