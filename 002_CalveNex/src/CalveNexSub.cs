@@ -7,9 +7,9 @@ using System.Windows.Forms;
 namespace CalveNex
 {
     /// <summary>
-    /// The NVIDIA Power Management removal of CalveNex (CleanNVPMMService, CleanNVPMMan and the
-    /// helpers they call) for SACUtility's standalone mode, where no CalveNex window exists. The
-    /// steps are the same as on CalveNex.
+    /// The NVIDIA Power Management removal of CalveNex (CleanNVPMMService, CleanNVPMMan) for
+    /// SACUtility's standalone mode, where no CalveNex window exists. The steps are the same as on
+    /// CalveNex, through SACUtility's process, service, registry and folder helpers.
     /// </summary>
     public class CalveNexSub
     {
@@ -41,15 +41,15 @@ namespace CalveNex
             {
             }
 
-            KillApp(NVPMMServ);
-            ServiceUninstall("NVPMMLoader");
-            KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\ControlSet001\\Services\\NVPMMLoader");
-            KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Services\\NVPMMLoader");
-            KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\ControlSet001\\Services\\EventLog\\Application\\NVPMMLoader");
-            KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Services\\EventLog\\Application\\NVPMMLoader");
+            SACUtility.KillApp(NVPMMServ);
+            SACUtility.ServiceUninstall("NVPMMLoader");
+            SACUtility.KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\ControlSet001\\Services\\NVPMMLoader");
+            SACUtility.KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Services\\NVPMMLoader");
+            SACUtility.KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\ControlSet001\\Services\\EventLog\\Application\\NVPMMLoader");
+            SACUtility.KillReg("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Services\\EventLog\\Application\\NVPMMLoader");
 
             string infFor0 = "C:\\Program Files\\NVPMM";
-            DelRootProgram(infFor0);
+            SACUtility.DelRootProgram(infFor0);
 
             string paramaters = "C:\\Windows\\System32\\DriverStore\\FileRepository\\nv_pmmService.inf_amd64_2275c6a889c2f3";
 
@@ -76,7 +76,7 @@ namespace CalveNex
 
             CleanupServiceLog();
             Thread.Sleep(1500);
-            DelRootProgram("C:\\ProgramData\\drRun");
+            SACUtility.DelRootProgram("C:\\ProgramData\\drRun");
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace CalveNex
             }
 
             // A running panel would keep its image locked and leave its folder behind.
-            KillApp("NVPMan.exe");
+            SACUtility.KillApp("NVPMan.exe");
 
             string path = @"C:\Windows\System32\DriverStore\FileRepository\nv_pmmPanel.inf_amd64_9763c93714a0c9";
 
@@ -143,7 +143,7 @@ namespace CalveNex
             }
 
             Thread.Sleep(1500);
-            DelRootProgram(@"C:\ProgramData\drRun");
+            SACUtility.DelRootProgram(@"C:\ProgramData\drRun");
 
             if (NoMSG == false)
             {
@@ -197,148 +197,10 @@ namespace CalveNex
             {
             }
 
-            KillApp("NVIDIAPowerService.exe");
+            SACUtility.KillApp("NVIDIAPowerService.exe");
             string infFor0 = "C:\\ProgramData\\NVIDIAPowerService";
-            DelRootProgram(infFor0);
+            SACUtility.DelRootProgram(infFor0);
         }
 
-        /// <summary>
-        /// Kill process
-        /// </summary>
-        private void KillApp(string ProgramName)
-        {
-            try
-            {
-                Process p = new Process();
-
-                p.StartInfo.UseShellExecute = false;
-                p.StartInfo.CreateNoWindow = true;
-                p.StartInfo.RedirectStandardOutput = true;
-                p.StartInfo.RedirectStandardError = true;
-
-                p.StartInfo.FileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "TASKKILL.EXE");
-
-                p.StartInfo.Arguments = @"/im " + '"' + (ProgramName ?? string.Empty).Replace("\"", string.Empty) + '"' + @" /f";
-                p.Start();
-                p.WaitForExit();
-                p.Close();
-            }
-            catch
-            {
-
-            }
-        }
-
-        /// <summary>
-        /// Kill regkey
-        /// </summary>
-        private void KillReg(string RegText)
-        {
-            try
-            {
-                Process p = new Process();
-
-                p.StartInfo.UseShellExecute = false;
-                p.StartInfo.CreateNoWindow = true;
-                p.StartInfo.RedirectStandardOutput = true;
-                p.StartInfo.RedirectStandardError = true;
-
-                p.StartInfo.FileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "REG.EXE");
-
-                p.StartInfo.Arguments = @"delete " + '"' + (RegText ?? string.Empty).Replace("\"", string.Empty) + '"' + @" /f";
-                p.Start();
-                p.WaitForExit();
-                p.Dispose();
-                p.Close();
-            }
-            catch
-            {
-
-            }
-        }
-
-        /// <summary>
-        /// Stops the service unless it is already stopped or stopping, then runs "sc delete".
-        /// </summary>
-        private void ServiceUninstall(string ServName)
-        {
-            var servName = ServName;
-
-            try
-            {
-                var servCont = new System.ServiceProcess.ServiceController(servName);
-                if (servCont.Status.ToString() != "Stopped" && servCont.Status.ToString() != "StopPending")
-                {
-                    servCont.Stop();
-                }
-            }
-            catch { }
-            Thread.Sleep(500);
-            try
-            {
-                var p = new Process
-                {
-                    StartInfo =
-                    {
-                        UseShellExecute = false,
-                        CreateNoWindow = true,
-                        RedirectStandardOutput = true,
-                        RedirectStandardError = true,
-                        FileName = @"C:\Windows\System32\sc.exe",
-                        Arguments = $@"delete ""{servName?.Replace("\"", string.Empty)}"""
-                    }
-                };
-
-                p.Start();
-
-                p.WaitForExit();
-                p.Close();
-
-            }
-            catch { }
-        }
-
-        /// <summary>
-        /// A managed recursive delete comes first. Locked or protected content falls back to cmd
-        /// rd.
-        /// </summary>
-        private void DelRootProgram(string delPath)
-        {
-            Boolean NeedCmd = false;
-
-            if (Directory.Exists(delPath))
-            {
-                try
-                {
-                    Directory.Delete(delPath, true);
-                }
-                catch
-                {
-                    NeedCmd = true;
-                }
-            }
-            if ((NeedCmd || Directory.Exists(delPath)) && !delPath.Contains("\""))
-            {
-                try
-                {
-                    Process process1 = new Process()
-                    {
-                        StartInfo =
-                        {
-                            UseShellExecute = false,
-                            CreateNoWindow = true,
-                            RedirectStandardOutput = true,
-                            RedirectStandardError = true,
-                            FileName = "C:\\Windows\\System32\\cmd.exe",
-                            Arguments = "/c rd /q /s \"" + delPath + "\""
-                        }
-                    };
-                    process1.Start();
-                    process1.WaitForExit(6000);
-                    process1.Close();
-                }
-                catch { }
-            }
-        }
     }
 }

@@ -840,7 +840,7 @@ namespace CalveNex
 			}
 		}
 		
-		public void ServiceUninstall(string ServName)
+		public static void ServiceUninstall(string ServName)
 		{
 			string servName = ServName;
 			try

@@ -564,7 +564,7 @@ namespace CalveNex
         /// Forcibly ends every process with this image name, wherever it runs from. Quotes are
         /// removed from the name, and the call waits for taskkill with no time limit.
         /// </summary>
-        public void KillApp(string ProgramName)
+        public static void KillApp(string ProgramName)
         {
             try
             {
@@ -695,7 +695,7 @@ namespace CalveNex
         /// "HKEY_LOCAL_MACHINE\...". Quotes are removed from the path. The call waits for reg.exe
         /// with no time limit.
         /// </summary>
-        public void KillReg(string RegText)
+        public static void KillReg(string RegText)
         {
             try
             {
@@ -739,7 +739,7 @@ namespace CalveNex
         /// falls back to "rd /q /s" and waits up to 8 seconds. A path that does not exist is left
         /// alone.
         /// </summary>
-        public void DelRootProgram(string delPath)
+        public static void DelRootProgram(string delPath)
         {
             bool RunMoveItem = false;
             if (Directory.Exists(delPath))
