@@ -15,59 +15,8 @@ namespace Tests
     /// The jobs of the main window (002): its menu handlers and the methods its forms call back,
     /// driven on a CalveNex that has gone through its own startup.
     /// </summary>
-    public class CalveNexWindowTests : FreshMachine, IDisposable
+    public class CalveNexWindowTests : StartedCalveNex
     {
-        private readonly List<EventHandler> watchers = new List<EventHandler>();
-        private readonly List<string> opened = new List<string>();
-        private MainForm main;
-
-        /// <summary>Creates CalveNex as Main does and pumps messages until ORun has finished.</summary>
-        private MainForm Started()
-        {
-            Watch<Form>(f => f.GetType().Name == "MessageBoxForm", f => f.Close(), false);
-            main = new MainForm(string.Empty);
-            main.Show();
-            for (int waited = 0; Field<bool>(main, "calveNexRunOpenCase"); waited += 20)
-            {
-                if (waited > 120000) throw new TimeoutException("CalveNex startup");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return main;
-        }
-
-        /// <summary>
-        /// Records every window that opens ("Type: Title") and acts on the first visible one of
-        /// type T that matches, from whatever message loop is running (ShowDialog's included).
-        /// </summary>
-        private void Watch<T>(Func<T, bool> match, Action<T> act, bool once = true) where T : Form
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    string seen = form.GetType().Name + ": " + form.Text;
-                    if (!opened.Contains(seen)) opened.Add(seen);
-                    if (form is T && form.Visible && match((T)form))
-                    {
-                        if (once) Application.Idle -= idle;
-                        act((T)form);
-                        if (once) return;
-                    }
-                }
-            };
-            watchers.Add(idle);
-            Application.Idle += idle;
-        }
-
-        public void Dispose()
-        {
-            foreach (EventHandler idle in watchers) Application.Idle -= idle;
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList()) form.Dispose();
-            if (main != null) main.Dispose();
-        }
-
         private string DriverPackage()
         {
             string content = Path.Combine(Root, "content");
