@@ -139,5 +139,68 @@ namespace Tests
             Assert.DoesNotContain(seen, w => w.StartsWith(other + ": "));
             Assert.True(hidden);
         }
+
+        /// <summary>
+        /// Custom on an NVIDIA package with two optional drivers ticked, then the install: the
+        /// installer-start tick requests them and the next tick tries each once (RetryInstallDriver
+        /// starts pnputil by full path, which can't start here, so the requests are what is seen).
+        /// </summary>
+        [Fact]
+        public void TickedOptionalNVIDIADriversAreRequestedAtInstallAndTriedOnce()
+        {
+            MainForm form = Started();
+            string package = Path.Combine(Root, "nvidia");
+            foreach (string file in new[] { "Display.Driver/nvlddmkm.sys", "HDAudio/nvhda.inf", "NvVAD/nvvad.inf", "Setup.exe" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(package, file)));
+                File.WriteAllText(Path.Combine(package, file), file);
+            }
+            form.DrvMgtEnabled.Checked = true;
+            // What Drivers Management hands over for a selected NVIDIA package.
+            form.SetInstallMode(package + "\\Setup.exe", "NVIDIA", "555.85", "Display", Root);
+            Watch<CalveNex.CustomModuleWithNVIDIA>(d => true, d =>
+            {
+                d.ASyncValue(false, false, false, false, false, false, false, false, false);
+                Field<CheckBox>(d, "HDAudio").Checked = Field<CheckBox>(d, "NvVAD").Checked = true;
+                d.Close();
+            });
+            Call(form, "CustomBtn_Click", null, null);
+            Assert.True(form.NVHDAudio && form.nvVAD && !form.nvPCF);
+
+            form.NvRunInstaller();
+            Call(form, "WaitStart", null, null);
+            Assert.True(form.HDAudio && form.VADnv);
+            Call(form, "WaitNVIDIAInstallerTimer", null, null);
+
+            Assert.False(form.HDAudio || form.VADnv || form.PCFnv);
+            Assert.StartsWith("Installing NVIDIA optional driver!", Field<TextBox>(form, "DDUInfo").Text);
+            Field<System.Windows.Forms.Timer>(form, "WaitNVIDIAInstaller").Stop();
+        }
+
+        /// <summary>
+        /// A package chosen in the history tree opens Customize Setup on itself, whether Drivers
+        /// Management is on (the list holds package folders) or off (it holds Setup.exe paths).
+        /// </summary>
+        [Fact]
+        public void HistoryInstallOpensCustomizeSetupOnThePackageWithDriversManagementOnAndOff()
+        {
+            MainForm main = Started();
+            string package = Path.Combine(Root, "Drivers", "Pkg1");
+            Directory.CreateDirectory(Path.Combine(package, "Packages", "Drivers", "Display", "WT6A_INF"));
+            File.WriteAllText(Path.Combine(package, "Setup.exe"), "setup");
+            var history = Field<TreeView>(main, "DrvHistory");
+            // The program joins paths with '\\', as on Windows.
+            history.SelectedNode = history.Nodes.Add(Path.Combine(Root, "Drivers") + "\\Pkg1");
+            foreach (bool managed in new[] { true, false })
+            {
+                main.DrvMgtEnabled.Checked = managed;
+
+                main.InstallHistoryCommit();
+
+                var form = Loaded(Application.OpenForms.OfType<CalveNex.SetupControl>().Single());
+                Assert.Equal(package, Field<TextBox>(form, "CustomInstallerPath").Text.Replace('\\', '/'));
+                form.Dispose();
+            }
+        }
     }
 }

@@ -102,6 +102,19 @@ namespace Tests
             return seen;
         }
 
+        /// <summary>Waits for the window's loader to finish.</summary>
+        protected static CalveNex.SetupControl Loaded(CalveNex.SetupControl form)
+        {
+            var loader = Field<System.Windows.Forms.Timer>(form, "OpenRunLoadTimer");
+            for (int waited = 0; waited < 60000 && (loader.Enabled || !form.Enabled); waited += 20)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            if (loader.Enabled) throw new TimeoutException("SetupControl loader");
+            return form;
+        }
+
         protected static object Value(RegistryKey root, string key, string name)
         {
             using (RegistryKey k = root.OpenSubKey(key)) return k?.GetValue(name);

@@ -46,14 +46,7 @@ namespace Tests
             list.Items.Add(Drivers + "\\" + Path.GetFileName(package));
             var form = new CalveNex.SetupControl(new MainForm(string.Empty), Drivers + "\\" + Path.GetFileName(package) + "\\Setup.exe", "English (US)", string.Empty, list, Drivers, false, true);
             form.Show();
-            var loader = Field<Timer>(form, "OpenRunLoadTimer");
-            for (int waited = 0; waited < 60000 && (loader.Enabled || !form.Enabled); waited += 20)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.False(loader.Enabled);
-            return form;
+            return Loaded(form);
         }
 
         [Fact]
@@ -157,6 +150,69 @@ namespace Tests
             Assert.True(steps.Enabled);
             Assert.Equal(1, form.InstallProgressCount);
             steps.Stop();
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// "Radeon Control Only" profiles keep the panel and drop the graphics driver and its
+        /// components; "(UWP)" picks the Microsoft Store panel; "[OS] Lite" is the Light install.
+        /// </summary>
+        [Fact]
+        public void InstallProfilesPickThePanelAloneTheStorePanelAndTheLightInstall()
+        {
+            var form = Open(MakePackage("Pkg1"));
+            var profile = Field<ComboBox>(form, "SelectProfile");
+            Func<string, bool> ticked = name => Field<CheckBox>(form, name).Checked;
+
+            profile.SelectedItem = "[W11] Radeon Control Only";
+            Call(form, "PrfApply_Click", null, null);
+            Assert.True(ticked("RadeonSettingsUI"));
+            Assert.False(ticked("RADGraphics") || ticked("hdabus") || ticked("AMDHDA") || ticked("CNCbranch") || ticked("UserApps"));
+            Assert.False(ticked("InstallCCCMode"));
+
+            profile.SelectedItem = "[W11] Mini Radeon Control Only (UWP)";
+            Call(form, "PrfApply_Click", null, null);
+            Assert.False(ticked("RADGraphics"));
+            Assert.True(ticked("InstallCCCMode") && ticked("UseUWPAppx"));
+
+            profile.SelectedItem = "[OS] Lite Install - DCH";
+            Call(form, "PrfApply_Click", null, null);
+            Assert.True(ticked("RADGraphics") && ticked("RadeonSettingsUI"));
+            Assert.False(ticked("hdabus") || ticked("AMDHDA"));
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// The built-in installer puts the package's Bin64 and Config files aside and its tick
+        /// unpacks 7z\amdradeonsetup.qc over the package (through 7z.exe, which Mono can't start
+        /// with that command line) instead of copying the package's files back; the steps go on
+        /// and the revert leaves the package as it was.
+        /// </summary>
+        [Fact]
+        public void BuiltInInstallerKeepsThePackageFilesAsideUntilTheRevert()
+        {
+            string package = MakePackage("Pkg1");
+            File.WriteAllText(Path.Combine(package, "Bin64", "AMDSoftwareInstaller.exe"), "installer");
+            var form = Open(package);
+            form.InstallProgressCount = 42;
+
+            form.AMDInstallerBin(false);
+            Call(form, "BINTimerEvent", null, null);
+            Call(form, "BINTimerEvent", null, null);
+
+            Assert.True(File.Exists(Path.Combine(package, "Bin64", "AMDSoftwareInstaller.exe.bakcc")));
+            Assert.False(File.Exists(Path.Combine(package, "Bin64", "AMDSoftwareInstaller.exe")));
+            Assert.False(File.Exists(Path.Combine(package, "Config", "InstallManifest.json")));
+            Assert.True(Field<Timer>(form, "ProcessTimer").Enabled);
+            Assert.Equal(42, form.InstallProgressCount);
+            Field<Timer>(form, "ProcessTimer").Stop();
+            Field<Timer>(form, "SyncProgress").Stop();
+
+            form.AMDInstallerBin(true);
+            Assert.Equal("installer", File.ReadAllText(Path.Combine(package, "Bin64", "AMDSoftwareInstaller.exe")));
+            Assert.Equal("setup", File.ReadAllText(Path.Combine(package, "Setup.exe")));
+            Assert.Equal("{ \"original\" : true }", File.ReadAllText(Path.Combine(package, "Config", "InstallManifest.json")));
+            Assert.Empty(Directory.GetFiles(package, "*.bak*", SearchOption.AllDirectories));
             form.Dispose();
         }
 

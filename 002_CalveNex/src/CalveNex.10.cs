@@ -709,7 +709,9 @@ namespace CalveNex
                 (Directory.Exists(HistoryDir + "\\Packages\\Drivers\\" + DisplayMode + "\\WT6A_INF") || Directory.Exists(HistoryDir + "\\Packages\\Drivers\\" + DisplayMode + "2\\WT6A_INF")))
             {
                 OutRadeonLists.Items.Clear();
-                OutRadeonLists.Items.Add(HistoryDir);
+                // Filled as SetFileListsPost and its callers fill it: the package folder with
+                // Drivers Management on, otherwise the package's Setup.exe.
+                OutRadeonLists.Items.Add(DrvMgtEnabled.Checked ? HistoryDir : HistoryDir + "\\Setup.exe");
                 SetupControl setupControl1 = new SetupControl(this, HistoryDir + "\\Setup.exe", language, this.App7z, this.OutRadeonLists, GetUpperDirectory(HistoryDir, 1), false, false);
                 setupControl1.Show();
                 AMDEasyGoUI_Hide();
@@ -795,8 +797,9 @@ namespace CalveNex
         /// <summary>
         /// Tick handler for WaitInstallerStart, started once the installer has been launched. When
         /// NvRunInstaller left the optional NVIDIA drivers to install first (NVInstallCom), it
-        /// hands over to WaitNVIDIAInstaller. Otherwise it waits for an installer process, at most
-        /// 50 ticks, then lets WaitUserInstall wait for it to finish. An NVIDIA installer seen here
+        /// requests each of them (RetryInstallDriver installs those selected whose .inf the package
+        /// holds) and hands over to WaitNVIDIAInstaller. Otherwise it waits for an installer
+        /// process, at most 50 ticks, then lets WaitUserInstall wait for it to finish. An NVIDIA installer seen here
         /// makes WaitUser restart the power management service afterwards.
         /// </summary>
         private void WaitStart(Object myObject, EventArgs myEventArgs)
@@ -804,6 +807,7 @@ namespace CalveNex
             if (NVInstallCom)
             {
                 waitNV = 3;
+                WirelessController = HDAudio = ModuleTracker = PCFnv = VADnv = vHCI = ppC = true;
                 WaitInstallerStart.Stop();
                 WaitNVIDIAInstaller.Start();
                 return;
@@ -838,6 +842,7 @@ namespace CalveNex
             if (NVInstallCom)
             {
                 waitNV = 3;
+                WirelessController = HDAudio = ModuleTracker = PCFnv = VADnv = vHCI = ppC = true;
                 WaitInstallerStart2.Stop();
                 WaitNVIDIAInstaller2.Start();
                 return;

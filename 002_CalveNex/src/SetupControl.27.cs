@@ -144,8 +144,10 @@ namespace CalveNex
 
         /// <summary>
         /// Applies the install profile chosen in SelectProfile to the option boxes. The name
-        /// carries the choices: Full, Standard or Light picks the components, "with HIP" the HIP
-        /// SDK, "(RDNA2)" the legacy compatibility driver and "- UWP" the Microsoft Store panel.
+        /// carries the choices: Full, Standard or Light ("[OS] Lite" too) picks the components,
+        /// "Radeon Control Only" the panel alone without the graphics driver and its components,
+        /// "with HIP" the HIP SDK, "(RDNA2)" the legacy compatibility driver and "- UWP" or "(UWP)"
+        /// the Microsoft Store panel. Little, Mini and Slimer are applied as Standard.
         /// Components whose files are missing are still cleared at step 0 by SetupControlisCheck.
         /// </summary>
         public void InstallProfileDynac()
@@ -161,11 +163,12 @@ namespace CalveNex
                 return;
             }
             bool isFull = profile.Contains("Full Install");
-            bool isLight = profile.Contains("Light Install");
+            bool isControlOnly = profile.Contains("Radeon Control Only");
+            bool isLight = profile.Contains("Light Install") || profile.Contains("Lite Install") || isControlOnly;
             bool isHIP = profile.Contains("with HIP");
-            bool isUWP = profile.EndsWith("- UWP");
+            bool isUWP = profile.EndsWith("- UWP") || profile.EndsWith("(UWP)");
 
-            RADGraphics.Checked = true;
+            RADGraphics.Checked = !isControlOnly;
             RadeonSettingsUI.Checked = true;
             MSVSInstall.Checked = true;
 
@@ -580,33 +583,17 @@ namespace CalveNex
         }
 
         /// <summary>
-        /// Runs after AMDInstallerBin has moved the package files aside as ".bakcc": working copies
-        /// of the Bin64 files (tick 0) and of the Config files (tick 1) are put back beside their
-        /// backups, so the built-in Setup.exe finds the package intact while RevertBakcc can still
-        /// restore the originals. The sequence then resumes at BINIndex.
+        /// Runs after AMDInstallerBin has moved the package's Bin64 and Config files aside as
+        /// ".bakcc" and put the built-in Setup.exe in place. Tick 0 unpacks the built-in
+        /// installer's files, 7z\amdradeonsetup.qc with its Bin64 and Config folders, over the
+        /// package; RevertBakcc and RevertXMLBakcc put the package's own files back afterwards.
+        /// The sequence then resumes at BINIndex.
         /// </summary>
         private void BINTimerEvent(object myObject, EventArgs myEventArgs)
         {
-            if (BinValue == 0 || BinValue == 1)
+            if (BinValue == 0)
             {
-                string bakDir = BinValue == 0 ? BINInstaller : Config64;
-                string[] bakFiles = null;
-                try
-                {
-                    bakFiles = Directory.GetFiles(bakDir, "*.bakcc", SearchOption.AllDirectories);
-                }
-                catch { }
-                if (bakFiles != null)
-                {
-                    for (int i = 0; i < bakFiles.Length; i++)
-                    {
-                        try
-                        {
-                            File.Copy(bakFiles[i], bakFiles[i].Substring(0, bakFiles[i].Length - 6), true);
-                        }
-                        catch { }
-                    }
-                }
+                ZIPInstall(Application.StartupPath + "\\7z\\amdradeonsetup.qc", GetUpperDirectory(BINInstaller, 1), null, null);
             }
             BinValue++;
             try
