@@ -799,8 +799,8 @@ namespace CalveNex
         /// NvRunInstaller left the optional NVIDIA drivers to install first (NVInstallCom), it
         /// requests each of them (RetryInstallDriver installs those selected whose .inf the package
         /// holds) and hands over to WaitNVIDIAInstaller. Otherwise it waits for an installer
-        /// process, at most 50 ticks, then lets WaitUserInstall wait for it to finish. An NVIDIA installer seen here
-        /// makes WaitUser restart the power management service afterwards.
+        /// process, at most 50 ticks, then lets WaitUserInstall wait for it to finish. An NVIDIA
+        /// installer seen here makes WaitUser restart the power management service afterwards.
         /// </summary>
         private void WaitStart(Object myObject, EventArgs myEventArgs)
         {

@@ -593,7 +593,7 @@ namespace CalveNex
         {
             if (BinValue == 0)
             {
-                ZIPInstall(Application.StartupPath + "\\7z\\amdradeonsetup.qc", GetUpperDirectory(BINInstaller, 1), null, null);
+                ZIPInstall(Application.StartupPath + "\\7z\\amdradeonsetup.qc", CustomInstallerPath.Text, null, null);
             }
             BinValue++;
             try
