@@ -47,7 +47,10 @@ namespace Tests
             return exe;
         }
 
-        /// <summary>Waits for a file that a started process writes and returns its text.</summary>
+        /// <summary>
+        /// Waits for a file that a started process writes and returns its text once it has some
+        /// (the file exists, empty, for a moment before its text is written).
+        /// </summary>
         protected static string WaitForFile(string path, int timeoutMs = 20000)
         {
             for (int waited = 0; waited < timeoutMs; waited += 100)
@@ -55,7 +58,12 @@ namespace Tests
                 Application.DoEvents();
                 if (File.Exists(path))
                 {
-                    try { return File.ReadAllText(path); } catch (IOException) { }
+                    try
+                    {
+                        string text = File.ReadAllText(path);
+                        if (text.Length > 0) return text;
+                    }
+                    catch (IOException) { }
                 }
                 Thread.Sleep(100);
             }
@@ -83,11 +91,13 @@ namespace Tests
         protected static List<string> RunMain(Assembly program, params string[] args)
         {
             var seen = new List<string>();
+            var closed = new HashSet<Form>();
             EventHandler idle = (s, e) =>
             {
+                // A form being closed can still be listed on the next idle; it is recorded once.
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    seen.Add(form.GetType().Name + ": " + form.Text);
+                    if (closed.Add(form)) seen.Add(form.GetType().Name + ": " + form.Text);
                     form.Close();
                 }
             };
