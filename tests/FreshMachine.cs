@@ -108,7 +108,12 @@ namespace Tests
                 main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args });
             }
             catch (TargetInvocationException e) { throw e.InnerException; }
-            finally { Application.Idle -= idle; }
+            finally
+            {
+                Application.Idle -= idle;
+                // Closed dialogs are disposed here, not by Mono's finalizer off the UI thread.
+                foreach (Form form in closed) form.Dispose();
+            }
             return seen;
         }
 

@@ -14,6 +14,9 @@ namespace Tests
     {
         protected readonly List<EventHandler> watchers = new List<EventHandler>();
         protected readonly List<string> opened = new List<string>();
+        // Dialogs that the program closes but never disposes: Mono's finalizer would dispose
+        // them off the UI thread, detaching them from their owner there, and end the run.
+        private readonly HashSet<Form> shown = new HashSet<Form>();
         protected MainForm main;
 
         /// <summary>Creates CalveNex as Main does and pumps messages until ORun has finished.</summary>
@@ -44,6 +47,7 @@ namespace Tests
                 {
                     string seen = form.GetType().Name + ": " + form.Text;
                     if (!opened.Contains(seen)) opened.Add(seen);
+                    shown.Add(form);
                     if (form is T && form.Visible && match((T)form))
                     {
                         if (once) Application.Idle -= idle;
@@ -59,7 +63,7 @@ namespace Tests
         public void Dispose()
         {
             foreach (EventHandler idle in watchers) Application.Idle -= idle;
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList()) form.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Concat(shown).Where(f => f != main).ToList()) form.Dispose();
             if (main != null) main.Dispose();
         }
     }

@@ -9,11 +9,12 @@ export MONO_IOMAP=all
 export TMPDIR=$(mktemp -d) MONO_REGISTRY_PATH=$(mktemp -d) HOME=$(mktemp -d)
 export PATH="$PWD/stubs/WindowsTools:$PATH"
 set +e
-# A run that stalls (a window left waiting under Xvfb) is stopped and run once more.
+# A run that stalls (a window left waiting under Xvfb) is stopped and run once more, as is one
+# that Mono ends before it writes its results.
 for attempt in 1 2; do
     rm -f tests/results.xml
     timeout 600 xvfb-run -a -s "-screen 0 1024x768x24" mono "$(cat $OUT/runner.path)" $OUT/Tests.dll -nologo -parallel none -xml tests/results.xml
-    [ $? -ne 124 ] && break
+    [ $? -ne 124 ] && [ -f tests/results.xml ] && break
 done
 set -e
 python3 - <<'PY'
