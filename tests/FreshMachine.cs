@@ -124,7 +124,7 @@ namespace Tests
             for (int waited = 0; waited < 60000 && (loader.Enabled || !form.Enabled); waited += 20)
             {
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
+                Thread.Sleep(20);
             }
             if (loader.Enabled) throw new TimeoutException("SetupControl loader");
             return form;
