@@ -131,6 +131,10 @@ namespace CalveNex
             // Checks the full NVIDIA cleanup radio when MainNVIDIAGPURemoved is true, which also
             // reloads the PMM option written above.
             this.NVIDIAGPUModeradioEnabled = MainNVIDIAGPURemoved;
+            if (!MainNVIDIAGPURemoved)
+            {
+                NVSoftwareModeradio.Checked = true;
+            }
             AutoValue = 60;
             AutoOKTimer.Start();
         }
