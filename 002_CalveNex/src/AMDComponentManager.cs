@@ -1204,11 +1204,11 @@ namespace CalveNex
             try { VKInsex = AMDVKPath.SelectedItem.ToString(); } catch { }
             try { VKClone = VKPatchList.Text; } catch { }
 
-            if (OGLPatchList.Text.ToLower() != AMDOGLPath.SelectedItem.ToString().ToLower())
+            if (OGLPatchList.Text.ToLower() != OGLFile.ToLower())
                 if (((!File.Exists(OGLPatchList.Text) || !File.Exists(OGLPatchList32.Text)) && File.Exists(OGLFile)) || !OGLInsex.ToLower().Equals(OGLClone.ToLower()))
                     FixedOGLPatcherProcess();
 
-            if (VKPatchList.Text.ToLower() != AMDVKPath.SelectedItem.ToString().ToLower())
+            if (VKPatchList.Text.ToLower() != VKFile.ToLower())
                 if (((!File.Exists(VKPatchList.Text) || !File.Exists(VKPatchList32.Text)) && File.Exists(VKFile)) || !VKInsex.ToLower().Equals(VKClone.ToLower()))
                     FixedVKPatcherProcess();
 
