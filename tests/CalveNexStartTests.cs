@@ -129,5 +129,29 @@ namespace Tests
             Assert.Equal("driver", File.ReadAllText(Path.Combine(unpacked, "Packages", "Drivers", "Display", "WT6A_INF", "amdkmdag.sys")));
             Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), "CalveNex_Temp_Decompress")));
         }
+
+        /// <summary>
+        /// With the external 7-Zip chosen (ZipMode 1) and a package that its listing does not
+        /// show to be a driver, the form closes on its own and the folder unpacked earlier under
+        /// the same name stays as it was.
+        /// </summary>
+        [Fact]
+        public void RejectedPackageLeavesTheEarlierUnpackedFolderInPlace()
+        {
+            Registry.LocalMachine.CreateSubKey("SOFTWARE\\CalveNex").SetValue("ZipMode", "1");
+            string package = Path.Combine(Root, "amd-driver.zip");
+            File.WriteAllText(package, "not an archive");
+            string drivers = Path.Combine(Root, "Drivers");
+            string earlier = Path.Combine(drivers, "amd-driver.zip");
+            Directory.CreateDirectory(earlier);
+            File.WriteAllText(Path.Combine(earlier, "Setup.exe"), "setup");
+
+            var form = new CalveNex.AMDDecompresser(null, null, package, drivers, string.Empty, Path.Combine(Root, "Installer"), false, true, "English (US)");
+            form.ShowDialog();
+            form.Dispose();
+
+            Assert.False(form.CheckDriverState);
+            Assert.Equal("setup", File.ReadAllText(Path.Combine(earlier, "Setup.exe")));
+        }
     }
 }

@@ -851,9 +851,9 @@ namespace CalveNex {
                 }
             }
             if (this.DriverPackageFileCount == 2) {
-                // This runs before the validity test below, so the existing destination is cleared
-                // on this tick in both outcomes.
-                string FillDestPath = this.FixedRootFolder();
+                // The destination is resolved, and the existing one cleared, only when the package
+                // passed the validity test.
+                string FillDestPath = this.CheckDriverState ? this.FixedRootFolder() : string.Empty;
                 string FileCompressFrom = this.ZipFile;
 
                 if (this.CheckDriverState) {
