@@ -881,6 +881,7 @@ namespace CalveNex
                     try
                     {
                         string FolderPath = GetUpperDirectory(Application.StartupPath + "\\UWPdrivers" + this.PreviewDriverList.SelectedItem.ToString(), 2);
+                        bool isCopied = false;
                         if (Directory.Exists(inputPath))
                         {
                             try
@@ -889,6 +890,7 @@ namespace CalveNex
                                 // needed and same-named files are overwritten. This runs on the UI
                                 // thread and blocks until done.
                                 CopyAll(new DirectoryInfo(FolderPath), new DirectoryInfo(inputPath));
+                                isCopied = true;
                             }
                             catch { }
                         }
@@ -910,7 +912,7 @@ namespace CalveNex
                             GetPathArys = GetDriverRoot.Split(new Char[] { '?' });
                         }
                         catch { }
-                        if (GetPathArys != null && GetPathArys[0].Length > 0)
+                        if (isCopied && GetPathArys != null && GetPathArys[0].Length > 0)
                         {
                             // Removes the whole top-level folder under UWPdrivers that held the
                             // selected build, including the files the mixer wrote into it. It must
