@@ -125,7 +125,7 @@ namespace CalveNex
 			try 
 			{
 				RegistryKey PCIkey = Registry.LocalMachine;
-				PCIkey = PCIkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Enum\PCI", true);
+				PCIkey = PCIkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Enum\PCI");
 				foreach (string Key in PCIkey.GetSubKeyNames()) 
 				{
 					PCIkey.OpenSubKey(Key);
@@ -133,7 +133,7 @@ namespace CalveNex
 					if (PCIkey.OpenSubKey(Key).ToString().ToUpper().Contains("VEN_1002") || PCIkey.OpenSubKey(Key).ToString().ToUpper().Contains("VEN_10DE")) 
 					{
 						RegistryKey HardDrivekey = Registry.LocalMachine;
-						HardDrivekey = HardDrivekey.OpenSubKey(PCIkey.OpenSubKey(Key).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+						HardDrivekey = HardDrivekey.OpenSubKey(PCIkey.OpenSubKey(Key).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 						foreach (string SubKey in HardDrivekey.GetSubKeyNames()) 
 						{
 							RegistryKey DevParamKey = HardDrivekey.OpenSubKey(SubKey);
@@ -219,7 +219,7 @@ namespace CalveNex
 				}
 				// A value outside the three codes leaves the earlier selection in place, and
 				// amdSCName takes that item.
-				amdSCName = dxMode.SelectedItem.ToString();
+				amdSCName = Convert.ToString(dxMode.SelectedItem);
 			}
 
 			// Placeholders keep both lists one item long, so the equal-count check in the name
