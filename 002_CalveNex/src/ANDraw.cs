@@ -626,7 +626,7 @@ namespace CalveNex {
 								AddListAccess = false;
 								break;
 							}
-							if (DrvPackage.Items[ii].Text.Substring(1, 2) != @":\")
+							if (TestString.Length > 3 && TestString.Substring(1, 2) != @":\")
                             {
 								AddListAccess = false;
 								break;
@@ -635,7 +635,7 @@ namespace CalveNex {
 					}
 					// Lines of three characters or fewer after trimming, such as "C:", are
 					// rejected.
-					if (TestString.ToString().Length <= 3)
+					if (TestString.ToString().Length <= 3 || TestString.Substring(1, 2) != @":\")
 					{
 						AddListAccess = false;
 					}
