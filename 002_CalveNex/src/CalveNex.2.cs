@@ -7,8 +7,8 @@ namespace CalveNex
     {
         /// <summary>
         /// Runs two cmd passes on the same tree. The first resets explicit ACLs to inherited ones,
-        /// and the second grants the given account full control. Each pass waits at most 2000 ms
-        /// before moving on.
+        /// and the second grants the given account full control. Each pass waits for its process
+        /// to exit before moving on.
         /// </summary>
         public void SetwuauservxPermissionsSecurityForStartup(string PackagePath, string domainName, string userName)
         {
@@ -26,7 +26,7 @@ namespace CalveNex
                 // and "/l" acts on links themselves rather than their targets.
                 cmd.StartInfo.Arguments = $@"/c takeown /f ""{PackagePath}"" /r /d y && icacls ""{PackagePath}"" /reset /t /c /l";
                 cmd.Start();
-                cmd.WaitForExit(2000);
+                cmd.WaitForExit();
                 cmd.Close();
             }
             catch { }
@@ -42,7 +42,7 @@ namespace CalveNex
                 // success messages are not printed.
                 cmd.StartInfo.Arguments = $@"/c takeown /f ""{PackagePath}"" /r /d y && icacls ""{PackagePath}"" /grant ""{userFullName}:(OI)(CI)F"" /t /c /l /q";
                 cmd.Start();
-                cmd.WaitForExit(2000);
+                cmd.WaitForExit();
                 cmd.Close();
             }
             catch { }
