@@ -678,7 +678,7 @@ namespace CalveNex
 				NVIDIAFastMode = false;
 			}
 
-			if (FastModeEnabled.Checked)
+			if (FastModeEnabled.Checked && VenID.Equals("NVIDIA"))
 			{
                 DDUInfo.Text = "Cleaning up... please wait" + " - " + "calculating";
 
