@@ -323,12 +323,11 @@ namespace CalveNex
             string SetupExe = ".exe";
             string NVInstallerPath = string.Empty;
             bool gw = false;
-            // One exception, such as a process whose MainModule cannot be read, ends the whole
-            // scan. The method then reports false even if a later "Setup" process belongs to an
-            // NVIDIA package.
-            try
+            // A process whose MainModule cannot be read is skipped, and the scan goes on with
+            // the next "Setup" process.
+            foreach (Process gk in Process.GetProcessesByName(LocalNVIDIASetup))
             {
-                foreach (Process gk in Process.GetProcessesByName(LocalNVIDIASetup))
+                try
                 {
                     // GetProcessesByName matches "Setup" without its extension, so the module path
                     // ends in "Setup.exe". Cutting those 9 characters leaves the folder with its
@@ -350,9 +349,9 @@ namespace CalveNex
                         return true;
                     }
                 }
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
             // gw is never set, so reaching here always means false.
             return gw;
@@ -951,7 +950,7 @@ namespace CalveNex
                     targetINF = TmpItem.Items[0].ToString();
                 }
                 string DriverVer = "Unknown";
-                string DrvDictoryExec = Path.GetDirectoryName(targetINF);
+                string DrvDictoryExec = targetINF == string.Empty ? Application.StartupPath + "\\Installer\\Display.Driver" : Path.GetDirectoryName(targetINF);
                 if (File.Exists(DrvDictoryExec + "\\nvlddmkm.sys"))
                 {
                     DriverVer = GetFileVer(DrvDictoryExec + "\\nvlddmkm.sys");
