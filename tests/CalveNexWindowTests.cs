@@ -97,6 +97,32 @@ namespace Tests
         }
 
         /// <summary>
+        /// Syncing the history drops every package whose folder is gone, also when two such
+        /// entries stand side by side, under AMD and under NVIDIA.
+        /// </summary>
+        [Fact]
+        public void HistorySyncDropsAdjacentPackagesWhoseFoldersAreGone()
+        {
+            MainForm form = Started();
+            string kept = Path.Combine(Root, "Kept");
+            Directory.CreateDirectory(kept);
+            var history = Field<TreeView>(form, "DrvHistory");
+            history.Nodes.Clear();
+            foreach (string vendor in new[] { "AMD", "NVIDIA" })
+            {
+                TreeNode node = history.Nodes.Add(vendor);
+                node.Nodes.Add(Path.Combine(Root, vendor + "Gone1"));
+                node.Nodes.Add(Path.Combine(Root, vendor + "Gone2"));
+                node.Nodes.Add(kept);
+            }
+
+            form.LoopSyncHistory();
+
+            foreach (TreeNode node in history.Nodes)
+                Assert.Equal(new[] { kept }, node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        /// <summary>
         /// Closing ANFileInfo through the title bar reports nothing: an OK given to an earlier
         /// file must not let this one through to the unpacker.
         /// </summary>

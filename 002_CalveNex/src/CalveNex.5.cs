@@ -275,7 +275,7 @@ namespace CalveNex
                 {
                     if (DrvHistory.Nodes[0].Nodes.Count > 0)
                     { //  amd
-                        for (int l = 0; l < DrvHistory.Nodes[0].Nodes.Count; l++)
+                        for (int l = DrvHistory.Nodes[0].Nodes.Count - 1; l >= 0; l--)
                         {
                             try
                             {
@@ -416,7 +416,7 @@ namespace CalveNex
                 {
                     if (DrvHistory.Nodes[1].Nodes.Count > 0)
                     { // nvidia
-                        for (int jm = 0; jm < DrvHistory.Nodes[1].Nodes.Count; jm++)
+                        for (int jm = DrvHistory.Nodes[1].Nodes.Count - 1; jm >= 0; jm--)
                         {
                             try
                             {
@@ -1040,7 +1040,7 @@ namespace CalveNex
                     {
                         if (DrvHistory.Nodes[0].Nodes.Count > 0)
                         {
-                            for (int i = 0; i < DrvHistory.Nodes[0].Nodes.Count; i++)
+                            for (int i = DrvHistory.Nodes[0].Nodes.Count - 1; i >= 0; i--)
                             {
                                 try
                                 {
@@ -1062,7 +1062,7 @@ namespace CalveNex
                     {
                         if (DrvHistory.Nodes[1].Nodes.Count > 0)
                         { //  nvidia
-                            for (int i = 0; i < DrvHistory.Nodes[1].Nodes.Count; i++)
+                            for (int i = DrvHistory.Nodes[1].Nodes.Count - 1; i >= 0; i--)
                             {
                                 try
                                 {
