@@ -381,7 +381,7 @@ namespace CalveNex
             {
                 RegistryKey rk = Registry.LocalMachine;
                 //                                                                           // Write mode not required
-                rk = rk.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                rk = rk.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", false);
                 // Each subkey is a PCI hardware ID. Only IDs containing VEN_1002 or VEN_10DE,
                 // which GetGPUEnumService labels AMD and NVIDIA, are followed.
                 string[] subkeys = rk.GetSubKeyNames();
@@ -397,7 +397,7 @@ namespace CalveNex
                         // "HKEY_LOCAL_MACHINE\SYSTEM\ControlSet001\Enum\PCI\VEN_1002&DEV_xxxx".
                         // Stripping the hive prefix lets the path be reopened under
                         // Registry.LocalMachine.
-                        rk2 = rk2.OpenSubKey(getResult.Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), true);
+                        rk2 = rk2.OpenSubKey(getResult.Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), false);
                         string[] subkeys2 = rk2.GetSubKeyNames();
                         foreach (string Subkey2 in subkeys2)
                         {
@@ -926,7 +926,7 @@ namespace CalveNex
             {
                 RegistryKey rk = Registry.LocalMachine;
                 //                                                                           // Write mode not required
-                rk = rk.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                rk = rk.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", false);
                 string[] subkeys = rk.GetSubKeyNames();
                 foreach (string Subkey in subkeys)
                 {
@@ -936,7 +936,7 @@ namespace CalveNex
                     {
                         //https://docs.microsoft.com/en-us/windows-hardware/drivers/install/system-defined-device-setup-classes-available-to-vendors
                         RegistryKey rk2 = Registry.LocalMachine;
-                        rk2 = rk2.OpenSubKey(getResult.Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), true);
+                        rk2 = rk2.OpenSubKey(getResult.Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), false);
                         string[] subkeys2 = rk2.GetSubKeyNames();
                         foreach (string Subkey2 in subkeys2)
                         {
