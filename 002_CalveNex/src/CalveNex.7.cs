@@ -166,7 +166,7 @@ namespace CalveNex
                 }
                 catch { }
                 bool fastChecked = this.FastModeEnabled.Checked;
-                if (this.Checkfiles.Length != 0 && InfStart > 0 & fastChecked)
+                if (this.Checkfiles != null && this.Checkfiles.Length != 0 && InfStart > 0 & fastChecked)
                 {
                     enableFast = true;
                 }
