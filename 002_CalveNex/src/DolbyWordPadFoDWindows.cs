@@ -265,7 +265,7 @@ namespace CalveNex
         /// missing zip does nothing. When ActiveProgressUI is true, the bar's Maximum becomes the
         /// entry count and Value the number of entries handled so far.
         /// </summary>
-        async void DecompressionUtilityTool(string ZipfilePath, string TargetFolder, bool ActiveProgressUI)
+        void DecompressionUtilityTool(string ZipfilePath, string TargetFolder, bool ActiveProgressUI)
         {
             string extractTargetPath = TargetFolder + Path.DirectorySeparatorChar;
             List<ZipArchiveEntry> fileZipList = new List<ZipArchiveEntry>();
@@ -280,7 +280,7 @@ namespace CalveNex
                 }
                 try
                 {
-                    using (ZipArchive PackageArchive = await Task.Run(() => ZipFile.OpenRead(ZipfilePath)))
+                    using (ZipArchive PackageArchive = Task.Run(() => ZipFile.OpenRead(ZipfilePath)).Result)
                     {
                         foreach (var file in PackageArchive.Entries)
                         {
@@ -289,7 +289,7 @@ namespace CalveNex
                         if (ActiveProgressUI) ProgressStateUI.Maximum = fileZipList.Count;
                         foreach (var file in fileZipList)
                         {
-                            await Task.Run(() =>
+                            Task.Run(() =>
                             {
                                 // Zip entry names use '/' separators, and an entry ending in one
                                 // is a folder that is only created. For example, "a/b.txt" with
@@ -312,7 +312,7 @@ namespace CalveNex
                                     try { ProgressStateUI.Value = filesZipExtracted; }
                                     catch { }
                                 }
-                            });
+                            }).Wait();
                         }
                     }
                 }
@@ -587,6 +587,15 @@ namespace CalveNex
                     AC3FoDCK.Enabled = BackupAC3Enabled;
                     StopExit = false;
                 }
+            }
+            else
+            {
+                FoDInstallTimer.Stop();
+                FoDInstallInfoBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss") + "] Error: Failed to prepare Features On Demand Package!" + "\r\n");
+                FoDInstallBtn.Enabled = ExitBum.Enabled = true;
+                WordPadCK.Enabled = BackupWordPadEnabled;
+                AC3FoDCK.Enabled = BackupAC3Enabled;
+                StopExit = false;
             }
         }
 
