@@ -117,7 +117,7 @@ namespace CalveNex
             try
             {
                 RegistryKey pciKey = Registry.LocalMachine;
-                pciKey = pciKey.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                pciKey = pciKey.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
                 string[] subKeyNames = pciKey.GetSubKeyNames();
                 for (int i = 0; i < subKeyNames.Length; i++)
                 {
@@ -129,7 +129,7 @@ namespace CalveNex
                         RegistryKey deviceKey = Registry.LocalMachine;
                         // OpenSubKey needs a path relative to the hive, so the hive prefix is
                         // stripped.
-                        deviceKey = deviceKey.OpenSubKey(pciKey.OpenSubKey(subKeyNames[i]).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), true);
+                        deviceKey = deviceKey.OpenSubKey(pciKey.OpenSubKey(subKeyNames[i]).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty));
                         string[] instanceNames = deviceKey.GetSubKeyNames();
                         for (int j = 0; j < instanceNames.Length; j++)
                         {
