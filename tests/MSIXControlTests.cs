@@ -12,41 +12,33 @@ namespace Tests
     {
         /// <summary>
         /// Apply with MSI mode checked writes the .reg script that reg.exe imports: the device's
-        /// MessageSignaledInterruptProperties key and MSISupported set to 1. Mono maps the
-        /// code's C:\ProgramData\msiCMDtemp\msiCMDtemp.reg to C:/ProgramData/... under the
-        /// current directory, and the code deletes the folder again after the import, so the
-        /// file is read while it exists.
+        /// MessageSignaledInterruptProperties key and MSISupported set to 1. The code writes it
+        /// as msiCMDtemp.reg in a new msiCMDtemp folder under the temporary folder and deletes
+        /// the folder again after the import, so the file is read while it exists.
         /// </summary>
         [Fact]
         public void ApplyWritesARegScriptThatSetsMsiSupportedOnTheDeviceKey()
         {
             using (RegistryKey device = Registry.LocalMachine.CreateSubKey(@"SYSTEM\ControlSet001\Enum\PCI\VEN_1002&DEV_73BF\4&1&0"))
                 device.SetValue("Driver", @"{4d36e968-e325-11ce-bfc1-08002be10318}\0000");
-            string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Root;
-            string reg = Path.Combine(Root, "C:", "ProgramData", "msiCMDtemp", "msiCMDtemp.reg");
-            Directory.CreateDirectory(Path.GetDirectoryName(reg));
             string written = null;
             var reader = new Thread(() =>
             {
                 for (int i = 0; i < 1000 && string.IsNullOrEmpty(written); i++, Thread.Sleep(10))
-                    try { written = File.ReadAllText(reg); } catch (IOException) { }
+                    foreach (string folder in Directory.GetDirectories(Path.GetTempPath(), "msiCMDtemp*"))
+                        try { written = File.ReadAllText(Path.Combine(folder, "msiCMDtemp.reg")); } catch (IOException) { }
             });
-            try
+            Watch<CalveNex.MSIXControl>(f => true, f =>
             {
-                Watch<CalveNex.MSIXControl>(f => true, f =>
-                {
-                    // Picked as a user would (Mono drops the selection when the constructor
-                    // restores an empty saved one); picking reads the mode back into the box.
-                    Field<ComboBox>(f, "MSIConfigManager").SelectedIndex = 0;
-                    f.MSIModeEnabled.Checked = true;
-                    reader.Start();
-                    Call(f, "ApplyBtn_Click", null, null);
-                    f.Close();
-                });
-                Call(Started(), "MSIModeControl_Click", null, null);
-            }
-            finally { Environment.CurrentDirectory = cwd; }
+                // Picked as a user would (Mono drops the selection when the constructor
+                // restores an empty saved one); picking reads the mode back into the box.
+                Field<ComboBox>(f, "MSIConfigManager").SelectedIndex = 0;
+                f.MSIModeEnabled.Checked = true;
+                reader.Start();
+                Call(f, "ApplyBtn_Click", null, null);
+                f.Close();
+            });
+            Call(Started(), "MSIModeControl_Click", null, null);
             reader.Join();
             Assert.NotNull(written);
 

@@ -672,18 +672,19 @@ namespace CalveNex
 
                         if (msiCmd != string.Empty)
                         {
-                            if (!Directory.Exists(@"C:\ProgramData\msiCMDtemp"))
+                            string msiTempDir = Path.Combine(Path.GetTempPath(), "msiCMDtemp" + Guid.NewGuid().ToString("N"));
+                            if (!Directory.Exists(msiTempDir))
                             {
                                 try
                                 {
-                                    Directory.CreateDirectory(@"C:\ProgramData\msiCMDtemp");
+                                    Directory.CreateDirectory(msiTempDir);
                                 }
                                 catch { }
                             }
 
                             try
                             {
-                                StreamWriter ret = new StreamWriter(@"C:\ProgramData\msiCMDtemp\msiCMDtemp.reg");
+                                StreamWriter ret = new StreamWriter(Path.Combine(msiTempDir, "msiCMDtemp.reg"));
                                 ret.Write(msiCmd);
                                 ret.Close();
                             }
@@ -703,7 +704,7 @@ namespace CalveNex
                                         RedirectStandardOutput = true,
                                         RedirectStandardError = true,
                                         FileName = @"C:\Windows\System32\cmd.exe",
-                                        Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE import \"C:\\ProgramData\\msiCMDtemp\\msiCMDtemp.reg\""
+                                        Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE import \"" + Path.Combine(msiTempDir, "msiCMDtemp.reg") + "\""
                                     }
                                 };
 
@@ -716,7 +717,7 @@ namespace CalveNex
                             Thread.Sleep(500);
                             // The temporary folder is removed after the import, whether or not the
                             // import succeeded.
-                            DelRootProgram(@"C:\ProgramData\msiCMDtemp");
+                            DelRootProgram(msiTempDir);
                             runMsi = true;
                         }
                     }
