@@ -1026,6 +1026,7 @@ namespace CalveNex
                     {
                         for (int i = 0; i < fileNames.Length; i++)
                         {
+                            flag = false;
                             if (this.InstallationPackageLibary.Items.Count > 0)
                             {
                                 for (int j = 0; j < this.InstallationPackageLibary.Items.Count; j++)
