@@ -271,9 +271,9 @@ namespace CalveNex
             try
             {
                 var key = Registry.LocalMachine;
-                // The key is opened writable. If that throws, the catch below leaves the list
+                // The key is opened read-only. If that throws, the catch below leaves the list
                 // empty and the placeholder entry is shown.
-                key = key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI", true);
+                key = key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI");
 
                 foreach (var sub1 in key.GetSubKeyNames())
                 {
@@ -283,7 +283,7 @@ namespace CalveNex
                     if (key.OpenSubKey(sub1).ToString().ToUpper().Contains("VEN_1002"))
                     {
                         var key1 = Registry.LocalMachine;
-                        key1 = key1.OpenSubKey(key.OpenSubKey(sub1).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+                        key1 = key1.OpenSubKey(key.OpenSubKey(sub1).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 
                         foreach (var sub2 in key1.GetSubKeyNames())
                         {
