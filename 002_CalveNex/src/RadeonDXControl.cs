@@ -169,9 +169,9 @@ namespace CalveNex
 			try
 			{
 				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
-				// Opening this key with write access can throw without elevation. The outer catch
+				// Opening this key read-only can still throw if access is denied. The outer catch
 				// then leaves the list empty, and the "not detected" path runs.
-				registryKey = registryKey.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\PCI", writable: true);
+				registryKey = registryKey.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\PCI", writable: false);
 				foreach (string name in registryKey.GetSubKeyNames())
 				{
 					registryKey.OpenSubKey(name);
@@ -182,7 +182,7 @@ namespace CalveNex
 						continue;
 					}
 					Microsoft.Win32.RegistryKey registryKey2 = Microsoft.Win32.Registry.LocalMachine;
-					registryKey2 = registryKey2.OpenSubKey(registryKey.OpenSubKey(name).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), writable: true);
+					registryKey2 = registryKey2.OpenSubKey(registryKey.OpenSubKey(name).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), writable: false);
 					string[] subKeyNames2 = registryKey2.GetSubKeyNames();
 					foreach (string name2 in subKeyNames2)
 					{
