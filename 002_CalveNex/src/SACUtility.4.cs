@@ -385,8 +385,8 @@ namespace CalveNex
                                             if (DisplayNameEntry != string.Empty) { NVSoftwareList.Items.Add(DisplayNameEntry); }
                                             else { NVSoftwareList.Items.Add(GetKeyID); }
                                             NVIDIAProductShortName.Items.Add(GetKeyID);
-                                            if (NVIDIACombinedName.Items.Contains(NVIDIAPackageMainFolder)) { NVIDIACombinedName.Items.Add(NVIDIAPackageMainFolder); }
-                                            if (NVIDIACombinedName.Items.Contains(InstallMainFolder)) { NVIDIACombinedName.Items.Add(InstallMainFolder); }
+                                            if (!NVIDIACombinedName.Items.Contains(NVIDIAPackageMainFolder)) { NVIDIACombinedName.Items.Add(NVIDIAPackageMainFolder); }
+                                            if (!NVIDIACombinedName.Items.Contains(InstallMainFolder)) { NVIDIACombinedName.Items.Add(InstallMainFolder); }
                                         }
                                     }
                                     // Ends the work for this subkey, so the component exclusion
@@ -409,8 +409,8 @@ namespace CalveNex
                                             if (DisplayNameEntry != string.Empty) { NVSoftwareList.Items.Add(DisplayNameEntry); }
                                             else { NVSoftwareList.Items.Add(GetKeyID); }
                                             NVIDIAProductShortName.Items.Add(GetKeyID);
-                                            if (NVIDIACombinedName.Items.Contains(NVIDIAPackageMainFolder)) { NVIDIACombinedName.Items.Add(NVIDIAPackageMainFolder); }
-                                            if (NVIDIACombinedName.Items.Contains(InstallMainFolder)) { NVIDIACombinedName.Items.Add(InstallMainFolder); }
+                                            if (!NVIDIACombinedName.Items.Contains(NVIDIAPackageMainFolder)) { NVIDIACombinedName.Items.Add(NVIDIAPackageMainFolder); }
+                                            if (!NVIDIACombinedName.Items.Contains(InstallMainFolder)) { NVIDIACombinedName.Items.Add(InstallMainFolder); }
                                         }
                                     }
                                 }
