@@ -506,18 +506,11 @@ namespace CalveNex
         /// </summary>
         public static void RegImport(string RegPath)
         {
-            if (!Directory.Exists(@"C:\ProgramData\NVIDIAPMM"))
-            {
-                try
-                {
-                    Directory.CreateDirectory(@"C:\ProgramData\NVIDIAPMM");
-                }
-                catch { }
-            }
-
+            var regFile = string.Empty;
             try
             {
-                var outputFile = new StreamWriter(@"C:\ProgramData\NVIDIAPMM\PMM.pcc");
+                regFile = Path.GetTempFileName();
+                var outputFile = new StreamWriter(regFile);
                 outputFile.Write(RegPath);
                 outputFile.Close();
             }
@@ -529,7 +522,7 @@ namespace CalveNex
             {
                 var P = new Process
                 {
-                    StartInfo = { UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true, RedirectStandardError = true, FileName = @"C:\Windows\System32\cmd.exe", Arguments = @"/c %WINDIR%\SYSTEM32\REG.EXE import ""C:\ProgramData\NVIDIAPMM\PMM.pcc""" }
+                    StartInfo = { UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true, RedirectStandardError = true, FileName = @"C:\Windows\System32\cmd.exe", Arguments = @"/c %WINDIR%\SYSTEM32\REG.EXE import """ + regFile + @"""" }
             };
                 P.Start();
                 // No timeout here: the call blocks until reg.exe exits.
@@ -540,11 +533,11 @@ namespace CalveNex
 
             Thread.Sleep(250);
 
-            if (File.Exists(@"C:\ProgramData\NVIDIAPMM\PMM.pcc"))
+            if (File.Exists(regFile))
             {
                 try
                 {
-                    File.Delete(@"C:\ProgramData\NVIDIAPMM\PMM.pcc");
+                    File.Delete(regFile);
                 }
                 catch
                 {
