@@ -417,7 +417,7 @@ public partial class SACUtility : Form
 		// driver store. If neither exists, the timer just moves on.
 		if (PmmValue == 1 && (File.Exists("C:\\Windows\\System32\\DriverStore\\FileRepository\\nv_pmmPanel.inf_amd64_9763c93714a0c9\\NVPMan.exe") || File.Exists("C:\\Windows\\System32\\DriverStore\\FileRepository\\nv_pmmService.inf_amd64_2275c6a889c2f3\\NVPMMLoader.exe")))
 		{
-			calveNex.UninstallPMMSoftware(true);
+			calveNex?.UninstallPMMSoftware(true);
 		}
 		// With a 300 ms interval, this branch runs on the third tick (PmmValue 2), about 900 ms
 		// after Start.
