@@ -437,6 +437,12 @@ namespace CalveNex
             SaveCCC2();
             SaveUWP();
             xmlWrite(WindowsDisplay.Text, DriverPackageINFFile.Text, this.CCCReferPath.Text, false);
+            bool confirmClose = InstallProgressCount == 0 || System.Windows.Forms.MessageBox.Show("Setup is in progress, are you sure you want to terminate and close?", "Program is processing...", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes;
+            if (!confirmClose)
+            {
+                e.Cancel = true;
+                return;
+            }
             if (File.Exists("C:\\ProgramData\\AMDConfig\\AMDInstall.log"))
             {
                 try
@@ -521,7 +527,7 @@ namespace CalveNex
             // confirm, and answering No cancels the close.
             if (InstallProgressCount != 0)
             {
-                if (System.Windows.Forms.MessageBox.Show("Setup is in progress, are you sure you want to terminate and close?", "Program is processing...", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
+                if (confirmClose)
                 {
                     string instProNEW = "AMDSoftwareInstaller";
                     string instPro = "RadeonInstaller";
