@@ -179,10 +179,10 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        // Overwrite is true, so the .bak always holds the file as
-                                        // it stood when the latest patch pass reached this line.
+                                        // Overwrite is false, so an existing .bak is kept and
+                                        // still holds the file as it stood before patching.
                                         // The restore pass copies this .bak back over the file.
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe.bak", false);
                                     }
                                     catch
                                     {
@@ -216,7 +216,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe.bak", false);
                                     }
                                     catch
                                     {
@@ -257,7 +257,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak", false);
                                     }
                                     catch
                                     {
@@ -291,7 +291,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak", false);
                                 }
                                 catch
                                 {
@@ -319,7 +319,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak", false);
                                     }
                                     catch
                                     {
@@ -355,7 +355,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak", false);
                                 }
                                 catch
                                 {
@@ -383,7 +383,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz.bak", false);
                                     }
                                     catch
                                     {
@@ -413,7 +413,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak", false);
                                 }
                                 catch
                                 {
@@ -441,7 +441,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz.bak", false);
                                     }
                                     catch
                                     {
@@ -471,7 +471,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak", false);
                                 }
                                 catch
                                 {
@@ -499,7 +499,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz.bak", false);
                                     }
                                     catch
                                     {
@@ -529,7 +529,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak", false);
                                 }
                                 catch
                                 {
@@ -569,7 +569,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak", false);
                                     }
                                     catch
                                     {
@@ -602,7 +602,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak", false);
                                     }
                                     catch
                                     {
@@ -635,7 +635,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak", false);
                                     }
                                     catch
                                     {
@@ -1232,7 +1232,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe.bak", false);
                                     }
                                     catch
                                     {
@@ -1262,7 +1262,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe.bak", false);
                                     }
                                     catch
                                     {
@@ -1298,7 +1298,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak", false);
                                     }
                                     catch
                                     {
@@ -1326,7 +1326,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak", false);
                                 }
                                 catch
                                 {
@@ -1352,7 +1352,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak", false);
                                     }
                                     catch
                                     {
@@ -1382,7 +1382,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak", false);
                                 }
                                 catch
                                 {
@@ -1410,7 +1410,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz.bak", false);
                                     }
                                     catch
                                     {
@@ -1440,7 +1440,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak", false);
                                 }
                                 catch
                                 {
@@ -1468,7 +1468,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz.bak", false);
                                     }
                                     catch
                                     {
@@ -1498,7 +1498,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak", false);
                                 }
                                 catch
                                 {
@@ -1526,7 +1526,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz.bak", false);
                                     }
                                     catch
                                     {
@@ -1556,7 +1556,7 @@ namespace CalveNex
                             {
                                 try
                                 {
-                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak", true);
+                                    File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak", false);
                                 }
                                 catch
                                 {
@@ -1592,7 +1592,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak", false);
                                     }
                                     catch
                                     {
@@ -1625,7 +1625,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak", false);
                                     }
                                     catch
                                     {
@@ -1658,7 +1658,7 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak", true);
+                                        File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak", false);
                                     }
                                     catch
                                     {
