@@ -599,6 +599,7 @@ namespace CalveNex
 
                     try
                     {
+                        Directory.CreateDirectory(DirRootDX11.Text);
                         File.WriteAllBytes(DirRootDX11.Text + @"\atidxumd.zip", Resources.atidxumd);
                     }
                     catch { }
