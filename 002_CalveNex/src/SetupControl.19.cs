@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Windows;
 using System.Windows.Forms;
@@ -466,10 +467,10 @@ namespace CalveNex
 			customTEXE.Text = "AMD Radeon Software Customize Setup v" + RSCVersion;
 			waitGD = true;
 			DeleteJXL();
-			// This kills every process named cmd on the machine, not only those this tool started.
+			// This kills only the processes named cmd that this tool started as its children.
 			foreach (Process process in Process.GetProcesses())
 			{
-				if (process.ProcessName.Equals("cmd"))
+				if (process.ProcessName.Equals("cmd") && IsOwnChildProcess(process))
 				{
 					try
 					{
@@ -479,6 +480,39 @@ namespace CalveNex
 					{
 					}
 				}
+			}
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		private struct ChildProcessBasicInfo
+		{
+			public IntPtr Reserved1;
+			public IntPtr PebBaseAddress;
+			public IntPtr Reserved2;
+			public IntPtr Reserved3;
+			public IntPtr UniqueProcessId;
+			public IntPtr InheritedFromUniqueProcessId;
+		}
+
+		[DllImport("ntdll.dll")]
+		private static extern int NtQueryInformationProcess(IntPtr processHandle, int processInformationClass, ref ChildProcessBasicInfo processInformation, int processInformationLength, out int returnLength);
+
+		private static bool IsOwnChildProcess(Process process)
+		{
+			try
+			{
+				ChildProcessBasicInfo info = new ChildProcessBasicInfo();
+				int returnLength;
+				if (NtQueryInformationProcess(process.Handle, 0, ref info, Marshal.SizeOf(info), out returnLength) != 0)
+				{
+					return false;
+				}
+				Process current = Process.GetCurrentProcess();
+				return info.InheritedFromUniqueProcessId.ToInt64() == current.Id && process.StartTime >= current.StartTime;
+			}
+			catch
+			{
+				return false;
 			}
 		}
 
