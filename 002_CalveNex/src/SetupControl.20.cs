@@ -388,10 +388,11 @@ namespace CalveNex
 					// Deleting the whole tree first means files from an earlier package that
 					// aren't on this list don't remain, apart from any whose delete fails.
 					var DeleteFPath = @"C:\Program Files\AMD\CIM";
-					if (Directory.Exists(DeleteFPath))
+					if (Directory.Exists(DeleteFPath) && !string.IsNullOrWhiteSpace(CustomInstallerPath.Text) && ListOfCIMFiles.Items.Cast<object>().Any(f => File.Exists(CustomInstallerPath.Text + f.ToString().Replace(@"C:\Program Files\AMD\CIM", string.Empty))))
 					{
 						var currentFAttribute = new DirectoryInfo(DeleteFPath);
-						currentFAttribute.Attributes = default(FileAttributes);
+						try { currentFAttribute.Attributes = default(FileAttributes); }
+						catch { }
 						if (Directory.Exists(DeleteFPath))
 						{
 							foreach (string currentFile in Directory.GetFileSystemEntries(DeleteFPath))
@@ -403,7 +404,8 @@ namespace CalveNex
 								}
 								else
 								{
-									DeleteSrcFolder1(currentFile);
+									try { DeleteSrcFolder1(currentFile); }
+									catch { }
 								}
 							}
 							try { Directory.Delete(DeleteFPath); }
@@ -446,7 +448,7 @@ namespace CalveNex
 				this.ProcessTimer.Start();
 				this.SyncProgress.Start();
 			}
-			catch { }
+			catch (Exception ex) { this.outputTextBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss") + "] Error: " + ex.Message + "\r\n"); }
 		}
 	}
 }
