@@ -258,12 +258,12 @@ namespace CalveNex
 					catch {}
                     if (InfFilesListValue.Items.Count > 0)
                     {
-                        for (int al = 0; al < InfFilesListValue.Items.Count; al++)
+                        for (int al = 0; al < infPathFile.Items.Count; al++)
                         {
                             if (File.Exists(infPathFile.Items[al].ToString()) && InfFilesListValue.Items.Contains(infPathFile.Items[al].ToString().Replace(CustomInstallerPath.Text + @"\Packages\Drivers\" + displayPathOut + @"\" + @"WT6A_INF\", string.Empty)))
                             {
                             			DriverPackageINFFile.Text = infPathFile.Items[al].ToString().Replace(CustomInstallerPath.Text + @"\Packages\Drivers\" + displayPathOut + @"\" + @"WT6A_INF\", string.Empty);
-                            			InfFilesListValue.SelectedIndex = al;
+                            			InfFilesListValue.SelectedIndex = InfFilesListValue.Items.IndexOf(DriverPackageINFFile.Text);
                                 break;
                             }
                         }
@@ -334,12 +334,12 @@ namespace CalveNex
 					catch {}
                     if (InfFilesListValue2.Items.Count > 0)
                     {
-                        for (int al = 0; al < InfFilesListValue2.Items.Count; al++)
+                        for (int al = 0; al < infPathFile2.Items.Count; al++)
                         {
                             if (File.Exists(infPathFile2.Items[al].ToString()) && InfFilesListValue2.Items.Contains(infPathFile2.Items[al].ToString().Replace(CustomInstallerPath.Text + @"\Packages\Drivers\" + displayPathOut2 + @"\" + @"WT6A_INF\", string.Empty)))
                             {
                             			DriverPackageINFFile2.Text = infPathFile2.Items[al].ToString().Replace(CustomInstallerPath.Text + @"\Packages\Drivers\" + displayPathOut2 + @"\" + @"WT6A_INF\", string.Empty);
-                            			InfFilesListValue2.SelectedIndex = al;
+                            			InfFilesListValue2.SelectedIndex = InfFilesListValue2.Items.IndexOf(DriverPackageINFFile2.Text);
                                 break;
                             }
                         }
