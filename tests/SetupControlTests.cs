@@ -125,6 +125,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// A saved setting that does not convert (an empty boolean) is skipped: the settings after
+        /// it are still loaded when the window opens on the package.
+        /// </summary>
+        [Fact]
+        public void SettingThatDoesNotConvertLeavesTheOthersLoaded()
+        {
+            string package = MakePackage("Pkg1");
+            File.WriteAllText(Path.Combine(package, "Display.xml"),
+                "<Settings><AMDGraphics></AMDGraphics><HDAudioBus>False</HDAudioBus><AMDCrashDMD>False</AMDCrashDMD></Settings>");
+
+            var form = Open(package);
+
+            Assert.False(Field<CheckBox>(form, "hdabus").Checked);
+            Assert.False(Field<CheckBox>(form, "CrashDriver").Checked);
+            form.Dispose();
+        }
+
+        /// <summary>
         /// Before the install the package folder and each entry in it get their permissions back,
         /// one per tick (takeown and icacls are absent here), and then the steps go on at 1.
         /// </summary>

@@ -184,11 +184,13 @@ namespace CalveNex
                                 // makes existing files silently lose that setting, and elements
                                 // with no case are ignored. The root element also arrives here and
                                 // matches nothing.
+                                try
+                                {
                                 switch (itemIndx)
                                 {
                                     case "CustomRadeonPreset":
-                                        // The try keeps a failed selection from ending the whole
-                                        // load, unlike the boolean cases.
+                                        // The try keeps a failed selection from reaching the catch
+                                        // around the switch.
                                         try { CustomRadeonPreset.SelectedItem = reader.ReadString().ToString(); }
                                         catch { }
                                         break;
@@ -201,8 +203,8 @@ namespace CalveNex
                                     // Convert.ToBoolean accepts only "True" or "False" in any
                                     // letter case, with surrounding spaces allowed. An empty
                                     // element or any other text throws FormatException, which is
-                                    // not caught in this case and reaches the outer catch. The
-                                    // same holds for every Convert.ToBoolean case below.
+                                    // caught around the switch, so only that element is skipped.
+                                    // The same holds for every Convert.ToBoolean case below.
                                     case "AMDGraphics": RADGraphics.Checked = Convert.ToBoolean(reader.ReadString().ToString());break;
                                     case "HDAudioBus": hdabus.Checked = Convert.ToBoolean(reader.ReadString().ToString()); break;
                                     case "AMDCrashDMD": CrashDriver.Checked = Convert.ToBoolean(reader.ReadString().ToString()); break;
@@ -429,6 +431,8 @@ namespace CalveNex
                                     case "InstallAMDRadeonProvideDefender": InstallAMDRadeonProvideDefender.Checked = Convert.ToBoolean(reader.ReadString().ToString()); break;
                                     case "AMDCCUMDDialog": AMDCCUMDDialog.Checked = Convert.ToBoolean(reader.ReadString().ToString()); break;
                                 }
+                                }
+                                catch { }
                                 Console.WriteLine("");
                             }
                         }
@@ -436,7 +440,7 @@ namespace CalveNex
                 }
                 catch
                 {
-                    // Any exception while reading ends the whole load, not just the current
+                    // Any exception from the reader itself ends the whole load, not just the current
                     // element, and then the settings file itself is deleted. Controls set before
                     // the failing element keep their loaded values and the rest keep their
                     // defaults. When the custom folder has no Display.xml, the file deleted here
