@@ -23,7 +23,7 @@ namespace CalveNex
 			{
 				// PrsMode is true only for the "Customize Radeon features by user" entry. An empty
 				// preset list also leaves it false.
-				if(CustomRadeonPreset.SelectedItem.ToString().Equals("Customize Radeon features by user"))
+				if(System.Convert.ToString(CustomRadeonPreset.SelectedItem).Equals("Customize Radeon features by user"))
 				{
 					PrsMode = true;
 				}
@@ -43,12 +43,12 @@ namespace CalveNex
 			// "disable all" sets it true. Any other entry keeps the false set just above.
 			if(!PrsMode)
 			{
-				if(CustomRadeonPreset.SelectedItem.ToString().Equals("If available, enable all Radeon features"))
+				if(System.Convert.ToString(CustomRadeonPreset.SelectedItem).Equals("If available, enable all Radeon features"))
 				{
 					PrsEnabled = false;
 				}
 				
-				if(CustomRadeonPreset.SelectedItem.ToString().Equals("If available, disable all Radeon features"))
+				if(System.Convert.ToString(CustomRadeonPreset.SelectedItem).Equals("If available, disable all Radeon features"))
 				{
 					PrsEnabled = true;
 				}
@@ -284,8 +284,8 @@ namespace CalveNex
 											try
 											{
 												// REG ADD with /f overwrites the value without a
-												// prompt. Every listed name is written as REG_SZ
-												// text, including the FlagDw names.
+												// prompt. The names in this list are written as REG_SZ
+												// text; the FlagDw names below are written as REG_DWORD.
 												string REGKEY_CMD_NA = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_SZ /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagNA.Items[zp].ToString()));
 							        					REGKEY_CMD_NA = REGKEY_CMD_NA.Replace("REGVALUE", "HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e968-e325-11ce-bfc1-08002be10318}\\" + IntPostString);
 							        					REGKEY_CMD_NA = REGKEY_CMD_NA.Replace("REGNUMBER", REGNUMBER_FALSE);
@@ -352,7 +352,7 @@ namespace CalveNex
 										{
 											try
 											{
-												string REGKEY_CMD_NA = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_SZ /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagDw.Items[zp].ToString()));
+												string REGKEY_CMD_NA = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_DWORD /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagDw.Items[zp].ToString()));
 							        					REGKEY_CMD_NA = REGKEY_CMD_NA.Replace("REGVALUE", "HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e968-e325-11ce-bfc1-08002be10318}\\" + IntPostString);
 							        					REGKEY_CMD_NA = REGKEY_CMD_NA.Replace("REGNUMBER", DVRInstallEligible_DVRTrackingEnabledBuild_01.ToString());
 							        					
