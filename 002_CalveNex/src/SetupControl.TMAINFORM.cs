@@ -550,7 +550,7 @@ namespace CalveNex
                         // FilesLock. All the scans below read this copy, not the installer's log.
                         lock (FilesLock)
                         {
-                            using (System.IO.StreamWriter sb = new System.IO.StreamWriter(new FileStream("C:\\ProgramData\\AMDConfig\\AMDInstall.log", FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8))
+                            using (System.IO.StreamWriter sb = new System.IO.StreamWriter(new FileStream("C:\\ProgramData\\AMDConfig\\AMDInstall.log", FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8))
                             {
                                 sb.WriteLine(LogInstall.Text);
                                 sb.Flush();
@@ -824,9 +824,9 @@ namespace CalveNex
                                 // same as or later than the start hour, and its minute plus the
                                 // rounded-up margin reaches the start minute. For example, start
                                 // 10:50 and completion 10:48 with a 3-minute margin gives 48 + 3 =
-                                // 51 ≥ 50, so it fires. If no stamp parsed, every value is 0 and
-                                // the test holds.
-                                if (InstSPHour >= LastHour && (decimal)InstSPMin + TotalVauxMeter >= (decimal)LastMin)
+                                // 51 ≥ 50, so it fires. If no start line matched in the current
+                                // hour, the test does not fire.
+                                if (lines != null && InstSPHour >= LastHour && (decimal)InstSPMin + TotalVauxMeter >= (decimal)LastMin)
                                 {
                                     foreach (Process process in Process.GetProcesses())
                                     {
