@@ -172,6 +172,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// With both driver patchers off, a *.CalveNexRestore backup beside the display driver is
+        /// put back under the driver file's own name, one file per tick, and then removed.
+        /// </summary>
+        [Fact]
+        public void DriverPatchingRestoresABackupUnderItsOwnName()
+        {
+            string package = MakePackage("Pkg1");
+            string driver = Path.Combine(package, "Packages", "Drivers", "Display", "WT6A_INF", "B400000", "amdkmdag.sys");
+            File.WriteAllText(driver + ".CalveNexRestore", "original");
+            var form = Open(package);
+            // The INF list holds names relative to WT6A_INF, as GetFiles gives them on Windows.
+            var infs = Field<ComboBox>(form, "InfFilesListValue");
+            infs.SelectedIndex = infs.Items.Add("u0400000.inf");
+
+            form.DevPatching();
+            Field<Timer>(form, "CopyDrvTimer").Stop();
+            Call(form, "DrvTimerEvent", null, null);
+
+            Assert.Equal("original", File.ReadAllText(driver));
+            Assert.False(File.Exists(driver + ".CalveNexRestore"));
+            form.Dispose();
+        }
+
+        /// <summary>
         /// "Radeon Control Only" profiles keep the panel and drop the graphics driver and its
         /// components; "(UWP)" picks the Microsoft Store panel; "[OS] Lite" is the Light install.
         /// </summary>

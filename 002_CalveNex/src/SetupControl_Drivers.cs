@@ -43,26 +43,31 @@ namespace CalveNex
                                 if (Zone != string.Empty)
                                 {
                                     string Zone2 = string.Empty;
-                                    // A name of 14 characters or fewer leaves Zone2 empty (exactly
-                                    // 14 gives an empty string, fewer makes Substring throw), so
+                                    // A name of 16 characters or fewer leaves Zone2 empty (exactly
+                                    // 16 gives an empty string, fewer makes Substring throw), so
                                     // the item is skipped but still counted.
-                                    try { Zone2 = Zone.Substring(0, Zone.Length - 14); } catch { }
+                                    try { Zone2 = Zone.Substring(0, Zone.Length - 16); } catch { }
 
                                     if (Zone2 != string.Empty)
                                     {
                                         outputTextBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss") + "] Info: Restoring file (Primary): " + Zone2 + "！\r\n");
 
+                                        bool Restored = false;
                                         try
                                         {
                                             File.Copy(CopyPrimary + "\\" + Zone, CopyPrimary + "\\" + Zone2, true);
+                                            Restored = true;
                                         }
                                         catch { }
 
-                                        try
+                                        if (Restored)
                                         {
-                                            File.Delete(CopyPrimary + "\\" + Zone);
+                                            try
+                                            {
+                                                File.Delete(CopyPrimary + "\\" + Zone);
+                                            }
+                                            catch { }
                                         }
-                                        catch { }
 
                                     }
 
@@ -107,22 +112,27 @@ namespace CalveNex
                                 if (Zone != string.Empty)
                                 {
                                     string Zone2 = string.Empty;
-                                    try { Zone2 = Zone.Substring(0, Zone.Length - 14); } catch { }
+                                    try { Zone2 = Zone.Substring(0, Zone.Length - 16); } catch { }
 
                                     if (Zone2 != string.Empty)
                                     {
                                         outputTextBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss") + "] Info: Restoring file (Combined): " + Zone2 + "！\r\n");
 
+                                        bool Restored = false;
                                         try
                                         {
                                             File.Copy(CopyCombined + "\\" + Zone, CopyCombined + "\\" + Zone2, true);
+                                            Restored = true;
                                         }
                                         catch { }
-                                        try
+                                        if (Restored)
                                         {
-                                            File.Delete(CopyCombined + "\\" + Zone);
+                                            try
+                                            {
+                                                File.Delete(CopyCombined + "\\" + Zone);
+                                            }
+                                            catch { }
                                         }
-                                        catch { }
                                     }
                                 }
 
