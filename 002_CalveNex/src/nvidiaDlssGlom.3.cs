@@ -636,8 +636,8 @@ namespace CalveNex
                             try
                             {
                                 // The main config sits in models itself, one level above the
-                                // per-component folders. Delete and write failures are both
-                                // ignored.
+                                // per-component folders. A delete failure is ignored, and a
+                                // write failure is reported as an aborted update.
                                 File.Delete(MainCDN + CDNTemporaryPath + "\\models\\nvngx_config.txt");
                             }
                             catch { }
@@ -647,7 +647,12 @@ namespace CalveNex
                                 UpdTxt1.Write(getMN.Text);
                                 UpdTxt1.Close();
                             }
-                            catch { }
+                            catch
+                            {
+                                updFail = true;
+                                DlssUpdInfo.AppendText(DlssTitleInfo + "Unable to write config file, update aborted!\r\n");
+                                MessageBox.Show("Unable to write config file, update aborted!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
                         else
                         {
@@ -669,9 +674,9 @@ namespace CalveNex
                     DlssUpdInfo.AppendText(DlssTitleInfo + "Unable to access directory, update aborted!\r\n");
                     MessageBox.Show("Unable to access directory, update aborted!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // updFail is set only by the three abort branches. Copy, delete and write errors
-                // are all swallowed, so "Operation completed!" can still appear when some files
-                // were not written.
+                // updFail is set by the three abort branches and by a failed main config write.
+                // Other copy, delete and write errors are swallowed, so "Operation completed!" can
+                // still appear when some files were not written.
                 if (!updFail)
                 {
                     DlssUpdInfo.AppendText(DlssTitleInfo + "Operation completed!\r\n");
