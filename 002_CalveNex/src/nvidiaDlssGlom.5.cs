@@ -212,9 +212,9 @@ namespace CalveNex
             try
             {
                 FileVersionInfo info = FileVersionInfo.GetVersionInfo(FileName);
-                productdsc = info.FileDescription;
-                productname = info.ProductName;
-                company = info.CompanyName;
+                productdsc = info.FileDescription ?? string.Empty;
+                productname = info.ProductName ?? string.Empty;
+                company = info.CompanyName ?? string.Empty;
             }
             catch
             {
@@ -366,9 +366,9 @@ namespace CalveNex
             try
             {
                 FileVersionInfo info = FileVersionInfo.GetVersionInfo(FileName);
-                productdsc = info.FileDescription;
-                productname = info.ProductName;
-                company = info.CompanyName;
+                productdsc = info.FileDescription ?? string.Empty;
+                productname = info.ProductName ?? string.Empty;
+                company = info.CompanyName ?? string.Empty;
             }
             catch
             {
