@@ -46,7 +46,7 @@ namespace CS_CustomActionDLL
                     var sparsePackageAssetPath = installDirectory;
                     // The graphic type picks one of three package and resource pairs. Any other
                     // value, or no value, uses the default RSXPackage pair.
-                    string graphicType = (string)Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ATI Technologies\Install").GetValue("GraphicType");
+                    string graphicType = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\ATI Technologies\Install", "GraphicType", null);
 
                     if (string.Equals("Creator", graphicType))
                     {
