@@ -1395,7 +1395,7 @@ namespace CalveNex
             {
                 RegistryKey RootBox = Registry.LocalMachine;
 
-                RootBox = RootBox.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                RootBox = RootBox.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
                 foreach (string key in RootBox.GetSubKeyNames())
                 {
                     RootBox.OpenSubKey(key);
@@ -1405,7 +1405,7 @@ namespace CalveNex
                     {
                         RegistryKey ConstKey = Registry.LocalMachine;
 
-                        ConstKey = ConstKey.OpenSubKey(RootBox.OpenSubKey(key).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+                        ConstKey = ConstKey.OpenSubKey(RootBox.OpenSubKey(key).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 
                         foreach (string keys in ConstKey.GetSubKeyNames())
                         {

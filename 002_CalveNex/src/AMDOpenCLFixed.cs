@@ -1408,9 +1408,9 @@ namespace CalveNex
             try
             {
                 RegistryKey REG = Registry.LocalMachine;
-                // The PCI key is opened with write access. Without it the open throws, the catch
+                // The PCI key is opened read-only. If the open throws, the catch
                 // ends the scan, and the not-detected text is shown instead.
-                REG = REG.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                REG = REG.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
                 foreach (string VenIcon in REG.GetSubKeyNames())
                 {
                     REG.OpenSubKey(VenIcon);
@@ -1419,7 +1419,7 @@ namespace CalveNex
                     if (REG.OpenSubKey(VenIcon).ToString().ToUpper().Contains(@"VEN_1002"))
                     {
                         RegistryKey REG1 = Registry.LocalMachine;
-                        REG1 = REG1.OpenSubKey(REG.OpenSubKey(VenIcon).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), true);
+                        REG1 = REG1.OpenSubKey(REG.OpenSubKey(VenIcon).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty));
                         foreach (string DevIcon in REG1.GetSubKeyNames())
                         {
                             RegistryKey REG2 = REG1.OpenSubKey(DevIcon);

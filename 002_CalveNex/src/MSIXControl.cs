@@ -175,9 +175,9 @@ namespace CalveNex
             try
             {
                 RegistryKey registryKey = Registry.LocalMachine;
-                // Opening with write access needs admin rights. Any exception ends the scan and
+                // The key is opened read-only. Any exception ends the scan and
                 // keeps only the items added so far, and an empty list shows the placeholder.
-                registryKey = registryKey.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI", true);
+                registryKey = registryKey.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI");
 
                 foreach (string subkeyname in registryKey.GetSubKeyNames())
                 {
@@ -189,7 +189,7 @@ namespace CalveNex
                         RegistryKey registryKey3 = Registry.LocalMachine;
                         // The prefix is stripped because OpenSubKey on LocalMachine takes a path
                         // relative to that root.
-                        registryKey3 = registryKey3.OpenSubKey(registryKey.OpenSubKey(subkeyname).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+                        registryKey3 = registryKey3.OpenSubKey(registryKey.OpenSubKey(subkeyname).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 
                         foreach (string subkeyname2 in registryKey3.GetSubKeyNames())
                         {

@@ -43,7 +43,7 @@ namespace CalveNex
             try
             {
                 var key = Registry.LocalMachine;
-                key = key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI", true);
+                key = key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI");
                 var strings = key.GetSubKeyNames();
                 foreach (var str in strings)
                 {
@@ -57,7 +57,7 @@ namespace CalveNex
                         var keyPCI = Registry.LocalMachine;
                         // The hive prefix is stripped because OpenSubKey under LocalMachine takes
                         // a path relative to that hive.
-                        keyPCI = keyPCI.OpenSubKey(key.OpenSubKey(str).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), true);
+                        keyPCI = keyPCI.OpenSubKey(key.OpenSubKey(str).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty));
 
                         var stringsPCI = keyPCI.GetSubKeyNames();
                         foreach (var strPCI in stringsPCI)

@@ -338,9 +338,9 @@ namespace CalveNex
             {
                 RegistryKey GPUEnumPCI = Registry.LocalMachine;
 
-                // The key is opened writable. If that open throws, the outer catch leaves both
+                // The key is opened read-only. If that open throws, the outer catch leaves both
                 // lists empty.
-                GPUEnumPCI = GPUEnumPCI.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                GPUEnumPCI = GPUEnumPCI.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
 
                 foreach (string GPUEnumPCIDEV in GPUEnumPCI.GetSubKeyNames())
                 {
@@ -353,7 +353,7 @@ namespace CalveNex
                         RegistryKey GPUEnumPCIDEVname = Registry.LocalMachine;
                         // Strips the "HKEY_LOCAL_MACHINE\" prefix so the same path can be reopened
                         // relative to Registry.LocalMachine.
-                        GPUEnumPCIDEVname = GPUEnumPCIDEVname.OpenSubKey(GPUEnumPCI.OpenSubKey(GPUEnumPCIDEV).ToString().Replace(@"HKEY_LOCAL_MACHINE\", ""), true);
+                        GPUEnumPCIDEVname = GPUEnumPCIDEVname.OpenSubKey(GPUEnumPCI.OpenSubKey(GPUEnumPCIDEV).ToString().Replace(@"HKEY_LOCAL_MACHINE\", ""));
 
                         foreach (string EnumSubkeyName in GPUEnumPCIDEVname.GetSubKeyNames())
                         {

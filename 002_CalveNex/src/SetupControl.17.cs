@@ -24,9 +24,9 @@ namespace CalveNex
 			try
 			{
 				RegistryKey Key = Microsoft.Win32.Registry.LocalMachine;
-				// The key is opened writable, so without enough rights this throws and the outer
+				// The key is opened read-only. If this throws, the outer
 				// catch makes the result false.
-				Key = Key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI", true);
+				Key = Key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI");
 				string[] SubKeyNames = Key.GetSubKeyNames();
 				foreach (string subKeyName in SubKeyNames)
 				{
@@ -38,7 +38,7 @@ namespace CalveNex
 						RegistryKey Key2 = Microsoft.Win32.Registry.LocalMachine;
 						// ToString returns the full path including the hive name, which must be
 						// stripped before reopening under LocalMachine.
-						Key2 = Key2.OpenSubKey(Key.OpenSubKey(subKeyName).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+						Key2 = Key2.OpenSubKey(Key.OpenSubKey(subKeyName).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 						string[] SubKeyNames2 = Key2.GetSubKeyNames();
 						foreach (string Key2Item in SubKeyNames2)
 						{

@@ -29,9 +29,9 @@ namespace CalveNex
 			try
 			{
 				var amdGPUSVCKeys = Microsoft.Win32.Registry.LocalMachine;
-				// The key is opened writable, which needs administrator rights. Without them the
+				// The key is opened read-only. If that open throws, the
 				// outer catch ends the scan early and only the placeholder ID is offered.
-				amdGPUSVCKeys = amdGPUSVCKeys.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+				amdGPUSVCKeys = amdGPUSVCKeys.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
 				foreach (var amdGPUWDMSvcKey in amdGPUSVCKeys.GetSubKeyNames())
 				{
 					amdGPUSVCKeys.OpenSubKey(amdGPUWDMSvcKey);
@@ -42,7 +42,7 @@ namespace CalveNex
 						var amdGPUWDMSvcKey1 = Microsoft.Win32.Registry.LocalMachine;
 						// Reopens the same device key from the root by stripping the
 						// "HKEY_LOCAL_MACHINE\" prefix from its path text.
-						amdGPUWDMSvcKey1 = amdGPUWDMSvcKey1.OpenSubKey(amdGPUSVCKeys.OpenSubKey(amdGPUWDMSvcKey).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+						amdGPUWDMSvcKey1 = amdGPUWDMSvcKey1.OpenSubKey(amdGPUSVCKeys.OpenSubKey(amdGPUWDMSvcKey).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 						foreach (var amdGPUWDMSvcKey2 in amdGPUWDMSvcKey1.GetSubKeyNames())
 						{
 							var amdGPUWDMSvcKey3 = amdGPUWDMSvcKey1.OpenSubKey(amdGPUWDMSvcKey2);

@@ -346,7 +346,7 @@ namespace CalveNex
             try
             {
                 Microsoft.Win32.RegistryKey Key = Microsoft.Win32.Registry.LocalMachine;
-                Key = Key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI", true);
+                Key = Key.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI");
                 foreach (string SubKeyName in Key.GetSubKeyNames())
                 {
                     Key.OpenSubKey(SubKeyName);
@@ -354,7 +354,7 @@ namespace CalveNex
                     if (Key.OpenSubKey(SubKeyName).ToString().ToUpper().Contains("VEN_1002"))
                     {
                         Microsoft.Win32.RegistryKey Key1 = Microsoft.Win32.Registry.LocalMachine;
-                        Key1 = Key1.OpenSubKey(Key.OpenSubKey(SubKeyName).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+                        Key1 = Key1.OpenSubKey(Key.OpenSubKey(SubKeyName).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 
                         foreach (string Subnames in Key1.GetSubKeyNames())
                         {
