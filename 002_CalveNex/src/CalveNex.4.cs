@@ -447,7 +447,7 @@ namespace CalveNex
                 }
                 bool lv = FastModeEnabled.Checked;
                 // For AMD, fast mode also needs at least one INF in WT6A_INF.
-                if ((Checkfiles.Length != 0 && AMDCount > 0) & lv)
+                if ((Checkfiles != null && Checkfiles.Length != 0 && AMDCount > 0) & lv)
                 {
                     FastMode = true;
                 }
