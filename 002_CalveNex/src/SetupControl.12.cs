@@ -715,11 +715,10 @@ namespace CalveNex {
                 }
             }
 
-            // Processes are matched by name only, so every "cmd" process this account can end is
-            // killed, not only ones started here. ProcessName carries no ".exe", so the match is
-            // against "cmd".
+            // Only the "cmd" processes that this tool started are killed. ProcessName carries no
+            // ".exe", so the match is against "cmd".
             foreach (Process process in Process.GetProcesses()) {
-                if (process.ProcessName.Equals("cmd")) {
+                if (process.ProcessName.Equals("cmd") && IsOwnChildProcess(process)) {
                     try {
                         process.Kill();
                     }
@@ -728,9 +727,9 @@ namespace CalveNex {
                 }
             }
 
-            // The same name-only match is applied to "reg".
+            // The same match is applied to "reg".
             foreach (Process process in Process.GetProcesses()) {
-                if (process.ProcessName.Equals("reg")) {
+                if (process.ProcessName.Equals("reg") && IsOwnChildProcess(process)) {
                     try {
                         process.Kill();
                     }

@@ -5333,9 +5333,8 @@ namespace CalveNex
                 // Kill leftover helper processes
                 foreach (var killMSdr in Process.GetProcesses())
                 {
-                    // Every process named cmd or reg that this process can see is ended, including
-                    // ones it did not start.
-                    if (killMSdr.ProcessName.Equals("cmd"))
+                    // Only the processes named cmd or reg that this tool started are ended.
+                    if (killMSdr.ProcessName.Equals("cmd") && IsOwnChildProcess(killMSdr))
                     {
                         try
                         { killMSdr.Kill(); }
@@ -5344,7 +5343,7 @@ namespace CalveNex
                 }
                 foreach (var killMSdr in Process.GetProcesses())
                 {
-                    if (killMSdr.ProcessName.Equals("reg"))
+                    if (killMSdr.ProcessName.Equals("reg") && IsOwnChildProcess(killMSdr))
                     {
                         try
                         { killMSdr.Kill(); }
