@@ -271,19 +271,10 @@ namespace CalveNex
         /// </summary>
         public void RegImport(string RegPath, string NameNum)
         {
-            if (!Directory.Exists(@"C:\ProgramData\AMDOCLConfig"))
-            {
-                try
-                {
-                    Directory.CreateDirectory(@"C:\ProgramData\AMDOCLConfig");
-                }
-                catch
-                {
-                }
-            }
+            string regFile = Path.Combine(Path.GetTempPath(), "RegData" + NameNum + ".reg");
             try
             {
-                StreamWriter RegData = new StreamWriter(@"C:\ProgramData\AMDOCLConfig\RegData" + NameNum + ".reg");
+                StreamWriter RegData = new StreamWriter(regFile);
                 RegData.Write(RegPath);
                 RegData.Close();
             }
@@ -303,7 +294,7 @@ namespace CalveNex
                         RedirectStandardOutput = true,
                         RedirectStandardError = true,
                         FileName = @"C:\Windows\System32\cmd.exe",
-                        Arguments = @"/c %WINDIR%\SYSTEM32\REG.EXE import ""C:\ProgramData\AMDOCLConfig\RegData" + NameNum + @".reg"""
+                        Arguments = @"/c %WINDIR%\SYSTEM32\REG.EXE import """ + regFile + @""""
                     }
                 };
                 RegImportI.Start();

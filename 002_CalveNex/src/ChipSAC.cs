@@ -1323,19 +1323,12 @@ namespace CalveNex
 
         public void RegImport(string RegPath)
         {
-            if (!Directory.Exists(@"C:\ProgramData\CAShipsetTemp"))
-            {
-                try
-                {
-                    Directory.CreateDirectory(@"C:\ProgramData\CAShipsetTemp");
-                }
-                catch { }
-            }
+            string regFile = Path.Combine(Path.GetTempPath(), "RegData.pcc");
             try
             {
                 // One temporary file is reused: it is written, imported by reg.exe, then deleted,
                 // so imports must not overlap.
-                StreamWriter wfile = new StreamWriter(@"C:\ProgramData\CAShipsetTemp\RegData.pcc");
+                StreamWriter wfile = new StreamWriter(regFile);
                 wfile.Write(RegPath);
                 wfile.Close();
             }
@@ -1351,7 +1344,7 @@ namespace CalveNex
                         RedirectStandardOutput = true,
                         RedirectStandardError = true,
                         FileName = @"C:\Windows\System32\cmd.exe",
-                        Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE " + @"import ""C:\ProgramData\CAShipsetTemp\RegData.pcc"""
+                        Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE " + @"import """ + regFile + @""""
                     }
                 };
                 CmdProcess.Start();
@@ -1360,11 +1353,11 @@ namespace CalveNex
             }
             catch { }
             
-            if (File.Exists(@"C:\ProgramData\CAShipsetTemp\RegData.pcc"))
+            if (File.Exists(regFile))
             {
                 try
                 {
-                    File.Delete(@"C:\ProgramData\CAShipsetTemp\RegData.pcc");
+                    File.Delete(regFile);
                 }
                 catch { }
             }

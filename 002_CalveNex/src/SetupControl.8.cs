@@ -251,21 +251,10 @@ namespace CalveNex
         /// </summary>
         public void RegImport(string RegPath)
         {
-            if (!(System.IO.Directory.Exists("C:\\ProgramData\\AMDConfig")))
-            {
-                try
-                {
-                    // The folder must exist before StreamWriter can create the file inside it.
-                    System.IO.Directory.CreateDirectory("C:\\ProgramData\\AMDConfig");
-                }
-                catch
-                {
-
-                }
-            }
+            string regFile = Path.Combine(Path.GetTempPath(), "RegData.pcc");
             try
             {
-                System.IO.StreamWriter SetupExit = new System.IO.StreamWriter("C:\\ProgramData\\AMDConfig\\RegData.pcc");
+                System.IO.StreamWriter SetupExit = new System.IO.StreamWriter(regFile);
                 SetupExit.Write(RegPath);
                 SetupExit.Close();
             }
@@ -281,7 +270,7 @@ namespace CalveNex
                 SettingRegData.StartInfo.RedirectStandardOutput = true;
                 SettingRegData.StartInfo.RedirectStandardError = true;
                 SettingRegData.StartInfo.FileName = "C:\\Windows\\System32\\cmd.exe";
-                SettingRegData.StartInfo.Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE import \"C:\\ProgramData\\AMDConfig\\RegData.pcc\"";
+                SettingRegData.StartInfo.Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE import \"" + regFile + "\"";
                 SettingRegData.Start();
                 SettingRegData.WaitForExit();
                 SettingRegData.Close();
@@ -291,11 +280,11 @@ namespace CalveNex
 
             }
             // The temporary file is removed whether or not the import succeeded.
-            if (File.Exists("C:\\ProgramData\\AMDConfig\\RegData.pcc"))
+            if (File.Exists(regFile))
             {
                 try
                 {
-                    File.Delete("C:\\ProgramData\\AMDConfig\\RegData.pcc");
+                    File.Delete(regFile);
                 }
                 catch
                 {
