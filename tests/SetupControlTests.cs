@@ -125,6 +125,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// A saved setting that does not convert (an empty boolean) is skipped: the settings after
+        /// it are still loaded when the window opens on the package.
+        /// </summary>
+        [Fact]
+        public void SettingThatDoesNotConvertLeavesTheOthersLoaded()
+        {
+            string package = MakePackage("Pkg1");
+            File.WriteAllText(Path.Combine(package, "Display.xml"),
+                "<Settings><AMDGraphics></AMDGraphics><HDAudioBus>False</HDAudioBus><AMDCrashDMD>False</AMDCrashDMD></Settings>");
+
+            var form = Open(package);
+
+            Assert.False(Field<CheckBox>(form, "hdabus").Checked);
+            Assert.False(Field<CheckBox>(form, "CrashDriver").Checked);
+            form.Dispose();
+        }
+
+        /// <summary>
         /// Before the install the package folder and each entry in it get their permissions back,
         /// one per tick (takeown and icacls are absent here), and then the steps go on at 1.
         /// </summary>
@@ -150,6 +168,30 @@ namespace Tests
             Assert.True(steps.Enabled);
             Assert.Equal(1, form.InstallProgressCount);
             steps.Stop();
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// With both driver patchers off, a *.CalveNexRestore backup beside the display driver is
+        /// put back under the driver file's own name, one file per tick, and then removed.
+        /// </summary>
+        [Fact]
+        public void DriverPatchingRestoresABackupUnderItsOwnName()
+        {
+            string package = MakePackage("Pkg1");
+            string driver = Path.Combine(package, "Packages", "Drivers", "Display", "WT6A_INF", "B400000", "amdkmdag.sys");
+            File.WriteAllText(driver + ".CalveNexRestore", "original");
+            var form = Open(package);
+            // The INF list holds names relative to WT6A_INF, as GetFiles gives them on Windows.
+            var infs = Field<ComboBox>(form, "InfFilesListValue");
+            infs.SelectedIndex = infs.Items.Add("u0400000.inf");
+
+            form.DevPatching();
+            Field<Timer>(form, "CopyDrvTimer").Stop();
+            Call(form, "DrvTimerEvent", null, null);
+
+            Assert.Equal("original", File.ReadAllText(driver));
+            Assert.False(File.Exists(driver + ".CalveNexRestore"));
             form.Dispose();
         }
 

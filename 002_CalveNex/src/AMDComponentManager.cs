@@ -1204,11 +1204,11 @@ namespace CalveNex
             try { VKInsex = AMDVKPath.SelectedItem.ToString(); } catch { }
             try { VKClone = VKPatchList.Text; } catch { }
 
-            if (OGLPatchList.Text.ToLower() != AMDOGLPath.SelectedItem.ToString().ToLower())
+            if (OGLPatchList.Text.ToLower() != OGLFile.ToLower())
                 if (((!File.Exists(OGLPatchList.Text) || !File.Exists(OGLPatchList32.Text)) && File.Exists(OGLFile)) || !OGLInsex.ToLower().Equals(OGLClone.ToLower()))
                     FixedOGLPatcherProcess();
 
-            if (VKPatchList.Text.ToLower() != AMDVKPath.SelectedItem.ToString().ToLower())
+            if (VKPatchList.Text.ToLower() != VKFile.ToLower())
                 if (((!File.Exists(VKPatchList.Text) || !File.Exists(VKPatchList32.Text)) && File.Exists(VKFile)) || !VKInsex.ToLower().Equals(VKClone.ToLower()))
                     FixedVKPatcherProcess();
 
@@ -1395,7 +1395,7 @@ namespace CalveNex
             {
                 RegistryKey RootBox = Registry.LocalMachine;
 
-                RootBox = RootBox.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                RootBox = RootBox.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
                 foreach (string key in RootBox.GetSubKeyNames())
                 {
                     RootBox.OpenSubKey(key);
@@ -1405,7 +1405,7 @@ namespace CalveNex
                     {
                         RegistryKey ConstKey = Registry.LocalMachine;
 
-                        ConstKey = ConstKey.OpenSubKey(RootBox.OpenSubKey(key).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+                        ConstKey = ConstKey.OpenSubKey(RootBox.OpenSubKey(key).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 
                         foreach (string keys in ConstKey.GetSubKeyNames())
                         {

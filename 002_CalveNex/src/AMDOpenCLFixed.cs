@@ -271,19 +271,10 @@ namespace CalveNex
         /// </summary>
         public void RegImport(string RegPath, string NameNum)
         {
-            if (!Directory.Exists(@"C:\ProgramData\AMDOCLConfig"))
-            {
-                try
-                {
-                    Directory.CreateDirectory(@"C:\ProgramData\AMDOCLConfig");
-                }
-                catch
-                {
-                }
-            }
+            string regFile = Path.Combine(Path.GetTempPath(), "RegData" + NameNum + ".reg");
             try
             {
-                StreamWriter RegData = new StreamWriter(@"C:\ProgramData\AMDOCLConfig\RegData" + NameNum + ".reg");
+                StreamWriter RegData = new StreamWriter(regFile);
                 RegData.Write(RegPath);
                 RegData.Close();
             }
@@ -303,7 +294,7 @@ namespace CalveNex
                         RedirectStandardOutput = true,
                         RedirectStandardError = true,
                         FileName = @"C:\Windows\System32\cmd.exe",
-                        Arguments = @"/c %WINDIR%\SYSTEM32\REG.EXE import ""C:\ProgramData\AMDOCLConfig\RegData" + NameNum + @".reg"""
+                        Arguments = @"/c %WINDIR%\SYSTEM32\REG.EXE import """ + regFile + @""""
                     }
                 };
                 RegImportI.Start();
@@ -1408,9 +1399,9 @@ namespace CalveNex
             try
             {
                 RegistryKey REG = Registry.LocalMachine;
-                // The PCI key is opened with write access. Without it the open throws, the catch
+                // The PCI key is opened read-only. If the open throws, the catch
                 // ends the scan, and the not-detected text is shown instead.
-                REG = REG.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+                REG = REG.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
                 foreach (string VenIcon in REG.GetSubKeyNames())
                 {
                     REG.OpenSubKey(VenIcon);
@@ -1419,7 +1410,7 @@ namespace CalveNex
                     if (REG.OpenSubKey(VenIcon).ToString().ToUpper().Contains(@"VEN_1002"))
                     {
                         RegistryKey REG1 = Registry.LocalMachine;
-                        REG1 = REG1.OpenSubKey(REG.OpenSubKey(VenIcon).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty), true);
+                        REG1 = REG1.OpenSubKey(REG.OpenSubKey(VenIcon).ToString().Replace(@"HKEY_LOCAL_MACHINE\", string.Empty));
                         foreach (string DevIcon in REG1.GetSubKeyNames())
                         {
                             RegistryKey REG2 = REG1.OpenSubKey(DevIcon);

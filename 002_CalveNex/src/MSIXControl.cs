@@ -175,9 +175,9 @@ namespace CalveNex
             try
             {
                 RegistryKey registryKey = Registry.LocalMachine;
-                // Opening with write access needs admin rights. Any exception ends the scan and
+                // The key is opened read-only. Any exception ends the scan and
                 // keeps only the items added so far, and an empty list shows the placeholder.
-                registryKey = registryKey.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI", true);
+                registryKey = registryKey.OpenSubKey("SYSTEM\\ControlSet001\\Enum\\PCI");
 
                 foreach (string subkeyname in registryKey.GetSubKeyNames())
                 {
@@ -189,7 +189,7 @@ namespace CalveNex
                         RegistryKey registryKey3 = Registry.LocalMachine;
                         // The prefix is stripped because OpenSubKey on LocalMachine takes a path
                         // relative to that root.
-                        registryKey3 = registryKey3.OpenSubKey(registryKey.OpenSubKey(subkeyname).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+                        registryKey3 = registryKey3.OpenSubKey(registryKey.OpenSubKey(subkeyname).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 
                         foreach (string subkeyname2 in registryKey3.GetSubKeyNames())
                         {
@@ -672,18 +672,19 @@ namespace CalveNex
 
                         if (msiCmd != string.Empty)
                         {
-                            if (!Directory.Exists(@"C:\ProgramData\msiCMDtemp"))
+                            string msiTempDir = Path.Combine(Path.GetTempPath(), "msiCMDtemp" + Guid.NewGuid().ToString("N"));
+                            if (!Directory.Exists(msiTempDir))
                             {
                                 try
                                 {
-                                    Directory.CreateDirectory(@"C:\ProgramData\msiCMDtemp");
+                                    Directory.CreateDirectory(msiTempDir);
                                 }
                                 catch { }
                             }
 
                             try
                             {
-                                StreamWriter ret = new StreamWriter(@"C:\ProgramData\msiCMDtemp\msiCMDtemp.reg");
+                                StreamWriter ret = new StreamWriter(Path.Combine(msiTempDir, "msiCMDtemp.reg"));
                                 ret.Write(msiCmd);
                                 ret.Close();
                             }
@@ -703,7 +704,7 @@ namespace CalveNex
                                         RedirectStandardOutput = true,
                                         RedirectStandardError = true,
                                         FileName = @"C:\Windows\System32\cmd.exe",
-                                        Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE import \"C:\\ProgramData\\msiCMDtemp\\msiCMDtemp.reg\""
+                                        Arguments = "/c %WINDIR%\\SYSTEM32\\REG.EXE import \"" + Path.Combine(msiTempDir, "msiCMDtemp.reg") + "\""
                                     }
                                 };
 
@@ -716,7 +717,7 @@ namespace CalveNex
                             Thread.Sleep(500);
                             // The temporary folder is removed after the import, whether or not the
                             // import succeeded.
-                            DelRootProgram(@"C:\ProgramData\msiCMDtemp");
+                            DelRootProgram(msiTempDir);
                             runMsi = true;
                         }
                     }

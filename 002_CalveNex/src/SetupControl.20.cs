@@ -29,9 +29,9 @@ namespace CalveNex
 			try
 			{
 				var amdGPUSVCKeys = Microsoft.Win32.Registry.LocalMachine;
-				// The key is opened writable, which needs administrator rights. Without them the
+				// The key is opened read-only. If that open throws, the
 				// outer catch ends the scan early and only the placeholder ID is offered.
-				amdGPUSVCKeys = amdGPUSVCKeys.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI", true);
+				amdGPUSVCKeys = amdGPUSVCKeys.OpenSubKey(@"SYSTEM\ControlSet001\Enum\PCI");
 				foreach (var amdGPUWDMSvcKey in amdGPUSVCKeys.GetSubKeyNames())
 				{
 					amdGPUSVCKeys.OpenSubKey(amdGPUWDMSvcKey);
@@ -42,7 +42,7 @@ namespace CalveNex
 						var amdGPUWDMSvcKey1 = Microsoft.Win32.Registry.LocalMachine;
 						// Reopens the same device key from the root by stripping the
 						// "HKEY_LOCAL_MACHINE\" prefix from its path text.
-						amdGPUWDMSvcKey1 = amdGPUWDMSvcKey1.OpenSubKey(amdGPUSVCKeys.OpenSubKey(amdGPUWDMSvcKey).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), true);
+						amdGPUWDMSvcKey1 = amdGPUWDMSvcKey1.OpenSubKey(amdGPUSVCKeys.OpenSubKey(amdGPUWDMSvcKey).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty));
 						foreach (var amdGPUWDMSvcKey2 in amdGPUWDMSvcKey1.GetSubKeyNames())
 						{
 							var amdGPUWDMSvcKey3 = amdGPUWDMSvcKey1.OpenSubKey(amdGPUWDMSvcKey2);
@@ -388,10 +388,11 @@ namespace CalveNex
 					// Deleting the whole tree first means files from an earlier package that
 					// aren't on this list don't remain, apart from any whose delete fails.
 					var DeleteFPath = @"C:\Program Files\AMD\CIM";
-					if (Directory.Exists(DeleteFPath))
+					if (Directory.Exists(DeleteFPath) && !string.IsNullOrWhiteSpace(CustomInstallerPath.Text) && ListOfCIMFiles.Items.Cast<object>().Any(f => File.Exists(CustomInstallerPath.Text + f.ToString().Replace(@"C:\Program Files\AMD\CIM", string.Empty))))
 					{
 						var currentFAttribute = new DirectoryInfo(DeleteFPath);
-						currentFAttribute.Attributes = default(FileAttributes);
+						try { currentFAttribute.Attributes = default(FileAttributes); }
+						catch { }
 						if (Directory.Exists(DeleteFPath))
 						{
 							foreach (string currentFile in Directory.GetFileSystemEntries(DeleteFPath))
@@ -403,7 +404,8 @@ namespace CalveNex
 								}
 								else
 								{
-									DeleteSrcFolder1(currentFile);
+									try { DeleteSrcFolder1(currentFile); }
+									catch { }
 								}
 							}
 							try { Directory.Delete(DeleteFPath); }
@@ -446,7 +448,7 @@ namespace CalveNex
 				this.ProcessTimer.Start();
 				this.SyncProgress.Start();
 			}
-			catch { }
+			catch (Exception ex) { this.outputTextBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss") + "] Error: " + ex.Message + "\r\n"); }
 		}
 	}
 }
