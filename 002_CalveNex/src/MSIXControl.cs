@@ -197,7 +197,7 @@ namespace CalveNex
                             // "...\ControlSet001\Enum\PCI\<device>\<instance>" becomes
                             // "PCI\<device>\<instance>", the form the readers append to
                             // "SYSTEM\ControlSet001\Enum\".
-                            MSIConfigManager.Items.Add((object)registryKey3.OpenSubKey(subkeyname2).ToString().Replace("HKEY_LOCAL_MACHINE\\SYSTEM\\ControlSet001\\Enum\\", string.Empty));
+                            MSIConfigManager.Items.Add(registryKey3.OpenSubKey(subkeyname2).ToString().Replace("HKEY_LOCAL_MACHINE\\SYSTEM\\ControlSet001\\Enum\\", string.Empty));
                         }
                     }
                 }

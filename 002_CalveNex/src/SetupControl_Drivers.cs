@@ -434,7 +434,7 @@ namespace CalveNex
                         for (int ResCounter = 0; ResCounter < ArrResBackup.Length; ResCounter++)
                         {
 
-                            Dev_Res.Items.Add((object)ArrResBackup[ResCounter].ToString());
+                            Dev_Res.Items.Add(ArrResBackup[ResCounter].ToString());
 
                         }
                     }
@@ -459,7 +459,7 @@ namespace CalveNex
                         for (int ResCounter2 = 0; ResCounter2 < ArrResBackup2.Length; ResCounter2++)
                         {
 
-                            Dev_Res2.Items.Add((object)ArrResBackup2[ResCounter2].ToString());
+                            Dev_Res2.Items.Add(ArrResBackup2[ResCounter2].ToString());
 
                         }
                     }
@@ -517,7 +517,7 @@ namespace CalveNex
                                             // are never replaced.
                                             if (File.Exists(CopyPrimary + "\\" + FileName) && !FileName.ToLower().Equals("amdkmdag.sys") && !FileName.ToLower().Equals("amdkernelevents.mc") && !FileName.ToLower().Equals("aticfx32.dll") && !FileName.ToLower().Equals("aticfx64.dll") && !FileName.ToLower().Equals("aticfxstub32.dll") && !FileName.ToLower().Equals("aticfxstub64.dll") && !FileName.ToLower().Equals("ccc2_install.exe"))
                                             {
-                                                Dev_Drv.Items.Add((object)ArrDev[DevCounter].ToString());
+                                                Dev_Drv.Items.Add(ArrDev[DevCounter].ToString());
                                             }
                                         }
                                     }
@@ -582,7 +582,7 @@ namespace CalveNex
 
                                             if (File.Exists(CopyCombined + "\\" + FileName2) && !FileName2.ToLower().Equals("amdkmdag.sys") && !FileName2.ToLower().Equals("amdkernelevents.mc") && !FileName2.ToLower().Equals("aticfx32.dll") && !FileName2.ToLower().Equals("aticfx64.dll") && !FileName2.ToLower().Equals("aticfxstub32.dll") && !FileName2.ToLower().Equals("aticfxstub64.dll") && !FileName2.ToLower().Equals("ccc2_install.exe"))
                                             {
-                                                Dev_Drv2.Items.Add((object)ArrDev2[Dev2Counter].ToString());
+                                                Dev_Drv2.Items.Add(ArrDev2[Dev2Counter].ToString());
                                             }
                                         }
                                     }
@@ -949,7 +949,7 @@ namespace CalveNex
                                     // The user is asked before overwriting only when the folder is
                                     // already listed in HidePackageBox and has content; otherwise
                                     // unpacking starts without asking.
-                                    if (HidePackageBox.Items.Contains((object)DispPath2) && !IsDirectoryEmpty(DispPath3 + @"\" + DispPath2))
+                                    if (HidePackageBox.Items.Contains(DispPath2) && !IsDirectoryEmpty(DispPath3 + @"\" + DispPath2))
                                     {
                                         if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + DispPath2, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                         {
@@ -988,7 +988,7 @@ namespace CalveNex
                                 {
                                     if (Directory.Exists(DisplayPaths + @"\" + DispPath2))
                                     {
-                                        if (HidePackageBox.Items.Contains((object)DispPath2) && !IsDirectoryEmpty(DisplayPaths + @"\" + DispPath2))
+                                        if (HidePackageBox.Items.Contains(DispPath2) && !IsDirectoryEmpty(DisplayPaths + @"\" + DispPath2))
                                         {
                                             if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + DispPath2, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                             {
@@ -1137,9 +1137,9 @@ namespace CalveNex
 
                     // The name is added only when missing, so repeated calls do not duplicate the
                     // entry.
-                    if (!HidePackageBox.Items.Contains((object)SentDriverName))
+                    if (!HidePackageBox.Items.Contains(SentDriverName))
                     {
-                        HidePackageBox.Items.Add((object)SentDriverName);
+                        HidePackageBox.Items.Add(SentDriverName);
                     }
 
                     try
