@@ -316,20 +316,20 @@ namespace CalveNex
         {
             if (this.DrvPackage.Items.Count > 0)
             {
-                string text = string.Empty;
+                string storedSelection = string.Empty;
                 if (this.RadeonMode)
                 {
-                    text = this.ConfigCalveNexFilesRadeonMode();
+                    storedSelection = this.ConfigCalveNexFilesRadeonMode();
                 }
                 else
                 {
-                    text = this.ConfigCalveNexFilesCommonbox();
+                    storedSelection = this.ConfigCalveNexFilesCommonbox();
                 }
                 for (int i = 0; i < this.DrvPackage.Items.Count; i++)
                 {
                     // Compares the whole list text, tag included, with the stored selection, so a
                     // file renumbered on load is not reselected.
-                    if (this.DrvPackage.Items[i].Text == text)
+                    if (this.DrvPackage.Items[i].Text == storedSelection)
                     {
                         try
                         {
@@ -351,7 +351,7 @@ namespace CalveNex
         /// </summary>
         public void HistorySaver()
         {
-            TextBox textBox = new TextBox();
+            TextBox outputBuffer = new TextBox();
             // The history file is kept when there are entries to save, or in Radeon mode when
             // hidden NVIDIA entries exist; otherwise it is deleted.
             if (this.InstallationPackageRestore.Items.Count > 0 || (this.NVIDIADisabledSave.Items.Count > 0 && this.RadeonMode))
@@ -377,7 +377,7 @@ namespace CalveNex
                 }
                 for (int i = 0; i < this.InstallationPackageRestore.Items.Count; i++)
                 {
-                    textBox.AppendText(this.InstallationPackageRestore.Items[i].ToString() + "\r\n");
+                    outputBuffer.AppendText(this.InstallationPackageRestore.Items[i].ToString() + "\r\n");
                 }
                 // Hidden NVIDIA entries are appended after the listed ones, so Radeon mode does
                 // not drop them from the file.
@@ -385,32 +385,32 @@ namespace CalveNex
                 {
                     for (int j = 0; j < this.NVIDIADisabledSave.Items.Count; j++)
                     {
-                        textBox.AppendText(this.NVIDIADisabledSave.Items[j].ToString() + "\r\n");
+                        outputBuffer.AppendText(this.NVIDIADisabledSave.Items[j].ToString() + "\r\n");
                     }
                 }
                 try
                 {
-                    object obj = PackageHistory.FilesLock;
-                    bool flag = false;
+                    object lockObject = PackageHistory.FilesLock;
+                    bool lockTaken = false;
                     try
                     {
-                        Monitor.Enter(obj, ref flag);
+                        Monitor.Enter(lockObject, ref lockTaken);
                         // FileShare.ReadWrite lets ReadHistory open the file while this handle is
                         // open. Encoding.UTF8 writes a byte order mark, which StreamReader
                         // detects.
-                        using (StreamWriter streamWriter = new StreamWriter(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryList.txt", FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8))
+                        using (StreamWriter historyWriter = new StreamWriter(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryList.txt", FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8))
                         {
                             // The text already ends in a line break, so WriteLine leaves a
                             // trailing blank line; ReadHistory skips it as a malformed line.
-                            streamWriter.WriteLine(textBox.Text);
-                            streamWriter.Flush();
+                            historyWriter.WriteLine(outputBuffer.Text);
+                            historyWriter.Flush();
                         }
                     }
                     finally
                     {
-                        if (flag)
+                        if (lockTaken)
                         {
-                            Monitor.Exit(obj);
+                            Monitor.Exit(lockObject);
                         }
                     }
                 }
@@ -430,8 +430,8 @@ namespace CalveNex
             }
             if (this.PendingCalveNexList.Items.Count > 0)
             {
-                // textBox is reused, so it is emptied before the pending entries are added.
-                textBox.Text = string.Empty;
+                // outputBuffer is reused, so it is emptied before the pending entries are added.
+                outputBuffer.Text = string.Empty;
                 if (!Directory.Exists(Application.StartupPath + "\\SaveBin"))
                 {
                     try
@@ -453,26 +453,26 @@ namespace CalveNex
                 }
                 for (int k = 0; k < this.PendingCalveNexList.Items.Count; k++)
                 {
-                    textBox.AppendText(this.PendingCalveNexList.Items[k].ToString() + "\r\n");
+                    outputBuffer.AppendText(this.PendingCalveNexList.Items[k].ToString() + "\r\n");
                 }
                 try
                 {
-                    object obj2 = PackageHistory.FilesLock;
-                    bool flag2 = false;
+                    object lockObject = PackageHistory.FilesLock;
+                    bool lockTaken = false;
                     try
                     {
-                        Monitor.Enter(obj2, ref flag2);
-                        using (StreamWriter streamWriter2 = new StreamWriter(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryListPending.txt", FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8))
+                        Monitor.Enter(lockObject, ref lockTaken);
+                        using (StreamWriter pendingWriter = new StreamWriter(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryListPending.txt", FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite), Encoding.UTF8))
                         {
-                            streamWriter2.WriteLine(textBox.Text);
-                            streamWriter2.Flush();
+                            pendingWriter.WriteLine(outputBuffer.Text);
+                            pendingWriter.Flush();
                         }
                     }
                     finally
                     {
-                        if (flag2)
+                        if (lockTaken)
                         {
-                            Monitor.Exit(obj2);
+                            Monitor.Exit(lockObject);
                         }
                     }
                 }
@@ -505,16 +505,16 @@ namespace CalveNex
             this.InstallationPackageLibary.Items.Clear();
             this.DrvPackage.Columns.Clear();
             this.DrvPackage.Items.Clear();
-            TextBox textBox = new TextBox();
-            TextBox textBox2 = new TextBox();
-            ComboBox comboBox = new ComboBox();
+            TextBox historyFileBox = new TextBox();
+            TextBox pendingFileBox = new TextBox();
+            ComboBox usedIndexTags = new ComboBox();
             if (ReadFiles && File.Exists(Application.StartupPath + "\\SaveBin\\CalveNexHistoryList.txt"))
             {
                 try
                 {
-                    using (StreamReader streamReader = new StreamReader(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryList.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    using (StreamReader historyReader = new StreamReader(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryList.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
-                        textBox.Text = streamReader.ReadToEnd();
+                        historyFileBox.Text = historyReader.ReadToEnd();
                     }
                 }
                 catch
@@ -525,172 +525,172 @@ namespace CalveNex
             {
                 try
                 {
-                    using (StreamReader streamReader2 = new StreamReader(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryListPending.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    using (StreamReader pendingReader = new StreamReader(new FileStream(Application.StartupPath + "\\SaveBin\\CalveNexHistoryListPending.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
-                        textBox2.Text = streamReader2.ReadToEnd();
+                        pendingFileBox.Text = pendingReader.ReadToEnd();
                     }
                 }
                 catch
                 {
                 }
             }
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            ComboBox comboBox2 = new ComboBox();
-            if (textBox.Text != string.Empty)
+            bool hasHistoryText = false;
+            bool hasCallerList = false;
+            bool hasPendingText = false;
+            ComboBox placedPaths = new ComboBox();
+            if (historyFileBox.Text != string.Empty)
             {
-                flag = true;
+                hasHistoryText = true;
                 this.DrvPackage.Scrollable = true;
                 this.DrvPackage.View = View.SmallIcon;
-                ColumnHeader value = new ColumnHeader
+                ColumnHeader packageColumn = new ColumnHeader
                 {
                     Text = this.ItemsString,
                     Name = "DriverPackage"
                 };
-                this.DrvPackage.Columns.Add(value);
+                this.DrvPackage.Columns.Add(packageColumn);
                 // The column is 95% of the list width, e.g. 600 px gives 570.
-                value.Width = (int)(this.DrvPackage.Width * 0.95);
-                for (int i = 0; i < textBox.Lines.Length; i++)
+                packageColumn.Width = (int)(this.DrvPackage.Width * 0.95);
+                for (int i = 0; i < historyFileBox.Lines.Length; i++)
                 {
                     try
                     {
-                        string[] array = textBox.Lines[i].Split('*');
+                        string[] entryParts = historyFileBox.Lines[i].Split('*');
                         // Each stored line is Flag|[Index:n]*fullpath, e.g.
                         // AMD|[Index:2]*C:\Drivers\setup.exe. Splitting on '*' gives the tag part
                         // and the path, and '|' then isolates [Index:2]. Neither separator can
                         // occur in a Windows file name. A line without both throws and the catch
                         // skips it, which is how blank lines are dropped. The stored flag is
                         // ignored, because the file is reclassified below.
-                        string text = array[0].Split('|')[1];
-                        string text2 = string.Empty;
-                        string text3 = string.Empty;
-                        int num = 0;
-                        // comboBox collects the tags already taken in this load. A clashing tag is
+                        string indexTag = entryParts[0].Split('|')[1];
+                        string listText = string.Empty;
+                        string storeRecord = string.Empty;
+                        int indexNumber = 0;
+                        // usedIndexTags collects the tags already taken in this load. A clashing tag is
                         // renumbered upward from its own number until it is free: [Index:1] with 1
                         // and 2 taken becomes [Index:3]. A tag that does not parse counts from 0,
-                        // so it becomes [Index:1] or higher. num2 grows with j, so the loop ends
+                        // so it becomes [Index:1] or higher. scanLimit grows with j, so the loop ends
                         // only at the break.
-                        int num2 = comboBox.Items.Count;
-                        if (comboBox.Items.Count > 0)
+                        int scanLimit = usedIndexTags.Items.Count;
+                        if (usedIndexTags.Items.Count > 0)
                         {
-                            for (int j = 0; j < num2; j++)
+                            for (int j = 0; j < scanLimit; j++)
                             {
-                                if (!comboBox.Items.Contains(text))
+                                if (!usedIndexTags.Items.Contains(indexTag))
                                 {
                                     break;
                                 }
-                                string text4 = text.Replace("[Index:", string.Empty);
-                                text4 = text4.Replace("]", string.Empty);
+                                string indexNumberText = indexTag.Replace("[Index:", string.Empty);
+                                indexNumberText = indexNumberText.Replace("]", string.Empty);
                                 try
                                 {
-                                    num = Convert.ToInt32(text4);
+                                    indexNumber = Convert.ToInt32(indexNumberText);
                                 }
                                 catch
                                 {
                                 }
-                                num++;
-                                num2++;
-                                text = "[Index:" + num.ToString() + "]";
+                                indexNumber++;
+                                scanLimit++;
+                                indexTag = "[Index:" + indexNumber.ToString() + "]";
                             }
                         }
-                        // comboBox2 holds the paths already placed, and a path seen earlier is
+                        // placedPaths holds the paths already placed, and a path seen earlier is
                         // skipped. The sources therefore rank history file first, then the
                         // caller's list, then the pending file. Files that no longer exist are
                         // dropped here and are missing from the next save.
-                        if (File.Exists(array[1]) && !comboBox2.Items.Contains(array[1]))
+                        if (File.Exists(entryParts[1]) && !placedPaths.Items.Contains(entryParts[1]))
                         {
-                            if (this.GetNVIDIADriverPackage(array[1]))
+                            if (this.GetNVIDIADriverPackage(entryParts[1]))
                             {
-                                comboBox.Items.Add(text);
+                                usedIndexTags.Items.Add(indexTag);
                                 if (!this.RadeonMode)
                                 {
-                                    text2 = this.NVFlag + text + "*" + Path.GetFileName(array[1]);
-                                    this.DrvPackage.Items.Add(text2, this.NVIDIAType);
-                                    text3 = this.NVFlag + text + "*" + array[1];
-                                    this.InstallationPackageRestore.Items.Add(text3);
-                                    this.InstallationPackageLibary.Items.Add(text3);
+                                    listText = this.NVFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.NVIDIAType);
+                                    storeRecord = this.NVFlag + indexTag + "*" + entryParts[1];
+                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                 }
                                 else
                                 {
-                                    text3 = this.NVFlag + text + "*" + array[1];
+                                    storeRecord = this.NVFlag + indexTag + "*" + entryParts[1];
                                     // In Radeon mode NVIDIA packages stay off the list but are
                                     // kept in NVIDIADisabledBox. BackupNVIDIADisabled copies them,
                                     // so HistorySaver writes them back and they return outside
                                     // Radeon mode.
-                                    this.NVIDIADisabledBox.Items.Add(text3);
+                                    this.NVIDIADisabledBox.Items.Add(storeRecord);
                                 }
-                                comboBox2.Items.Add(array[1]);
+                                placedPaths.Items.Add(entryParts[1]);
                             }
                             else
                             {
-                                string fileName = Path.GetFileName(array[1]);
-                                string aMDDriverPackage = this.GetAMDDriverPackage(array[1]);
+                                string fileName = Path.GetFileName(entryParts[1]);
+                                string amdProductName = this.GetAMDDriverPackage(entryParts[1]);
                                 // Checked in order: NVIDIA product name, AMD edition product name,
                                 // any other AMD Software product name, file name keywords, then
                                 // any file when enabled. The first match wins.
-                                if (aMDDriverPackage.ToLower().Contains("adrenalin edition") || aMDDriverPackage.ToLower().Contains("pro edition") || aMDDriverPackage.ToLower().Contains("cloud edition"))
+                                if (amdProductName.ToLower().Contains("adrenalin edition") || amdProductName.ToLower().Contains("pro edition") || amdProductName.ToLower().Contains("cloud edition"))
                                 {
-                                    comboBox.Items.Add(text);
-                                    text2 = this.AMDFlag + text + "*" + Path.GetFileName(array[1]);
-                                    this.DrvPackage.Items.Add(text2, this.AMDType);
-                                    text3 = this.AMDFlag + text + "*" + array[1];
-                                    this.InstallationPackageRestore.Items.Add(text3);
-                                    this.InstallationPackageLibary.Items.Add(text3);
-                                    comboBox2.Items.Add(array[1]);
+                                    usedIndexTags.Items.Add(indexTag);
+                                    listText = this.AMDFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.AMDType);
+                                    storeRecord = this.AMDFlag + indexTag + "*" + entryParts[1];
+                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
-                                else if (aMDDriverPackage != string.Empty)
+                                else if (amdProductName != string.Empty)
                                 {
-                                    comboBox.Items.Add(text);
+                                    usedIndexTags.Items.Add(indexTag);
                                     // An AMD Software file that is also a 7-Zip self-extractor is
                                     // listed as 7z, otherwise as Unknown.
-                                    if (this.GetSZDriverPackage(array[1]) != string.Empty)
+                                    if (this.GetSZDriverPackage(entryParts[1]) != string.Empty)
                                     {
-                                        text2 = this.SZFlag + text + "*" + Path.GetFileName(array[1]);
-                                        this.DrvPackage.Items.Add(text2, this.SzType);
-                                        text3 = this.SZFlag + text + "*" + array[1];
-                                        this.InstallationPackageRestore.Items.Add(text3);
-                                        this.InstallationPackageLibary.Items.Add(text3);
+                                        listText = this.SZFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.SzType);
+                                        storeRecord = this.SZFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
                                     else
                                     {
-                                        text2 = this.UKFlag + text + "*" + Path.GetFileName(array[1]);
-                                        this.DrvPackage.Items.Add(text2, this.UnknowFile);
-                                        text3 = this.UKFlag + text + "*" + array[1];
-                                        this.InstallationPackageRestore.Items.Add(text3);
-                                        this.InstallationPackageLibary.Items.Add(text3);
+                                        listText = this.UKFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.UnknowFile);
+                                        storeRecord = this.UKFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
-                                    comboBox2.Items.Add(array[1]);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
                                 else if (fileName.ToLower().Contains("pro-edition") || fileName.ToLower().Contains("amd-software") || fileName.ToLower().Contains("adrenalin") || fileName.ToLower().Contains("radeon") || fileName.ToLower().Contains("amd"))
                                 {
-                                    comboBox.Items.Add(text);
-                                    if (this.GetSZDriverPackage(array[1]) != string.Empty)
+                                    usedIndexTags.Items.Add(indexTag);
+                                    if (this.GetSZDriverPackage(entryParts[1]) != string.Empty)
                                     {
-                                        text2 = this.SZFlag + text + "*" + Path.GetFileName(array[1]);
-                                        this.DrvPackage.Items.Add(text2, this.SzType);
-                                        text3 = this.SZFlag + text + "*" + array[1];
-                                        this.InstallationPackageRestore.Items.Add(text3);
-                                        this.InstallationPackageLibary.Items.Add(text3);
+                                        listText = this.SZFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.SzType);
+                                        storeRecord = this.SZFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
                                     else
                                     {
-                                        text2 = this.AMDFlag + text + "*" + Path.GetFileName(array[1]);
-                                        this.DrvPackage.Items.Add(text2, this.AMDType);
-                                        text3 = this.AMDFlag + text + "*" + array[1];
-                                        this.InstallationPackageRestore.Items.Add(text3);
-                                        this.InstallationPackageLibary.Items.Add(text3);
+                                        listText = this.AMDFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.AMDType);
+                                        storeRecord = this.AMDFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
-                                    comboBox2.Items.Add(array[1]);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
                                 else if (this.DPIAnyFileTypeEnabled)
                                 {
-                                    text2 = this.UKFlag + text + "*" + Path.GetFileName(array[1]);
-                                    this.DrvPackage.Items.Add(text2, this.UnknowFile);
-                                    text3 = this.UKFlag + text + "*" + array[1];
-                                    this.InstallationPackageRestore.Items.Add(text3);
-                                    this.InstallationPackageLibary.Items.Add(text3);
-                                    comboBox2.Items.Add(array[1]);
+                                    listText = this.UKFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.UnknowFile);
+                                    storeRecord = this.UKFlag + indexTag + "*" + entryParts[1];
+                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
                             }
                         }
@@ -702,129 +702,129 @@ namespace CalveNex
             }
             if (this.CalveNexDriverList.Text != string.Empty)
             {
-                flag2 = true;
+                hasCallerList = true;
                 // The header is added by whichever source has text first.
-                if (!flag)
+                if (!hasHistoryText)
                 {
                     this.DrvPackage.Scrollable = true;
                     this.DrvPackage.View = View.SmallIcon;
-                    ColumnHeader value2 = new ColumnHeader
+                    ColumnHeader packageColumn = new ColumnHeader
                     {
                         Text = this.ItemsString,
                         Name = "DriverPackage"
                     };
-                    this.DrvPackage.Columns.Add(value2);
-                    value2.Width = (int)(this.DrvPackage.Width * 0.95);
+                    this.DrvPackage.Columns.Add(packageColumn);
+                    packageColumn.Width = (int)(this.DrvPackage.Width * 0.95);
                 }
                 for (int k = 0; k < this.CalveNexDriverList.Lines.Length; k++)
                 {
                     try
                     {
-                        string[] array2 = this.CalveNexDriverList.Lines[k].Split('*');
-                        string text5 = array2[0].Split('|')[1];
-                        string text6 = string.Empty;
-                        string text7 = string.Empty;
-                        int num3 = 0;
-                        int num4 = comboBox.Items.Count;
-                        if (comboBox.Items.Count > 0)
+                        string[] entryParts = this.CalveNexDriverList.Lines[k].Split('*');
+                        string indexTag = entryParts[0].Split('|')[1];
+                        string listText = string.Empty;
+                        string storeRecord = string.Empty;
+                        int indexNumber = 0;
+                        int scanLimit = usedIndexTags.Items.Count;
+                        if (usedIndexTags.Items.Count > 0)
                         {
-                            for (int l = 0; l < num4; l++)
+                            for (int l = 0; l < scanLimit; l++)
                             {
-                                if (!comboBox.Items.Contains(text5))
+                                if (!usedIndexTags.Items.Contains(indexTag))
                                 {
                                     break;
                                 }
-                                string text8 = text5.Replace("[Index:", string.Empty);
-                                text8 = text8.Replace("]", string.Empty);
+                                string indexNumberText = indexTag.Replace("[Index:", string.Empty);
+                                indexNumberText = indexNumberText.Replace("]", string.Empty);
                                 try
                                 {
-                                    num3 = Convert.ToInt32(text8);
+                                    indexNumber = Convert.ToInt32(indexNumberText);
                                 }
                                 catch
                                 {
                                 }
-                                num3++;
-                                num4++;
-                                text5 = "[Index:" + num3.ToString() + "]";
+                                indexNumber++;
+                                scanLimit++;
+                                indexTag = "[Index:" + indexNumber.ToString() + "]";
                             }
                         }
-                        if (File.Exists(array2[1]) && !comboBox2.Items.Contains(array2[1]))
+                        if (File.Exists(entryParts[1]) && !placedPaths.Items.Contains(entryParts[1]))
                         {
-                            if (this.GetNVIDIADriverPackage(array2[1]))
+                            if (this.GetNVIDIADriverPackage(entryParts[1]))
                             {
-                                comboBox.Items.Add(text5);
+                                usedIndexTags.Items.Add(indexTag);
                                 if (!this.RadeonMode)
                                 {
-                                    text6 = this.NVFlag + text5 + "*" + Path.GetFileName(array2[1]);
-                                    this.DrvPackage.Items.Add(text6, this.NVIDIAType);
-                                    text7 = this.NVFlag + text5 + "*" + array2[1];
+                                    listText = this.NVFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.NVIDIAType);
+                                    storeRecord = this.NVFlag + indexTag + "*" + entryParts[1];
                                     // A caller-list entry is listed and resolvable through Libary
                                     // but is not written to the history file directly.
-                                    this.InstallationPackageLibary.Items.Add(text7);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                 }
                                 // Caller-list entries go to Pending, not Restore. NVIDIA ones are
                                 // kept there even in Radeon mode, so the pending file still
                                 // carries them.
-                                text7 = this.NVFlag + text5 + "*" + array2[1];
-                                this.PendingCalveNexList.Items.Add(text7);
-                                comboBox2.Items.Add(array2[1]);
+                                storeRecord = this.NVFlag + indexTag + "*" + entryParts[1];
+                                this.PendingCalveNexList.Items.Add(storeRecord);
+                                placedPaths.Items.Add(entryParts[1]);
                             }
                             else
                             {
-                                string fileName2 = Path.GetFileName(array2[1]);
-                                string aMDDriverPackage2 = this.GetAMDDriverPackage(array2[1]);
-                                if (aMDDriverPackage2.ToLower().Contains("adrenalin edition") || aMDDriverPackage2.ToLower().Contains("pro edition") || aMDDriverPackage2.ToLower().Contains("cloud edition"))
+                                string fileName = Path.GetFileName(entryParts[1]);
+                                string amdProductName = this.GetAMDDriverPackage(entryParts[1]);
+                                if (amdProductName.ToLower().Contains("adrenalin edition") || amdProductName.ToLower().Contains("pro edition") || amdProductName.ToLower().Contains("cloud edition"))
                                 {
-                                    comboBox.Items.Add(text5);
-                                    text6 = this.AMDFlag + text5 + "*" + Path.GetFileName(array2[1]);
-                                    this.DrvPackage.Items.Add(text6, this.AMDType);
-                                    text7 = this.AMDFlag + text5 + "*" + array2[1];
-                                    this.InstallationPackageLibary.Items.Add(text7);
-                                    this.PendingCalveNexList.Items.Add(text7);
-                                    comboBox2.Items.Add(array2[1]);
+                                    usedIndexTags.Items.Add(indexTag);
+                                    listText = this.AMDFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.AMDType);
+                                    storeRecord = this.AMDFlag + indexTag + "*" + entryParts[1];
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
+                                    this.PendingCalveNexList.Items.Add(storeRecord);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
-                                else if (aMDDriverPackage2 != string.Empty)
+                                else if (amdProductName != string.Empty)
                                 {
-                                    comboBox.Items.Add(text5);
-                                    if (this.GetSZDriverPackage(array2[1]) != string.Empty)
+                                    usedIndexTags.Items.Add(indexTag);
+                                    if (this.GetSZDriverPackage(entryParts[1]) != string.Empty)
                                     {
-                                        text6 = this.SZFlag + text5 + "*" + Path.GetFileName(array2[1]);
-                                        this.DrvPackage.Items.Add(text6, this.SzType);
-                                        text7 = this.SZFlag + text5 + "*" + array2[1];
-                                        this.InstallationPackageLibary.Items.Add(text7);
-                                        this.PendingCalveNexList.Items.Add(text7);
-                                        comboBox2.Items.Add(array2[1]);
+                                        listText = this.SZFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.SzType);
+                                        storeRecord = this.SZFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
+                                        this.PendingCalveNexList.Items.Add(storeRecord);
+                                        placedPaths.Items.Add(entryParts[1]);
                                     }
                                     else
                                     {
-                                        text6 = this.UKFlag + text5 + "*" + Path.GetFileName(array2[1]);
-                                        this.DrvPackage.Items.Add(text6, this.UnknowFile);
-                                        text7 = this.UKFlag + text5 + "*" + array2[1];
-                                        this.InstallationPackageLibary.Items.Add(text7);
-                                        this.PendingCalveNexList.Items.Add(text7);
-                                        comboBox2.Items.Add(array2[1]);
+                                        listText = this.UKFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.UnknowFile);
+                                        storeRecord = this.UKFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
+                                        this.PendingCalveNexList.Items.Add(storeRecord);
+                                        placedPaths.Items.Add(entryParts[1]);
                                     }
                                 }
-                                else if (fileName2.ToLower().Contains("pro-edition") || fileName2.ToLower().Contains("amd-software") || fileName2.ToLower().Contains("adrenalin") || fileName2.ToLower().Contains("radeon") || fileName2.ToLower().Contains("amd"))
+                                else if (fileName.ToLower().Contains("pro-edition") || fileName.ToLower().Contains("amd-software") || fileName.ToLower().Contains("adrenalin") || fileName.ToLower().Contains("radeon") || fileName.ToLower().Contains("amd"))
                                 {
-                                    comboBox.Items.Add(text5);
-                                    if (this.GetSZDriverPackage(array2[1]) != string.Empty)
+                                    usedIndexTags.Items.Add(indexTag);
+                                    if (this.GetSZDriverPackage(entryParts[1]) != string.Empty)
                                     {
-                                        text6 = this.SZFlag + text5 + "*" + Path.GetFileName(array2[1]);
-                                        this.DrvPackage.Items.Add(text6, this.SzType);
-                                        text7 = this.SZFlag + text5 + "*" + array2[1];
-                                        this.InstallationPackageLibary.Items.Add(text7);
-                                        this.PendingCalveNexList.Items.Add(text7);
-                                        comboBox2.Items.Add(array2[1]);
+                                        listText = this.SZFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.SzType);
+                                        storeRecord = this.SZFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
+                                        this.PendingCalveNexList.Items.Add(storeRecord);
+                                        placedPaths.Items.Add(entryParts[1]);
                                     }
                                     else
                                     {
-                                        text6 = this.AMDFlag + text5 + "*" + Path.GetFileName(array2[1]);
-                                        this.DrvPackage.Items.Add(text6, this.AMDType);
-                                        text7 = this.AMDFlag + text5 + "*" + array2[1];
-                                        this.InstallationPackageLibary.Items.Add(text7);
-                                        this.PendingCalveNexList.Items.Add(text7);
-                                        comboBox2.Items.Add(array2[1]);
+                                        listText = this.AMDFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.AMDType);
+                                        storeRecord = this.AMDFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
+                                        this.PendingCalveNexList.Items.Add(storeRecord);
+                                        placedPaths.Items.Add(entryParts[1]);
                                     }
                                 }
                             }
@@ -835,140 +835,140 @@ namespace CalveNex
                     }
                 }
             }
-            if (textBox2.Text != string.Empty)
+            if (pendingFileBox.Text != string.Empty)
             {
-                flag3 = true;
-                if (!flag && !flag2)
+                hasPendingText = true;
+                if (!hasHistoryText && !hasCallerList)
                 {
                     this.DrvPackage.Scrollable = true;
                     this.DrvPackage.View = View.SmallIcon;
-                    ColumnHeader value3 = new ColumnHeader
+                    ColumnHeader packageColumn = new ColumnHeader
                     {
                         Text = this.ItemsString,
                         Name = "DriverPackage"
                     };
-                    this.DrvPackage.Columns.Add(value3);
-                    value3.Width = (int)(this.DrvPackage.Width * 0.95);
+                    this.DrvPackage.Columns.Add(packageColumn);
+                    packageColumn.Width = (int)(this.DrvPackage.Width * 0.95);
                 }
-                for (int m = 0; m < textBox2.Lines.Length; m++)
+                for (int m = 0; m < pendingFileBox.Lines.Length; m++)
                 {
                     try
                     {
-                        string[] array3 = textBox2.Lines[m].Split('*');
-                        string text9 = array3[0].Split('|')[1];
-                        string text10 = string.Empty;
-                        string text11 = string.Empty;
-                        int num5 = 0;
-                        int num6 = comboBox.Items.Count;
-                        if (comboBox.Items.Count > 0)
+                        string[] entryParts = pendingFileBox.Lines[m].Split('*');
+                        string indexTag = entryParts[0].Split('|')[1];
+                        string listText = string.Empty;
+                        string storeRecord = string.Empty;
+                        int indexNumber = 0;
+                        int scanLimit = usedIndexTags.Items.Count;
+                        if (usedIndexTags.Items.Count > 0)
                         {
-                            for (int n = 0; n < num6; n++)
+                            for (int n = 0; n < scanLimit; n++)
                             {
-                                if (!comboBox.Items.Contains(text9))
+                                if (!usedIndexTags.Items.Contains(indexTag))
                                 {
                                     break;
                                 }
-                                string text12 = text9.Replace("[Index:", string.Empty);
-                                text12 = text12.Replace("]", string.Empty);
+                                string indexNumberText = indexTag.Replace("[Index:", string.Empty);
+                                indexNumberText = indexNumberText.Replace("]", string.Empty);
                                 try
                                 {
-                                    num5 = Convert.ToInt32(text12);
+                                    indexNumber = Convert.ToInt32(indexNumberText);
                                 }
                                 catch
                                 {
                                 }
-                                num5++;
-                                num6++;
-                                text9 = "[Index:" + num5.ToString() + "]";
+                                indexNumber++;
+                                scanLimit++;
+                                indexTag = "[Index:" + indexNumber.ToString() + "]";
                             }
                         }
-                        if (File.Exists(array3[1]) && !comboBox2.Items.Contains(array3[1]))
+                        if (File.Exists(entryParts[1]) && !placedPaths.Items.Contains(entryParts[1]))
                         {
-                            if (this.GetNVIDIADriverPackage(array3[1]))
+                            if (this.GetNVIDIADriverPackage(entryParts[1]))
                             {
-                                comboBox.Items.Add(text9);
+                                usedIndexTags.Items.Add(indexTag);
                                 if (!this.RadeonMode)
                                 {
-                                    text10 = this.NVFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                    this.DrvPackage.Items.Add(text10, this.NVIDIAType);
-                                    text11 = this.NVFlag + text9 + "*" + array3[1];
+                                    listText = this.NVFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.NVIDIAType);
+                                    storeRecord = this.NVFlag + indexTag + "*" + entryParts[1];
                                     // Pending-file entries join Restore, so at the next save they
                                     // move into the history file. The pending file itself is
                                     // rewritten only from the caller's list.
-                                    this.InstallationPackageRestore.Items.Add(text11);
-                                    this.InstallationPackageLibary.Items.Add(text11);
+                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                 }
                                 else
                                 {
-                                    text11 = this.NVFlag + text9 + "*" + array3[1];
-                                    this.NVIDIADisabledBox.Items.Add(text11);
+                                    storeRecord = this.NVFlag + indexTag + "*" + entryParts[1];
+                                    this.NVIDIADisabledBox.Items.Add(storeRecord);
                                 }
-                                comboBox2.Items.Add(array3[1]);
+                                placedPaths.Items.Add(entryParts[1]);
                             }
                             else
                             {
-                                string fileName3 = Path.GetFileName(array3[1]);
-                                string aMDDriverPackage3 = this.GetAMDDriverPackage(array3[1]);
-                                if (aMDDriverPackage3.ToLower().Contains("adrenalin edition") || aMDDriverPackage3.ToLower().Contains("pro edition") || aMDDriverPackage3.ToLower().Contains("cloud edition"))
+                                string fileName = Path.GetFileName(entryParts[1]);
+                                string amdProductName = this.GetAMDDriverPackage(entryParts[1]);
+                                if (amdProductName.ToLower().Contains("adrenalin edition") || amdProductName.ToLower().Contains("pro edition") || amdProductName.ToLower().Contains("cloud edition"))
                                 {
-                                    comboBox.Items.Add(text9);
-                                    text10 = this.AMDFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                    this.DrvPackage.Items.Add(text10, this.AMDType);
-                                    text11 = this.AMDFlag + text9 + "*" + array3[1];
-                                    this.InstallationPackageRestore.Items.Add(text11);
-                                    this.InstallationPackageLibary.Items.Add(text11);
-                                    comboBox2.Items.Add(array3[1]);
+                                    usedIndexTags.Items.Add(indexTag);
+                                    listText = this.AMDFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.AMDType);
+                                    storeRecord = this.AMDFlag + indexTag + "*" + entryParts[1];
+                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
-                                else if (aMDDriverPackage3 != string.Empty)
+                                else if (amdProductName != string.Empty)
                                 {
-                                    comboBox.Items.Add(text9);
-                                    if (this.GetSZDriverPackage(array3[1]) != string.Empty)
+                                    usedIndexTags.Items.Add(indexTag);
+                                    if (this.GetSZDriverPackage(entryParts[1]) != string.Empty)
                                     {
-                                        text10 = this.SZFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                        this.DrvPackage.Items.Add(text10, this.SzType);
-                                        text11 = this.SZFlag + text9 + "*" + array3[1];
-                                        this.InstallationPackageRestore.Items.Add(text11);
-                                        this.InstallationPackageLibary.Items.Add(text11);
+                                        listText = this.SZFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.SzType);
+                                        storeRecord = this.SZFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
                                     else
                                     {
-                                        text10 = this.UKFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                        this.DrvPackage.Items.Add(text10, this.UnknowFile);
-                                        text11 = this.UKFlag + text9 + "*" + array3[1];
-                                        this.InstallationPackageRestore.Items.Add(text11);
-                                        this.InstallationPackageLibary.Items.Add(text11);
+                                        listText = this.UKFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.UnknowFile);
+                                        storeRecord = this.UKFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
-                                    comboBox2.Items.Add(array3[1]);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
-                                else if (fileName3.ToLower().Contains("pro-edition") || fileName3.ToLower().Contains("amd-software") || fileName3.ToLower().Contains("adrenalin") || fileName3.ToLower().Contains("radeon") || fileName3.ToLower().Contains("amd"))
+                                else if (fileName.ToLower().Contains("pro-edition") || fileName.ToLower().Contains("amd-software") || fileName.ToLower().Contains("adrenalin") || fileName.ToLower().Contains("radeon") || fileName.ToLower().Contains("amd"))
                                 {
-                                    comboBox.Items.Add(text9);
-                                    if (this.GetSZDriverPackage(array3[1]) != string.Empty)
+                                    usedIndexTags.Items.Add(indexTag);
+                                    if (this.GetSZDriverPackage(entryParts[1]) != string.Empty)
                                     {
-                                        text10 = this.SZFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                        this.DrvPackage.Items.Add(text10, this.SzType);
-                                        text11 = this.SZFlag + text9 + "*" + array3[1];
-                                        this.InstallationPackageRestore.Items.Add(text11);
-                                        this.InstallationPackageLibary.Items.Add(text11);
+                                        listText = this.SZFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.SzType);
+                                        storeRecord = this.SZFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
                                     else
                                     {
-                                        text10 = this.AMDFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                        this.DrvPackage.Items.Add(text10, this.AMDType);
-                                        text11 = this.AMDFlag + text9 + "*" + array3[1];
-                                        this.InstallationPackageRestore.Items.Add(text11);
-                                        this.InstallationPackageLibary.Items.Add(text11);
+                                        listText = this.AMDFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                        this.DrvPackage.Items.Add(listText, this.AMDType);
+                                        storeRecord = this.AMDFlag + indexTag + "*" + entryParts[1];
+                                        this.InstallationPackageRestore.Items.Add(storeRecord);
+                                        this.InstallationPackageLibary.Items.Add(storeRecord);
                                     }
-                                    comboBox2.Items.Add(array3[1]);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
                                 else if (this.DPIAnyFileTypeEnabled)
                                 {
-                                    text10 = this.UKFlag + text9 + "*" + Path.GetFileName(array3[1]);
-                                    this.DrvPackage.Items.Add(text10, this.UnknowFile);
-                                    text11 = this.UKFlag + text9 + "*" + array3[1];
-                                    this.InstallationPackageRestore.Items.Add(text11);
-                                    this.InstallationPackageLibary.Items.Add(text11);
-                                    comboBox2.Items.Add(array3[1]);
+                                    listText = this.UKFlag + indexTag + "*" + Path.GetFileName(entryParts[1]);
+                                    this.DrvPackage.Items.Add(listText, this.UnknowFile);
+                                    storeRecord = this.UKFlag + indexTag + "*" + entryParts[1];
+                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                    this.InstallationPackageLibary.Items.Add(storeRecord);
+                                    placedPaths.Items.Add(entryParts[1]);
                                 }
                             }
                         }
@@ -980,17 +980,17 @@ namespace CalveNex
             }
             // With no source text the header is still added here, so the list always has exactly
             // one column.
-            if (!flag && !flag2 && !flag3)
+            if (!hasHistoryText && !hasCallerList && !hasPendingText)
             {
                 this.DrvPackage.Scrollable = true;
                 this.DrvPackage.View = View.SmallIcon;
-                ColumnHeader value4 = new ColumnHeader
+                ColumnHeader packageColumn = new ColumnHeader
                 {
                     Text = this.ItemsString,
                     Name = "DriverPackage"
                 };
-                this.DrvPackage.Columns.Add(value4);
-                value4.Width = (int)(this.DrvPackage.Width * 0.95);
+                this.DrvPackage.Columns.Add(packageColumn);
+                packageColumn.Width = (int)(this.DrvPackage.Width * 0.95);
             }
         }
 
@@ -1013,61 +1013,61 @@ namespace CalveNex
         /// </summary>
         private void OpenIntoAdd_Click(object sender, EventArgs e)
         {
-            ComboBox comboBox = new ComboBox();
-            string primaryColorAlert = string.Empty;
-            string text = string.Empty;
+            ComboBox usedIndexTags = new ComboBox();
+            string selectPrefix = string.Empty;
+            string lastFilePath = string.Empty;
             if (this.AMDOpenBox.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    bool flag = false;
+                    bool alreadyListed = false;
                     string[] fileNames = this.AMDOpenBox.FileNames;
                     if (fileNames.Length > 0)
                     {
                         for (int i = 0; i < fileNames.Length; i++)
                         {
-                            flag = false;
+                            alreadyListed = false;
                             if (this.InstallationPackageLibary.Items.Count > 0)
                             {
                                 for (int j = 0; j < this.InstallationPackageLibary.Items.Count; j++)
                                 {
-                                    string[] array = this.InstallationPackageLibary.Items[j].ToString().Split('*');
-                                    string text2 = array[0].Split('|')[1];
-                                    string text3 = array[1];
+                                    string[] recordParts = this.InstallationPackageLibary.Items[j].ToString().Split('*');
+                                    string recordTag = recordParts[0].Split('|')[1];
+                                    string recordPath = recordParts[1];
                                     // A path already in Libary is not added again. Its flag and
                                     // tag are kept so that entry can be selected below.
-                                    if (!flag && text3 == fileNames[i])
+                                    if (!alreadyListed && recordPath == fileNames[i])
                                     {
-                                        flag = true;
-                                        primaryColorAlert = array[0] + "*";
-                                        text = text3;
+                                        alreadyListed = true;
+                                        selectPrefix = recordParts[0] + "*";
+                                        lastFilePath = recordPath;
                                     }
-                                    comboBox.Items.Add(text2 + "*");
+                                    usedIndexTags.Items.Add(recordTag + "*");
                                 }
                             }
-                            if (!flag)
+                            if (!alreadyListed)
                             {
-                                int num = 0;
-                                string text4 = string.Empty;
+                                int indexNumber = 0;
+                                string newIndexTag = string.Empty;
                                 // A new entry takes the lowest free tag from 0: with [Index:0],
                                 // [Index:1] and [Index:3] taken, the file gets [Index:2]. The tag
-                                // keeps its trailing '*' so it compares with the comboBox entries
+                                // keeps its trailing '*' so it compares with the usedIndexTags entries
                                 // built above and can be joined straight to a file name.
-                                text4 = "[Index:" + num.ToString() + "]*";
-                                int num2 = comboBox.Items.Count;
-                                if (comboBox.Items.Count > 0)
+                                newIndexTag = "[Index:" + indexNumber.ToString() + "]*";
+                                int scanLimit = usedIndexTags.Items.Count;
+                                if (usedIndexTags.Items.Count > 0)
                                 {
-                                    for (int k = 0; k < num2; k++)
+                                    for (int k = 0; k < scanLimit; k++)
                                     {
-                                        if (comboBox.Items.Contains(text4))
+                                        if (usedIndexTags.Items.Contains(newIndexTag))
                                         {
-                                            num++;
-                                            num2++;
-                                            text4 = "[Index:" + num.ToString() + "]*";
+                                            indexNumber++;
+                                            scanLimit++;
+                                            newIndexTag = "[Index:" + indexNumber.ToString() + "]*";
                                         }
                                         else
                                         {
-                                            text4 = "[Index:" + num.ToString() + "]*";
+                                            newIndexTag = "[Index:" + indexNumber.ToString() + "]*";
                                             break;
                                         }
                                     }
@@ -1082,77 +1082,77 @@ namespace CalveNex
                                             // remembered for selection.
                                             if (!this.RadeonMode)
                                             {
-                                                this.DrvPackage.Items.Add(this.NVFlag + text4 + Path.GetFileName(fileNames[i]), this.NVIDIAType);
-                                                string text5 = this.NVFlag + text4 + fileNames[i];
-                                                primaryColorAlert = this.NVFlag + text4;
-                                                text = fileNames[i];
-                                                this.InstallationPackageRestore.Items.Add(text5);
-                                                this.InstallationPackageLibary.Items.Add(text5);
+                                                this.DrvPackage.Items.Add(this.NVFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.NVIDIAType);
+                                                string storeRecord = this.NVFlag + newIndexTag + fileNames[i];
+                                                selectPrefix = this.NVFlag + newIndexTag;
+                                                lastFilePath = fileNames[i];
+                                                this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                this.InstallationPackageLibary.Items.Add(storeRecord);
                                             }
                                         }
                                         else
                                         {
                                             string fileName = Path.GetFileName(fileNames[i]);
-                                            string aMDDriverPackage = this.GetAMDDriverPackage(fileNames[i]);
-                                            if (aMDDriverPackage.ToLower().Contains("adrenalin edition") || aMDDriverPackage.ToLower().Contains("pro edition") || aMDDriverPackage.ToLower().Contains("cloud edition"))
+                                            string amdProductName = this.GetAMDDriverPackage(fileNames[i]);
+                                            if (amdProductName.ToLower().Contains("adrenalin edition") || amdProductName.ToLower().Contains("pro edition") || amdProductName.ToLower().Contains("cloud edition"))
                                             {
-                                                this.DrvPackage.Items.Add(this.AMDFlag + text4 + Path.GetFileName(fileNames[i]), this.AMDType);
-                                                string text5 = this.AMDFlag + text4 + fileNames[i];
-                                                primaryColorAlert = this.AMDFlag + text4;
-                                                text = fileNames[i];
-                                                this.InstallationPackageRestore.Items.Add(text5);
-                                                this.InstallationPackageLibary.Items.Add(text5);
+                                                this.DrvPackage.Items.Add(this.AMDFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.AMDType);
+                                                string storeRecord = this.AMDFlag + newIndexTag + fileNames[i];
+                                                selectPrefix = this.AMDFlag + newIndexTag;
+                                                lastFilePath = fileNames[i];
+                                                this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                this.InstallationPackageLibary.Items.Add(storeRecord);
                                             }
-                                            else if (aMDDriverPackage != string.Empty)
+                                            else if (amdProductName != string.Empty)
                                             {
                                                 if (this.GetSZDriverPackage(fileNames[i]) != string.Empty)
                                                 {
-                                                    this.DrvPackage.Items.Add(this.SZFlag + text4 + Path.GetFileName(fileNames[i]), this.SzType);
-                                                    string text5 = this.SZFlag + text4 + fileNames[i];
-                                                    primaryColorAlert = this.SZFlag + text4;
-                                                    text = fileNames[i];
-                                                    this.InstallationPackageRestore.Items.Add(text5);
-                                                    this.InstallationPackageLibary.Items.Add(text5);
+                                                    this.DrvPackage.Items.Add(this.SZFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.SzType);
+                                                    string storeRecord = this.SZFlag + newIndexTag + fileNames[i];
+                                                    selectPrefix = this.SZFlag + newIndexTag;
+                                                    lastFilePath = fileNames[i];
+                                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                                 }
                                                 else
                                                 {
-                                                    this.DrvPackage.Items.Add(this.UKFlag + text4 + Path.GetFileName(fileNames[i]), this.UnknowFile);
-                                                    string text5 = this.UKFlag + text4 + fileNames[i];
-                                                    primaryColorAlert = this.UKFlag + text4;
-                                                    text = fileNames[i];
-                                                    this.InstallationPackageRestore.Items.Add(text5);
-                                                    this.InstallationPackageLibary.Items.Add(text5);
+                                                    this.DrvPackage.Items.Add(this.UKFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.UnknowFile);
+                                                    string storeRecord = this.UKFlag + newIndexTag + fileNames[i];
+                                                    selectPrefix = this.UKFlag + newIndexTag;
+                                                    lastFilePath = fileNames[i];
+                                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                                 }
                                             }
                                             else if (fileName.ToLower().Contains("pro-edition") || fileName.ToLower().Contains("amd-software") || fileName.ToLower().Contains("adrenalin") || fileName.ToLower().Contains("radeon") || fileName.ToLower().Contains("amd"))
                                             {
                                                 if (this.GetSZDriverPackage(fileNames[i]) != string.Empty)
                                                 {
-                                                    this.DrvPackage.Items.Add(this.SZFlag + text4 + Path.GetFileName(fileNames[i]), this.SzType);
-                                                    string text5 = this.SZFlag + text4 + fileNames[i];
-                                                    primaryColorAlert = this.SZFlag + text4;
-                                                    text = fileNames[i];
-                                                    this.InstallationPackageRestore.Items.Add(text5);
-                                                    this.InstallationPackageLibary.Items.Add(text5);
+                                                    this.DrvPackage.Items.Add(this.SZFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.SzType);
+                                                    string storeRecord = this.SZFlag + newIndexTag + fileNames[i];
+                                                    selectPrefix = this.SZFlag + newIndexTag;
+                                                    lastFilePath = fileNames[i];
+                                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                                 }
                                                 else
                                                 {
-                                                    this.DrvPackage.Items.Add(this.AMDFlag + text4 + Path.GetFileName(fileNames[i]), this.AMDType);
-                                                    string text5 = this.AMDFlag + text4 + fileNames[i];
-                                                    primaryColorAlert = this.AMDFlag + text4;
-                                                    text = fileNames[i];
-                                                    this.InstallationPackageRestore.Items.Add(text5);
-                                                    this.InstallationPackageLibary.Items.Add(text5);
+                                                    this.DrvPackage.Items.Add(this.AMDFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.AMDType);
+                                                    string storeRecord = this.AMDFlag + newIndexTag + fileNames[i];
+                                                    selectPrefix = this.AMDFlag + newIndexTag;
+                                                    lastFilePath = fileNames[i];
+                                                    this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                    this.InstallationPackageLibary.Items.Add(storeRecord);
                                                 }
                                             }
                                             else if (this.DPIAnyFileTypeEnabled)
                                             {
-                                                this.DrvPackage.Items.Add(this.UKFlag + text4 + Path.GetFileName(fileNames[i]), this.UnknowFile);
-                                                string text5 = this.UKFlag + text4 + fileNames[i];
-                                                primaryColorAlert = this.UKFlag + text4;
-                                                text = fileNames[i];
-                                                this.InstallationPackageRestore.Items.Add(text5);
-                                                this.InstallationPackageLibary.Items.Add(text5);
+                                                this.DrvPackage.Items.Add(this.UKFlag + newIndexTag + Path.GetFileName(fileNames[i]), this.UnknowFile);
+                                                string storeRecord = this.UKFlag + newIndexTag + fileNames[i];
+                                                selectPrefix = this.UKFlag + newIndexTag;
+                                                lastFilePath = fileNames[i];
+                                                this.InstallationPackageRestore.Items.Add(storeRecord);
+                                                this.InstallationPackageLibary.Items.Add(storeRecord);
                                             }
                                         }
                                     }
@@ -1163,16 +1163,16 @@ namespace CalveNex
                             }
                         }
                     }
-                    bool flag2 = false;
+                    bool selectionFound = false;
                     if (this.DrvPackage.Items.Count > 0)
                     {
                         // This rebuilds the list text of the last file handled, e.g.
                         // NVIDIA|[Index:0]*driver.exe, and selects it. With nothing handled this
                         // is empty and matches no item.
-                        string text6 = primaryColorAlert + Path.GetFileName(text);
+                        string expectedListText = selectPrefix + Path.GetFileName(lastFilePath);
                         for (int l = 0; l < this.DrvPackage.Items.Count; l++)
                         {
-                            if (this.DrvPackage.Items[l].Text == text6)
+                            if (this.DrvPackage.Items[l].Text == expectedListText)
                             {
                                 try
                                 {
@@ -1181,15 +1181,15 @@ namespace CalveNex
                                 catch
                                 {
                                 }
-                                flag2 = true;
+                                selectionFound = true;
                                 break;
                             }
                         }
-                        string text7 = string.Empty;
-                        string text8 = string.Empty;
+                        string storedPrefix = string.Empty;
+                        string storedFileName = string.Empty;
                         // When the rebuilt text matches no item, the path is looked up in Libary
                         // to recover the flag and tag actually stored for it.
-                        if (!flag2)
+                        if (!selectionFound)
                         {
                             if (this.InstallationPackageLibary.Items.Count > 0)
                             {
@@ -1197,12 +1197,12 @@ namespace CalveNex
                                 {
                                     try
                                     {
-                                        string[] array2 = this.InstallationPackageLibary.Items[m].ToString().Split('*');
-                                        string text9 = array2[1];
-                                        if (text9.Equals(text))
+                                        string[] recordParts = this.InstallationPackageLibary.Items[m].ToString().Split('*');
+                                        string recordPath = recordParts[1];
+                                        if (recordPath.Equals(lastFilePath))
                                         {
-                                            text7 = array2[0] + "*";
-                                            text8 = Path.GetFileName(text9);
+                                            storedPrefix = recordParts[0] + "*";
+                                            storedFileName = Path.GetFileName(recordPath);
                                             break;
                                         }
                                     }
@@ -1213,7 +1213,7 @@ namespace CalveNex
                             }
                             for (int n = 0; n < this.DrvPackage.Items.Count; n++)
                             {
-                                if (!(this.DrvPackage.Items[n].Text == text7 + text8))
+                                if (!(this.DrvPackage.Items[n].Text == storedPrefix + storedFileName))
                                 {
                                     continue;
                                 }
@@ -1356,22 +1356,22 @@ namespace CalveNex
         {
             try
             {
-                string value = string.Empty;
+                string storedValue = string.Empty;
                 RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\CalveNex");
                 if (registryKey != null)
                 {
                     try
                     {
-                        value = Convert.ToString(registryKey.GetValue("ConfigCalveNexDPIColor"));
+                        storedValue = Convert.ToString(registryKey.GetValue("ConfigCalveNexDPIColor"));
                     }
                     catch
                     {
                     }
                 }
-                int num = 0;
+                int colorSetting = 0;
                 try
                 {
-                    num = Convert.ToInt32(value);
+                    colorSetting = Convert.ToInt32(storedValue);
                 }
                 catch
                 {
@@ -1379,7 +1379,7 @@ namespace CalveNex
                 // Colours are on unless the value is exactly 1: missing, 0, 2 or non-numeric text
                 // all give true. Convert.ToInt32 throws on an empty string, and the catch leaves
                 // 0. ColorActionClick writes 0 for on and 1 for off.
-                return num <= 0 || num >= 2;
+                return colorSetting <= 0 || colorSetting >= 2;
             }
             catch
             {
@@ -1401,21 +1401,21 @@ namespace CalveNex
                     // clears the path box.
                     if (this.DrvPackage.SelectedItems[0].Text != string.Empty)
                     {
-                        string[] array = this.DrvPackage.SelectedItems[0].Text.Split('*');
-                        string text = array[0];
-                        string text2 = array[1];
+                        string[] selectedParts = this.DrvPackage.SelectedItems[0].Text.Split('*');
+                        string selectedPrefix = selectedParts[0];
+                        string selectedFileName = selectedParts[1];
                         if (this.InstallationPackageLibary.Items.Count > 0)
                         {
                             for (int i = 0; i < this.InstallationPackageLibary.Items.Count; i++)
                             {
-                                string[] array2 = this.InstallationPackageLibary.Items[i].ToString().Split('*');
-                                string text3 = array2[0];
-                                string fileName = Path.GetFileName(array2[1]);
+                                string[] recordParts = this.InstallationPackageLibary.Items[i].ToString().Split('*');
+                                string recordPrefix = recordParts[0];
+                                string fileName = Path.GetFileName(recordParts[1]);
                                 // Flag, tag and file name must all match, since two entries can
                                 // share a file name from different folders.
-                                if (text3.Equals(text) && fileName.Equals(text2))
+                                if (recordPrefix.Equals(selectedPrefix) && fileName.Equals(selectedFileName))
                                 {
-                                    this.InstallationBox.Text = array2[1];
+                                    this.InstallationBox.Text = recordParts[1];
                                     break;
                                 }
                             }
@@ -1595,8 +1595,8 @@ namespace CalveNex
                     {
                         try
                         {
-                            string text = this.DrvPackage.Items[i].Text.Split('*')[0];
-                            if (text.Contains("NVIDIA"))
+                            string entryPrefix = this.DrvPackage.Items[i].Text.Split('*')[0];
+                            if (entryPrefix.Contains("NVIDIA"))
                             {
                                 if (this.RadeonMode)
                                 {
@@ -1607,14 +1607,14 @@ namespace CalveNex
                                     this.DrvPackage.Items[i].ForeColor = Color.Green;
                                 }
                             }
-                            else if (text.Contains("AMD"))
+                            else if (entryPrefix.Contains("AMD"))
                             {
                                 if (this.DPIColor)
                                 {
                                     this.DrvPackage.Items[i].ForeColor = Color.Red;
                                 }
                             }
-                            else if (text.Contains("7z"))
+                            else if (entryPrefix.Contains("7z"))
                             {
                                 if (this.DPIColor)
                                 {
@@ -1680,29 +1680,29 @@ namespace CalveNex
         {
             try
             {
-                string value = string.Empty;
+                string storedValue = string.Empty;
                 RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\CalveNex");
                 if (registryKey != null)
                 {
                     try
                     {
-                        value = Convert.ToString(registryKey.GetValue("DPIAnyFileTypeEnabled"));
+                        storedValue = Convert.ToString(registryKey.GetValue("DPIAnyFileTypeEnabled"));
                     }
                     catch
                     {
                     }
                 }
-                int num = 0;
+                int anyFileTypeSetting = 0;
                 try
                 {
-                    num = Convert.ToInt32(value);
+                    anyFileTypeSetting = Convert.ToInt32(storedValue);
                 }
                 catch
                 {
                 }
                 // Only the value 1 enables listing files of no known type; a missing, non-numeric
                 // or any other value gives false.
-                return num > 0 && num < 2;
+                return anyFileTypeSetting > 0 && anyFileTypeSetting < 2;
             }
             catch
             {
@@ -1773,56 +1773,56 @@ namespace CalveNex
         {
             if (this.RadeonMode)
             {
-                bool flag = false;
-                string text = this.InstallationBox.Text;
-                string text2 = string.Empty;
+                bool extractApproved = false;
+                string packagePath = this.InstallationBox.Text;
+                string packageFileName = string.Empty;
                 try
                 {
-                    text2 = Path.GetFileName(text);
+                    packageFileName = Path.GetFileName(packagePath);
                 }
                 catch
                 {
                 }
-                if (text2 != string.Empty)
+                if (packageFileName != string.Empty)
                 {
-                    string text3 = this.DrvMgrPathResult;
-                    string text4 = text2;
-                    string text5 = this.DrvMgrPathResult;
+                    string extractRoot = this.DrvMgrPathResult;
+                    string targetFolderName = packageFileName;
+                    string targetParent = this.DrvMgrPathResult;
                     // VirtualMode checks the DrvMgrPathResult folder itself. C:\Tools\Installer
                     // splits into C:\Tools and Installer, so the prompt names Installer rather
                     // than the package file.
                     if (this.VirtualMode)
                     {
-                        text5 = this.GetUpperDirectory(text3, 1);
-                        text4 = text3.Replace(text5 + "\\", string.Empty);
+                        targetParent = this.GetUpperDirectory(extractRoot, 1);
+                        targetFolderName = extractRoot.Replace(targetParent + "\\", string.Empty);
                     }
-                    // An empty parent leaves flag false, so nothing happens.
-                    if (text5 != string.Empty)
+                    // An empty parent leaves extractApproved false, so nothing happens.
+                    if (targetParent != string.Empty)
                     {
-                        if (Directory.Exists(text5 + "\\" + text4))
+                        if (Directory.Exists(targetParent + "\\" + targetFolderName))
                         {
                             // Overwrite is asked only when RadeonBox already lists this folder
                             // name and the folder has content. In every other case extraction goes
                             // ahead without a prompt.
-                            if (this.RadeonBox.Items.Contains(text4) && !this.IsDirectoryEmpty(text5 + "\\" + text4))
+                            if (this.RadeonBox.Items.Contains(targetFolderName) && !this.IsDirectoryEmpty(targetParent + "\\" + targetFolderName))
                             {
-                                if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + text4, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                                if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + targetFolderName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                 {
-                                    flag = true;
+                                    extractApproved = true;
                                 }
                             }
                             else
                             {
-                                flag = true;
+                                extractApproved = true;
                             }
                         }
                         else
                         {
-                            flag = true;
+                            extractApproved = true;
                         }
                     }
                 }
-                if (flag)
+                if (extractApproved)
                 {
                     // Clears a folder left by an earlier extract-to choice, so the handoff uses
                     // the default target.
@@ -1833,43 +1833,43 @@ namespace CalveNex
             }
             else
             {
-                bool flag2 = false;
-                string text6 = this.InstallationBox.Text;
-                string text7 = string.Empty;
+                bool extractApproved = false;
+                string packagePath = this.InstallationBox.Text;
+                string packageFileName = string.Empty;
                 try
                 {
-                    text7 = Path.GetFileName(text6);
+                    packageFileName = Path.GetFileName(packagePath);
                 }
                 catch
                 {
                 }
-                // A path with no file name part leaves flag2 false, so the form stays open.
-                if (text7 != string.Empty)
+                // A path with no file name part leaves extractApproved false, so the form stays open.
+                if (packageFileName != string.Empty)
                 {
                     if (this.SetupDrvMGR)
                     {
-                        string text8 = this.DrvMgrPathResult;
-                        if (text8 != string.Empty)
+                        string extractRoot = this.DrvMgrPathResult;
+                        if (extractRoot != string.Empty)
                         {
                             // The target is DrvMgrPathResult plus the package file name used as a
                             // folder name, e.g. C:\Drv\setup.exe.
-                            if (Directory.Exists(text8 + "\\" + text7))
+                            if (Directory.Exists(extractRoot + "\\" + packageFileName))
                             {
-                                if (!this.IsDirectoryEmpty(text8 + "\\" + text7))
+                                if (!this.IsDirectoryEmpty(extractRoot + "\\" + packageFileName))
                                 {
-                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + text7, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + packageFileName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                     {
-                                        flag2 = true;
+                                        extractApproved = true;
                                     }
                                 }
                                 else
                                 {
-                                    flag2 = true;
+                                    extractApproved = true;
                                 }
                             }
                             else
                             {
-                                flag2 = true;
+                                extractApproved = true;
                             }
                         }
                     }
@@ -1878,33 +1878,33 @@ namespace CalveNex
                         // Without the driver manager, StartupPath\Installer is checked as a whole.
                         // D:\App\Installer gives D:\App and Installer, and DrvMgrPathResult is not
                         // used.
-                        string text9 = Application.StartupPath + "\\Installer";
-                        string upperDirectory = this.GetUpperDirectory(text9, 1);
-                        string text10 = text9.Replace(upperDirectory + "\\", string.Empty);
+                        string installerPath = Application.StartupPath + "\\Installer";
+                        string upperDirectory = this.GetUpperDirectory(installerPath, 1);
+                        string targetFolderName = installerPath.Replace(upperDirectory + "\\", string.Empty);
                         if (upperDirectory != string.Empty)
                         {
-                            if (Directory.Exists(upperDirectory + "\\" + text10))
+                            if (Directory.Exists(upperDirectory + "\\" + targetFolderName))
                             {
-                                if (!this.IsDirectoryEmpty(upperDirectory + "\\" + text10))
+                                if (!this.IsDirectoryEmpty(upperDirectory + "\\" + targetFolderName))
                                 {
-                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + text10, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + targetFolderName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                     {
-                                        flag2 = true;
+                                        extractApproved = true;
                                     }
                                 }
                                 else
                                 {
-                                    flag2 = true;
+                                    extractApproved = true;
                                 }
                             }
                             else
                             {
-                                flag2 = true;
+                                extractApproved = true;
                             }
                         }
                     }
                 }
-                if (flag2)
+                if (extractApproved)
                 {
                     this.SelectPathFolder = string.Empty;
                     this.FinishedJobThrow = true;
@@ -1915,25 +1915,25 @@ namespace CalveNex
 
         public string GetUpperDirectory(string inputPath, int FolderCount)
         {
-            string text = inputPath;
+            string currentPath = inputPath;
             try
             {
                 for (int i = 0; i < FolderCount; i++)
                 {
                     // Stops at the root, where GetParent returns null and the path comes back
                     // unchanged. C:\A\B with a count of 1 gives C:\A.
-                    if (Directory.GetParent(text) != null)
+                    if (Directory.GetParent(currentPath) != null)
                     {
-                        text = Directory.GetParent(text).FullName;
+                        currentPath = Directory.GetParent(currentPath).FullName;
                         continue;
                     }
-                    return text;
+                    return currentPath;
                 }
             }
             catch
             {
             }
-            return text;
+            return currentPath;
         }
 
         /// <summary>
@@ -1944,49 +1944,49 @@ namespace CalveNex
         {
             if (this.RadeonMode)
             {
-                bool flag = false;
-                string text = InstallPath;
-                string text2 = string.Empty;
+                bool extractApproved = false;
+                string packagePath = InstallPath;
+                string packageFileName = string.Empty;
                 try
                 {
-                    text2 = Path.GetFileName(text);
+                    packageFileName = Path.GetFileName(packagePath);
                 }
                 catch
                 {
                 }
-                if (text2 != string.Empty)
+                if (packageFileName != string.Empty)
                 {
-                    string text3 = this.DrvMgrPathResult;
-                    string text4 = text2;
-                    string text5 = this.DrvMgrPathResult;
+                    string extractRoot = this.DrvMgrPathResult;
+                    string targetFolderName = packageFileName;
+                    string targetParent = this.DrvMgrPathResult;
                     if (this.VirtualMode)
                     {
-                        text5 = this.GetUpperDirectory(text3, 1);
-                        text4 = text3.Replace(text5 + "\\", string.Empty);
+                        targetParent = this.GetUpperDirectory(extractRoot, 1);
+                        targetFolderName = extractRoot.Replace(targetParent + "\\", string.Empty);
                     }
-                    if (text5 != string.Empty)
+                    if (targetParent != string.Empty)
                     {
-                        if (Directory.Exists(text5 + "\\" + text4))
+                        if (Directory.Exists(targetParent + "\\" + targetFolderName))
                         {
-                            if (this.RadeonBox.Items.Contains(text4) && !this.IsDirectoryEmpty(text5 + "\\" + text4))
+                            if (this.RadeonBox.Items.Contains(targetFolderName) && !this.IsDirectoryEmpty(targetParent + "\\" + targetFolderName))
                             {
-                                if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + text4, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                                if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + targetFolderName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                 {
-                                    flag = true;
+                                    extractApproved = true;
                                 }
                             }
                             else
                             {
-                                flag = true;
+                                extractApproved = true;
                             }
                         }
                         else
                         {
-                            flag = true;
+                            extractApproved = true;
                         }
                     }
                 }
-                if (flag)
+                if (extractApproved)
                 {
                     this.SelectPathFolder = string.Empty;
                     this.MirrorFilePath = InstallPath;
@@ -1999,72 +1999,72 @@ namespace CalveNex
             }
             else
             {
-                bool flag2 = false;
-                string text6 = InstallPath;
-                string text7 = string.Empty;
+                bool extractApproved = false;
+                string packagePath = InstallPath;
+                string packageFileName = string.Empty;
                 try
                 {
-                    text7 = Path.GetFileName(text6);
+                    packageFileName = Path.GetFileName(packagePath);
                 }
                 catch
                 {
                 }
-                if (text7 != string.Empty)
+                if (packageFileName != string.Empty)
                 {
                     if (this.SetupDrvMGR)
                     {
-                        string text8 = this.DrvMgrPathResult;
-                        if (text8 != string.Empty)
+                        string extractRoot = this.DrvMgrPathResult;
+                        if (extractRoot != string.Empty)
                         {
-                            if (Directory.Exists(text8 + "\\" + text7))
+                            if (Directory.Exists(extractRoot + "\\" + packageFileName))
                             {
-                                if (!this.IsDirectoryEmpty(text8 + "\\" + text7))
+                                if (!this.IsDirectoryEmpty(extractRoot + "\\" + packageFileName))
                                 {
-                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + text7, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + packageFileName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                     {
-                                        flag2 = true;
+                                        extractApproved = true;
                                     }
                                 }
                                 else
                                 {
-                                    flag2 = true;
+                                    extractApproved = true;
                                 }
                             }
                             else
                             {
-                                flag2 = true;
+                                extractApproved = true;
                             }
                         }
                     }
                     else
                     {
-                        string text9 = Application.StartupPath + "\\Installer";
-                        string upperDirectory = this.GetUpperDirectory(text9, 1);
-                        string text10 = text9.Replace(upperDirectory + "\\", string.Empty);
+                        string installerPath = Application.StartupPath + "\\Installer";
+                        string upperDirectory = this.GetUpperDirectory(installerPath, 1);
+                        string targetFolderName = installerPath.Replace(upperDirectory + "\\", string.Empty);
                         if (upperDirectory != string.Empty)
                         {
-                            if (Directory.Exists(upperDirectory + "\\" + text10))
+                            if (Directory.Exists(upperDirectory + "\\" + targetFolderName))
                             {
-                                if (!this.IsDirectoryEmpty(upperDirectory + "\\" + text10))
+                                if (!this.IsDirectoryEmpty(upperDirectory + "\\" + targetFolderName))
                                 {
-                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + text10, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                                    if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + targetFolderName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                     {
-                                        flag2 = true;
+                                        extractApproved = true;
                                     }
                                 }
                                 else
                                 {
-                                    flag2 = true;
+                                    extractApproved = true;
                                 }
                             }
                             else
                             {
-                                flag2 = true;
+                                extractApproved = true;
                             }
                         }
                     }
                 }
-                if (flag2)
+                if (extractApproved)
                 {
                     this.SelectPathFolder = string.Empty;
                     this.MirrorFilePath = InstallPath;
@@ -2080,37 +2080,37 @@ namespace CalveNex
             // Cancelling the folder dialog does nothing.
             if (this.ExtractOther.ShowDialog() == DialogResult.OK)
             {
-                bool flag = false;
-                string text = this.ExtractOther.SelectedPath;
-                string path = string.Empty;
+                bool extractApproved = false;
+                string selectedFolder = this.ExtractOther.SelectedPath;
+                string packageFileName = string.Empty;
                 try
                 {
-                    path = Path.GetFileName(InstallPath);
+                    packageFileName = Path.GetFileName(InstallPath);
                 }
                 catch
                 {
                 }
-                if (path != string.Empty)
+                if (packageFileName != string.Empty)
                 {
                     // Only the chosen folder plus the file name is checked here; RadeonBox plays
                     // no part.
-                    if (Directory.Exists(text + "\\" + path) && !this.IsDirectoryEmpty(text + "\\" + path))
+                    if (Directory.Exists(selectedFolder + "\\" + packageFileName) && !this.IsDirectoryEmpty(selectedFolder + "\\" + packageFileName))
                     {
-                        if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + path, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                        if (MessageBox.Show("This driver already exists, would you like to decompress and overwrite all files?\r\nFile: " + packageFileName, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                         {
-                            flag = true;
+                            extractApproved = true;
                         }
                     }
                     else
                     {
-                        flag = true;
+                        extractApproved = true;
                     }
                 }
-                if (flag)
+                if (extractApproved)
                 {
                     // A non-empty SelectPathFolder routes the handoff to DythrowfilelistOther with
                     // the chosen folder.
-                    this.SelectPathFolder = text;
+                    this.SelectPathFolder = selectedFolder;
                     this.MirrorFilePath = InstallPath;
                     this.NormalClose = false;
                     this.FinishedJobThrow = true;
@@ -2128,46 +2128,46 @@ namespace CalveNex
                 if (e.Button == MouseButtons.Right && this.DrvPackage.FocusedItem != null && this.DrvPackage.FocusedItem.Bounds.Contains(e.Location))
                 {
                     ContextMenu contextMenu = new ContextMenu();
-                    MenuItem menuItem = new MenuItem
+                    MenuItem extractMenuItem = new MenuItem
                     {
                         Text = this.InstallMenu
                     };
-                    menuItem.Click += delegate
+                    extractMenuItem.Click += delegate
                     {
                         this.InstallAction(sender, e);
                     };
-                    contextMenu.MenuItems.Add(menuItem);
+                    contextMenu.MenuItems.Add(extractMenuItem);
                     // Extract-to-folder is offered only outside Radeon mode.
                     if (!this.RadeonMode)
                     {
-                        MenuItem menuItem2 = new MenuItem
+                        MenuItem extractToMenuItem = new MenuItem
                         {
                             Text = this.InstallOtherMenu
                         };
-                        menuItem2.Click += delegate
+                        extractToMenuItem.Click += delegate
                         {
                             this.InstallOtherAction(sender, e);
                         };
-                        contextMenu.MenuItems.Add(menuItem2);
+                        contextMenu.MenuItems.Add(extractToMenuItem);
                     }
-                    MenuItem menuItem3 = new MenuItem
+                    MenuItem openLocationMenuItem = new MenuItem
                     {
                         Text = this.OpenFilePath.Text
                     };
-                    menuItem3.Click += delegate
+                    openLocationMenuItem.Click += delegate
                     {
                         this.OpenFileActionClick(sender, e);
                     };
-                    contextMenu.MenuItems.Add(menuItem3);
-                    MenuItem menuItem4 = new MenuItem
+                    contextMenu.MenuItems.Add(openLocationMenuItem);
+                    MenuItem googleMenuItem = new MenuItem
                     {
                         Text = this.GoogleName
                     };
-                    menuItem4.Click += delegate
+                    googleMenuItem.Click += delegate
                     {
                         this.GoogleActionClick(sender, e);
                     };
-                    contextMenu.MenuItems.Add(menuItem4);
+                    contextMenu.MenuItems.Add(googleMenuItem);
                     // The label is picked from the stored setting each time the menu opens, so it
                     // matches what ColorActionClick will do.
                     if (this.ConfigCalveNexDPIColor())
@@ -2178,15 +2178,15 @@ namespace CalveNex
                     {
                         this.ColorName = this.EnableColorName;
                     }
-                    MenuItem menuItem5 = new MenuItem
+                    MenuItem colorMenuItem = new MenuItem
                     {
                         Text = this.ColorName
                     };
-                    menuItem5.Click += delegate
+                    colorMenuItem.Click += delegate
                     {
                         this.ColorActionClick(sender, e);
                     };
-                    contextMenu.MenuItems.Add(menuItem5);
+                    contextMenu.MenuItems.Add(colorMenuItem);
                     contextMenu.Show(this.DrvPackage, new Point(e.X, e.Y));
                 }
             }
@@ -2201,38 +2201,38 @@ namespace CalveNex
         /// </summary>
         private void InstallAction(object sender, MouseEventArgs e)
         {
-            string text = string.Empty;
-            string text2 = string.Empty;
+            string selectedText = string.Empty;
+            string selectedPath = string.Empty;
             try
             {
-                text = this.DrvPackage.SelectedItems[0].Text;
+                selectedText = this.DrvPackage.SelectedItems[0].Text;
             }
             catch
             {
             }
             try
             {
-                if (text != string.Empty)
+                if (selectedText != string.Empty)
                 {
-                    string[] array = text.Split('*');
-                    string text3 = array[0];
-                    string text4 = array[1];
+                    string[] selectedParts = selectedText.Split('*');
+                    string selectedPrefix = selectedParts[0];
+                    string selectedFileName = selectedParts[1];
                     if (this.InstallationPackageLibary.Items.Count > 0)
                     {
                         for (int i = 0; i < this.InstallationPackageLibary.Items.Count; i++)
                         {
-                            string[] array2 = this.InstallationPackageLibary.Items[i].ToString().Split('*');
-                            string fileName = Path.GetFileName(array2[1]);
-                            if (array2[0].Equals(text3) && fileName.Equals(text4))
+                            string[] recordParts = this.InstallationPackageLibary.Items[i].ToString().Split('*');
+                            string fileName = Path.GetFileName(recordParts[1]);
+                            if (recordParts[0].Equals(selectedPrefix) && fileName.Equals(selectedFileName))
                             {
-                                text2 = array2[1];
+                                selectedPath = recordParts[1];
                                 break;
                             }
                         }
                     }
-                    if (File.Exists(text2))
+                    if (File.Exists(selectedPath))
                     {
-                        this.InstallContextMenu(text2);
+                        this.InstallContextMenu(selectedPath);
                     }
                 }
             }
@@ -2243,38 +2243,38 @@ namespace CalveNex
 
         private void InstallOtherAction(object sender, MouseEventArgs e)
         {
-            string text = string.Empty;
-            string text2 = string.Empty;
+            string selectedText = string.Empty;
+            string selectedPath = string.Empty;
             try
             {
-                text = this.DrvPackage.SelectedItems[0].Text;
+                selectedText = this.DrvPackage.SelectedItems[0].Text;
             }
             catch
             {
             }
             try
             {
-                if (text != string.Empty)
+                if (selectedText != string.Empty)
                 {
-                    string[] array = text.Split('*');
-                    string text3 = array[0];
-                    string text4 = array[1];
+                    string[] selectedParts = selectedText.Split('*');
+                    string selectedPrefix = selectedParts[0];
+                    string selectedFileName = selectedParts[1];
                     if (this.InstallationPackageLibary.Items.Count > 0)
                     {
                         for (int i = 0; i < this.InstallationPackageLibary.Items.Count; i++)
                         {
-                            string[] array2 = this.InstallationPackageLibary.Items[i].ToString().Split('*');
-                            string fileName = Path.GetFileName(array2[1]);
-                            if (array2[0].Equals(text3) && fileName.Equals(text4))
+                            string[] recordParts = this.InstallationPackageLibary.Items[i].ToString().Split('*');
+                            string fileName = Path.GetFileName(recordParts[1]);
+                            if (recordParts[0].Equals(selectedPrefix) && fileName.Equals(selectedFileName))
                             {
-                                text2 = array2[1];
+                                selectedPath = recordParts[1];
                                 break;
                             }
                         }
                     }
-                    if (File.Exists(text2))
+                    if (File.Exists(selectedPath))
                     {
-                        this.InstallOtherContextMenu(text2);
+                        this.InstallOtherContextMenu(selectedPath);
                     }
                 }
             }
@@ -2288,40 +2288,40 @@ namespace CalveNex
         /// </summary>
         private void OpenFileActionClick(object sender, MouseEventArgs e)
         {
-            string text = string.Empty;
-            string text2 = string.Empty;
+            string selectedText = string.Empty;
+            string selectedPath = string.Empty;
             try
             {
-                text = this.DrvPackage.SelectedItems[0].Text;
+                selectedText = this.DrvPackage.SelectedItems[0].Text;
             }
             catch
             {
             }
             try
             {
-                if (text != string.Empty)
+                if (selectedText != string.Empty)
                 {
-                    string[] array = text.Split('*');
-                    string text3 = array[0];
-                    string text4 = array[1];
+                    string[] selectedParts = selectedText.Split('*');
+                    string selectedPrefix = selectedParts[0];
+                    string selectedFileName = selectedParts[1];
                     if (this.InstallationPackageLibary.Items.Count > 0)
                     {
                         for (int i = 0; i < this.InstallationPackageLibary.Items.Count; i++)
                         {
-                            string[] array2 = this.InstallationPackageLibary.Items[i].ToString().Split('*');
-                            string fileName = Path.GetFileName(array2[1]);
-                            if (array2[0].Equals(text3) && fileName.Equals(text4))
+                            string[] recordParts = this.InstallationPackageLibary.Items[i].ToString().Split('*');
+                            string fileName = Path.GetFileName(recordParts[1]);
+                            if (recordParts[0].Equals(selectedPrefix) && fileName.Equals(selectedFileName))
                             {
-                                text2 = array2[1];
+                                selectedPath = recordParts[1];
                                 break;
                             }
                         }
                     }
-                    if (File.Exists(text2))
+                    if (File.Exists(selectedPath))
                     {
                         try
                         {
-                            string directoryName = Path.GetDirectoryName(text2);
+                            string directoryName = Path.GetDirectoryName(selectedPath);
                             if (Directory.Exists(directoryName))
                             {
                                 try
@@ -2346,46 +2346,46 @@ namespace CalveNex
 
         private void GoogleActionClick(object sender, MouseEventArgs e)
         {
-            string text = string.Empty;
-            string text2 = string.Empty;
+            string selectedText = string.Empty;
+            string selectedPath = string.Empty;
             try
             {
-                text = this.DrvPackage.SelectedItems[0].Text;
+                selectedText = this.DrvPackage.SelectedItems[0].Text;
             }
             catch
             {
             }
             try
             {
-                if (text != string.Empty)
+                if (selectedText != string.Empty)
                 {
-                    string[] array = text.Split('*');
-                    string text3 = array[0];
-                    string text4 = array[1];
+                    string[] selectedParts = selectedText.Split('*');
+                    string selectedPrefix = selectedParts[0];
+                    string selectedFileName = selectedParts[1];
                     if (this.InstallationPackageLibary.Items.Count > 0)
                     {
                         for (int i = 0; i < this.InstallationPackageLibary.Items.Count; i++)
                         {
-                            string[] array2 = this.InstallationPackageLibary.Items[i].ToString().Split('*');
-                            string fileName = Path.GetFileName(array2[1]);
-                            if (array2[0].Equals(text3) && fileName.Equals(text4))
+                            string[] recordParts = this.InstallationPackageLibary.Items[i].ToString().Split('*');
+                            string fileName = Path.GetFileName(recordParts[1]);
+                            if (recordParts[0].Equals(selectedPrefix) && fileName.Equals(selectedFileName))
                             {
-                                text2 = array2[1];
+                                selectedPath = recordParts[1];
                                 break;
                             }
                         }
                     }
-                    if (File.Exists(text2))
+                    if (File.Exists(selectedPath))
                     {
                         try
                         {
-                            string fileName2 = Path.GetFileName(text2);
+                            string queryFileName = Path.GetFileName(selectedPath);
                             // Only the escaped file name goes into the query, never the folder
                             // path. Process.Start with a URL opens it in the default browser.
-                            string text5 = "https://www.google.com/search?q=" + Uri.EscapeDataString(fileName2);
+                            string searchUrl = "https://www.google.com/search?q=" + Uri.EscapeDataString(queryFileName);
                             try
                             {
-                                Process.Start(text5);
+                                Process.Start(searchUrl);
                             }
                             catch
                             {
