@@ -74,12 +74,12 @@ namespace CalveNex
 			// found", is ignored.
 			if (GPUNameSelected.Items.Count > 0)
 			{
-				string s = SetGPUDeviceIDIndex();
-				if (GPUNameSelected.Items.Contains(s))
+				string savedGpuName = SetGPUDeviceIDIndex();
+				if (GPUNameSelected.Items.Contains(savedGpuName))
 				{
 					try
 					{
-						GPUNameSelected.SelectedItem = s;
+						GPUNameSelected.SelectedItem = savedGpuName;
 					}
 					catch
 					{
@@ -112,14 +112,14 @@ namespace CalveNex
 
 		public void ClosingAndSave()
 		{
-			string value = string.Empty;
+			string selectedGpuName = string.Empty;
 			// When no card was found, the placeholder "GPU not found" is selected and gets saved.
 			// Writing under HKLM can fail without elevation, and that failure is ignored.
 			if (GPUNameSelected.Items.Count > 0 && GPUNameSelected.SelectedIndex >= 0)
 			{
 				try
 				{
-					value = GPUNameSelected.SelectedItem.ToString();
+					selectedGpuName = GPUNameSelected.SelectedItem.ToString();
 				}
 				catch
 				{
@@ -127,7 +127,7 @@ namespace CalveNex
 			}
 			try
 			{
-				Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\CalveNex").SetValue("GPUDeviceIDIndex", value, Microsoft.Win32.RegistryValueKind.String);
+				Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\CalveNex").SetValue("GPUDeviceIDIndex", selectedGpuName, Microsoft.Win32.RegistryValueKind.String);
 			}
 			catch
 			{
@@ -138,9 +138,9 @@ namespace CalveNex
 		{
 			try
 			{
-				string result = string.Empty;
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\CalveNex");
-				if (registryKey == null)
+				string savedGpuName = string.Empty;
+				Microsoft.Win32.RegistryKey settingsKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\CalveNex");
+				if (settingsKey == null)
 				{
 					return string.Empty;
 				}
@@ -148,13 +148,13 @@ namespace CalveNex
 				{
 					// A missing value yields an empty string, since Convert.ToString of null
 					// returns "".
-					result = Convert.ToString(registryKey.GetValue("GPUDeviceIDIndex"));
+					savedGpuName = Convert.ToString(settingsKey.GetValue("GPUDeviceIDIndex"));
 				}
 				catch (Exception)
 				{
 					return string.Empty;
 				}
-				return result;
+				return savedGpuName;
 			}
 			catch (Exception)
 			{
@@ -168,70 +168,70 @@ namespace CalveNex
 			GPUNameSelected.Items.Clear();
 			try
 			{
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine;
+				Microsoft.Win32.RegistryKey pciKey = Microsoft.Win32.Registry.LocalMachine;
 				// Opening this key read-only can still throw if access is denied. The outer catch
 				// then leaves the list empty, and the "not detected" path runs.
-				registryKey = registryKey.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\PCI", writable: false);
-				foreach (string name in registryKey.GetSubKeyNames())
+				pciKey = pciKey.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\PCI", writable: false);
+				foreach (string hardwareIdName in pciKey.GetSubKeyNames())
 				{
-					registryKey.OpenSubKey(name);
-					if (!registryKey.OpenSubKey(name).ToString().ToUpper()
-						.Contains("VEN_1002") && !registryKey.OpenSubKey(name).ToString().ToUpper()
+					pciKey.OpenSubKey(hardwareIdName);
+					if (!pciKey.OpenSubKey(hardwareIdName).ToString().ToUpper()
+						.Contains("VEN_1002") && !pciKey.OpenSubKey(hardwareIdName).ToString().ToUpper()
 						.Contains("VEN_10DE"))
 					{
 						continue;
 					}
-					Microsoft.Win32.RegistryKey registryKey2 = Microsoft.Win32.Registry.LocalMachine;
-					registryKey2 = registryKey2.OpenSubKey(registryKey.OpenSubKey(name).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), writable: false);
-					string[] subKeyNames2 = registryKey2.GetSubKeyNames();
-					foreach (string name2 in subKeyNames2)
+					Microsoft.Win32.RegistryKey hardwareIdKey = Microsoft.Win32.Registry.LocalMachine;
+					hardwareIdKey = hardwareIdKey.OpenSubKey(pciKey.OpenSubKey(hardwareIdName).ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty), writable: false);
+					string[] instanceNames = hardwareIdKey.GetSubKeyNames();
+					foreach (string instanceName in instanceNames)
 					{
-						Microsoft.Win32.RegistryKey registryKey3 = registryKey2.OpenSubKey(name2);
-						string text = string.Empty;
+						Microsoft.Win32.RegistryKey deviceKey = hardwareIdKey.OpenSubKey(instanceName);
+						string driverValue = string.Empty;
 						try
 						{
-							text = registryKey3.GetValue("Driver").ToString();
+							driverValue = deviceKey.GetValue("Driver").ToString();
 						}
 						catch
 						{
 						}
 						// Driver holds a class GUID plus an instance suffix. Only entries under
 						// this one class GUID go on to the Class key lookup.
-						if (text == string.Empty || !text.ToLower().Contains("{4d36e968-e325-11ce-bfc1-08002be10318}"))
+						if (driverValue == string.Empty || !driverValue.ToLower().Contains("{4d36e968-e325-11ce-bfc1-08002be10318}"))
 						{
 							continue;
 						}
 						_ = string.Empty;
 						try
 						{
-							Microsoft.Win32.RegistryKey registryKey4 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + text);
-							if (registryKey4 == null)
+							Microsoft.Win32.RegistryKey classKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + driverValue);
+							if (classKey == null)
 							{
 								continue;
 							}
-							string text2 = string.Empty;
+							string providerName = string.Empty;
 							try
 							{
-								text2 = registryKey4.GetValue("ProviderName").ToString();
+								providerName = classKey.GetValue("ProviderName").ToString();
 							}
 							catch
 							{
 							}
-							string text3 = string.Empty;
+							string infSection = string.Empty;
 							try
 							{
-								text3 = registryKey4.GetValue("InfSection").ToString();
+								infSection = classKey.GetValue("InfSection").ToString();
 							}
 							catch
 							{
 							}
-							ComboBox comboBox = new ComboBox();
+							ComboBox vendorNameList = new ComboBox();
 							try
 							{
-								string[] array2 = (string[])registryKey4.GetValue("D3DVendorName");
-								foreach (string item in array2)
+								string[] vendorNames = (string[])classKey.GetValue("D3DVendorName");
+								foreach (string vendorName in vendorNames)
 								{
-									comboBox.Items.Add(item.ToString());
+									vendorNameList.Items.Add(vendorName.ToString());
 								}
 							}
 							catch
@@ -239,29 +239,29 @@ namespace CalveNex
 							}
 							// Vendor-ID matches from other providers are dropped here by
 							// ProviderName.
-							if (!text2.ToUpper().Equals("AMD") && !text2.ToLower().Contains("advanced micro devices"))
+							if (!providerName.ToUpper().Equals("AMD") && !providerName.ToLower().Contains("advanced micro devices"))
 							{
 								continue;
 							}
 							try
 							{
 								// Only these InfSection names count as supported cards.
-								if (!text3.ToLower().Equals("ati2mtag_navi14") && !text3.ToLower().Equals("ati2mtag_navi10") && !text3.ToLower().Equals("ati2mtag_navi21") && !text3.ToLower().Equals("ati2mtag_navi22") && !text3.ToLower().Equals("ati2mtag_navi23") && !text3.ToLower().Equals("ati2mtag_navi24") && !text3.ToLower().Equals("ati2mtag_rembrandt") && !text3.ToLower().Equals("ati2mtag_raphael") && !text3.ToLower().Equals("ati2mtag_dragonrange") && !text3.ToLower().Equals("ati2mtag_mendocino") && !text3.ToLower().Equals("ati2mtag_legacy") && !text3.ToLower().Equals("ati2mtag_picasso2") && !text3.ToLower().Equals("ati2mtag_picassoam4") && !text3.ToLower().Equals("ati2mtag_picasso") && !text3.ToLower().Equals("ati2mtag_ravenam4") && !text3.ToLower().Equals("ati2mtag_raven") && !text3.ToLower().Equals("ati2mtag_barcelo") && !text3.ToLower().Equals("ati2mtag_renoiram4") && !text3.ToLower().Equals("ati2mtag_renoir") && !text3.ToLower().Equals("ati2mtag_cezanne") && !text3.ToLower().Equals("ati2mtag_vega20") && !text3.ToLower().Equals("ati2mtag_polaris10") && !text3.ToLower().Equals("ati2mtag_polaris11") && !text3.ToLower().Equals("ati2mtag_polaris12") && !text3.ToLower().Equals("ati2mtag_r7500"))
+								if (!infSection.ToLower().Equals("ati2mtag_navi14") && !infSection.ToLower().Equals("ati2mtag_navi10") && !infSection.ToLower().Equals("ati2mtag_navi21") && !infSection.ToLower().Equals("ati2mtag_navi22") && !infSection.ToLower().Equals("ati2mtag_navi23") && !infSection.ToLower().Equals("ati2mtag_navi24") && !infSection.ToLower().Equals("ati2mtag_rembrandt") && !infSection.ToLower().Equals("ati2mtag_raphael") && !infSection.ToLower().Equals("ati2mtag_dragonrange") && !infSection.ToLower().Equals("ati2mtag_mendocino") && !infSection.ToLower().Equals("ati2mtag_legacy") && !infSection.ToLower().Equals("ati2mtag_picasso2") && !infSection.ToLower().Equals("ati2mtag_picassoam4") && !infSection.ToLower().Equals("ati2mtag_picasso") && !infSection.ToLower().Equals("ati2mtag_ravenam4") && !infSection.ToLower().Equals("ati2mtag_raven") && !infSection.ToLower().Equals("ati2mtag_barcelo") && !infSection.ToLower().Equals("ati2mtag_renoiram4") && !infSection.ToLower().Equals("ati2mtag_renoir") && !infSection.ToLower().Equals("ati2mtag_cezanne") && !infSection.ToLower().Equals("ati2mtag_vega20") && !infSection.ToLower().Equals("ati2mtag_polaris10") && !infSection.ToLower().Equals("ati2mtag_polaris11") && !infSection.ToLower().Equals("ati2mtag_polaris12") && !infSection.ToLower().Equals("ati2mtag_r7500"))
 								{
 									continue;
 								}
-								if (comboBox.Items.Count > 0)
+								if (vendorNameList.Items.Count > 0)
 								{
-									string upperDirectory = GetUpperDirectory(comboBox.Items[0].ToString(), 1);
+									string upperDirectory = GetUpperDirectory(vendorNameList.Items[0].ToString(), 1);
 									// The driver folder is taken as the parent of the first
 									// D3DVendorName entry, and all six DLLs must be present there.
-									if (upperDirectory != string.Empty && text.ToLower().Contains("{4d36e968-e325-11ce-bfc1-08002be10318}") && File.Exists(upperDirectory + "\\atidxx32.dll") && File.Exists(upperDirectory + "\\atidxx64.dll") && File.Exists(upperDirectory + "\\atiumd64.dll") && File.Exists(upperDirectory + "\\atiumdag.dll") && File.Exists(upperDirectory + "\\aticfx32.dll") && File.Exists(upperDirectory + "\\aticfx64.dll"))
+									if (upperDirectory != string.Empty && driverValue.ToLower().Contains("{4d36e968-e325-11ce-bfc1-08002be10318}") && File.Exists(upperDirectory + "\\atidxx32.dll") && File.Exists(upperDirectory + "\\atidxx64.dll") && File.Exists(upperDirectory + "\\atiumd64.dll") && File.Exists(upperDirectory + "\\atiumdag.dll") && File.Exists(upperDirectory + "\\aticfx32.dll") && File.Exists(upperDirectory + "\\aticfx64.dll"))
 									{
 										// Strips the Enum prefix so driverClass can rebuild the
 										// key path from the combo text.
-										string text4 = registryKey2.OpenSubKey(name2).ToString().Replace("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Enum\\", string.Empty);
-										GPUList.Items.Add(text4);
-										GPUNameSelected.Items.Add(GPUDeviceName(text4));
+										string enumPath = hardwareIdKey.OpenSubKey(instanceName).ToString().Replace("HKEY_LOCAL_MACHINE\\SYSTEM\\CurrentControlSet\\Enum\\", string.Empty);
+										GPUList.Items.Add(enumPath);
+										GPUNameSelected.Items.Add(GPUDeviceName(enumPath));
 									}
 								}
 							}
@@ -306,23 +306,23 @@ namespace CalveNex
 		/// </summary>
 		public string GetUpperDirectory(string inputPath, int FolderCount)
 		{
-			string result = inputPath;
+			string currentPath = inputPath;
 			try
 			{
 				for (int i = 0; i < FolderCount; i++)
 				{
-					if (Directory.GetParent(result) != null)
+					if (Directory.GetParent(currentPath) != null)
 					{
-						result = Directory.GetParent(result).FullName;
+						currentPath = Directory.GetParent(currentPath).FullName;
 						continue;
 					}
-					return result;
+					return currentPath;
 				}
 			}
 			catch
 			{
 			}
-			return result;
+			return currentPath;
 		}
 
 		/// <summary>
@@ -333,15 +333,15 @@ namespace CalveNex
 		{
 			try
 			{
-				string result = string.Empty;
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\" + Key);
-				if (registryKey == null)
+				string driverValue = string.Empty;
+				Microsoft.Win32.RegistryKey deviceKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\" + Key);
+				if (deviceKey == null)
 				{
 					return string.Empty;
 				}
 				try
 				{
-					result = Convert.ToString(registryKey.GetValue("Driver"));
+					driverValue = Convert.ToString(deviceKey.GetValue("Driver"));
 				}
 				catch (Exception)
 				{
@@ -349,10 +349,10 @@ namespace CalveNex
 				}
 				finally
 				{
-					registryKey.Close();
-					registryKey.Dispose();
+					deviceKey.Close();
+					deviceKey.Dispose();
 				}
-				return result;
+				return driverValue;
 			}
 			catch (Exception)
 			{
@@ -364,15 +364,15 @@ namespace CalveNex
 		{
 			// This default survives only if opening the key fails; a missing DriverDesc gives an
 			// empty name.
-			string result = "Unknown GPU device";
+			string deviceName = "Unknown GPU device";
 			try
 			{
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\ControlSet001\\Control\\Class\\" + driverClass(Key));
-				if (registryKey != null)
+				Microsoft.Win32.RegistryKey classKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\ControlSet001\\Control\\Class\\" + driverClass(Key));
+				if (classKey != null)
 				{
 					try
 					{
-						result = Convert.ToString(registryKey.GetValue("DriverDesc"));
+						deviceName = Convert.ToString(classKey.GetValue("DriverDesc"));
 					}
 					catch
 					{
@@ -382,7 +382,7 @@ namespace CalveNex
 			catch
 			{
 			}
-			return result;
+			return deviceName;
 		}
 
 		public void dxPatch(string Key)
@@ -393,21 +393,21 @@ namespace CalveNex
 			GUIDTb.Text = string.Empty;
 			try
 			{
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\ControlSet001\\Control\\Class\\" + Key);
+				Microsoft.Win32.RegistryKey classKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\ControlSet001\\Control\\Class\\" + Key);
 				// The full key name, starting with HKEY_LOCAL_MACHINE, is what UMDSW and D3DSW
 				// substitute for "xCountx" in the scripts. If the key is missing, ToString throws
 				// before this assignment, so GUIDTb stays empty.
-				GUIDTb.Text = registryKey.ToString();
-				if (registryKey != null)
+				GUIDTb.Text = classKey.ToString();
+				if (classKey != null)
 				{
 					try
 					{
-						string[] array = (string[])registryKey.GetValue("D3DVendorName");
-						foreach (string text in array)
+						string[] vendorNames = (string[])classKey.GetValue("D3DVendorName");
+						foreach (string vendorDllPath in vendorNames)
 						{
-							if (File.Exists(text))
+							if (File.Exists(vendorDllPath))
 							{
-								dxPatchList.Items.Add(text.ToString());
+								dxPatchList.Items.Add(vendorDllPath.ToString());
 							}
 						}
 					}
@@ -416,17 +416,17 @@ namespace CalveNex
 					}
 					try
 					{
-						string[] array = (string[])registryKey.GetValue("UserModeDriverName");
-						foreach (string text2 in array)
+						string[] userModeDriverNames = (string[])classKey.GetValue("UserModeDriverName");
+						foreach (string umdPath in userModeDriverNames)
 						{
-							if (File.Exists(text2))
+							if (File.Exists(umdPath))
 							{
 								// UMDDir ends up as the folder of the last UserModeDriverName
 								// entry that exists. UMDPatchList keeps bare file names because
 								// RemovelegacyDX compares names only.
-								UMDDir = GetUpperDirectory(text2, 1);
-								string value = Path.GetFileName(text2);
-								UMDPatchList.Items.Add(value.ToString());
+								UMDDir = GetUpperDirectory(umdPath, 1);
+								string umdFileName = Path.GetFileName(umdPath);
+								UMDPatchList.Items.Add(umdFileName.ToString());
 							}
 						}
 					}
@@ -454,24 +454,24 @@ namespace CalveNex
 
 		public bool dxlegacyDX(string Key)
 		{
-			ComboBox comboBox = new ComboBox();
+			ComboBox displayDriverList = new ComboBox();
 			try
 			{
-				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\ControlSet001\\Control\\Class\\" + Key);
-				if (registryKey != null)
+				Microsoft.Win32.RegistryKey classKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\ControlSet001\\Control\\Class\\" + Key);
+				if (classKey != null)
 				{
 					try
 					{
-						string[] array = (string[])registryKey.GetValue("InstalledDisplayDrivers");
-						foreach (string item in array)
+						string[] installedDisplayDrivers = (string[])classKey.GetValue("InstalledDisplayDrivers");
+						foreach (string driverName in installedDisplayDrivers)
 						{
-							comboBox.Items.Add(item.ToString());
+							displayDriverList.Items.Add(driverName.ToString());
 						}
 					}
 					finally
 					{
-						registryKey.Close();
-						registryKey.Dispose();
+						classKey.Close();
+						classKey.Dispose();
 					}
 				}
 			}
@@ -484,7 +484,7 @@ namespace CalveNex
 				// "Legacy DirectX 11" when Standard Mode is checked (GFX10Plus false). The
 				// 16-entry GFX10Plus list fails at index 10, where it holds atidxx64 rather than
 				// amdxn32. Contains matches with or without a ".dll" suffix.
-				if (comboBox.Items.Count > 0 && comboBox.Items.Count >= 14 && comboBox.Items[0].ToString().ToLower().Contains("aticfx64") && comboBox.Items[1].ToString().ToLower().Contains("aticfx64") && comboBox.Items[2].ToString().ToLower().Contains("aticfx64") && comboBox.Items[3].ToString().ToLower().Contains("amdxc64") && comboBox.Items[4].ToString().ToLower().Contains("aticfx32") && comboBox.Items[5].ToString().ToLower().Contains("aticfx32") && comboBox.Items[6].ToString().ToLower().Contains("aticfx32") && comboBox.Items[7].ToString().ToLower().Contains("amdxc32") && comboBox.Items[8].ToString().ToLower().Contains("amdxn64") && comboBox.Items[9].ToString().ToLower().Contains("atidxx64") && comboBox.Items[10].ToString().ToLower().Contains("amdxn32") && comboBox.Items[11].ToString().ToLower().Contains("atidxx32") && comboBox.Items[12].ToString().ToLower().Contains("atiumdva") && comboBox.Items[13].ToString().ToLower().Contains("atiumd6a"))
+				if (displayDriverList.Items.Count > 0 && displayDriverList.Items.Count >= 14 && displayDriverList.Items[0].ToString().ToLower().Contains("aticfx64") && displayDriverList.Items[1].ToString().ToLower().Contains("aticfx64") && displayDriverList.Items[2].ToString().ToLower().Contains("aticfx64") && displayDriverList.Items[3].ToString().ToLower().Contains("amdxc64") && displayDriverList.Items[4].ToString().ToLower().Contains("aticfx32") && displayDriverList.Items[5].ToString().ToLower().Contains("aticfx32") && displayDriverList.Items[6].ToString().ToLower().Contains("aticfx32") && displayDriverList.Items[7].ToString().ToLower().Contains("amdxc32") && displayDriverList.Items[8].ToString().ToLower().Contains("amdxn64") && displayDriverList.Items[9].ToString().ToLower().Contains("atidxx64") && displayDriverList.Items[10].ToString().ToLower().Contains("amdxn32") && displayDriverList.Items[11].ToString().ToLower().Contains("atidxx32") && displayDriverList.Items[12].ToString().ToLower().Contains("atiumdva") && displayDriverList.Items[13].ToString().ToLower().Contains("atiumd6a"))
 				{
 					return true;
 				}
@@ -616,20 +616,20 @@ namespace CalveNex
 			// UMDPass turns false only when the chosen profile's marker DLL is missing from
 			// UMDDir. An empty GUIDTb skips the scripts but leaves UMDPass true.
 			UMDPass = true;
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
+			bool hasAticfx64 = false;
+			bool hasDx9Loader64 = false;
+			bool hasAmdxn64 = false;
 			if (File.Exists(UMDDir + "\\aticfx64.dll"))
 			{
-				flag = true;
+				hasAticfx64 = true;
 			}
 			if (File.Exists(UMDDir + "\\atidx9loader64.dll"))
 			{
-				flag2 = true;
+				hasDx9Loader64 = true;
 			}
 			if (File.Exists(UMDDir + "\\amdxn64.dll"))
 			{
-				flag3 = true;
+				hasAmdxn64 = true;
 			}
 			// Each profile needs its own marker file: aticfx64.dll for the standard driver,
 			// amdxn64.dll for the DirectX 9 UMD, and atidx9loader64.dll for the loader.
@@ -637,19 +637,19 @@ namespace CalveNex
 			// 32-bit one.
 			if (configUMD.SelectedItem.ToString().Equals(configUMDStr_Std))
 			{
-				if (flag)
+				if (hasAticfx64)
 				{
-					string text = string.Empty;
-					string text2 = string.Empty;
-					text = Properties.Resources.UMD64stub.Replace("D_3_D_V_e_n_d_o_r_DX12", InfRoot + "\\aticfx64.dll");
-					text = text.Replace("D_3_D_V_e_n_d_o_r_DX11", InfRoot + "\\amdxc64.dll");
-					text2 = Properties.Resources.UMD32stub.Replace("E_3_D_V_e_n_d_o_r_DX12", InfRoot + "\\aticfx32.dll");
-					text2 = text2.Replace("E_3_D_V_e_n_d_o_r_DX11", InfRoot + "\\amdxc32.dll");
-					string text3 = GUIDTb.Text;
-					if (text3 != string.Empty)
+					string stdScript64 = string.Empty;
+					string stdScript32 = string.Empty;
+					stdScript64 = Properties.Resources.UMD64stub.Replace("D_3_D_V_e_n_d_o_r_DX12", InfRoot + "\\aticfx64.dll");
+					stdScript64 = stdScript64.Replace("D_3_D_V_e_n_d_o_r_DX11", InfRoot + "\\amdxc64.dll");
+					stdScript32 = Properties.Resources.UMD32stub.Replace("E_3_D_V_e_n_d_o_r_DX12", InfRoot + "\\aticfx32.dll");
+					stdScript32 = stdScript32.Replace("E_3_D_V_e_n_d_o_r_DX11", InfRoot + "\\amdxc32.dll");
+					string classKeyName = GUIDTb.Text;
+					if (classKeyName != string.Empty)
 					{
-						text = text.Replace("xCountx", text3);
-						text2 = text2.Replace("xCountx", text3);
+						stdScript64 = stdScript64.Replace("xCountx", classKeyName);
+						stdScript32 = stdScript32.Replace("xCountx", classKeyName);
 						try
 						{
 							Process process = new Process
@@ -661,7 +661,7 @@ namespace CalveNex
 									RedirectStandardOutput = true,
 									RedirectStandardError = true,
 									FileName = "C:\\Windows\\System32\\cmd.exe",
-									Arguments = "/c  \"" + text + "\""
+									Arguments = "/c  \"" + stdScript64 + "\""
 								}
 							};
 							process.Start();
@@ -684,7 +684,7 @@ namespace CalveNex
 									RedirectStandardOutput = true,
 									RedirectStandardError = true,
 									FileName = "C:\\Windows\\System32\\cmd.exe",
-									Arguments = "/c  \"" + text2 + "\""
+									Arguments = "/c  \"" + stdScript32 + "\""
 								}
 							};
 							process.Start();
@@ -703,21 +703,21 @@ namespace CalveNex
 			}
 			if (configUMD.SelectedItem.ToString().Equals(configUMDStr_afmfStd))
 			{
-				if (flag3)
+				if (hasAmdxn64)
 				{
-					string text4 = string.Empty;
-					string text5 = string.Empty;
-					text4 = Properties.Resources.nUMD64.Replace("D_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\amdxn64.dll");
-					text4 = text4.Replace("D_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx64.dll");
-					text4 = text4.Replace("D_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc64.dll");
-					text5 = Properties.Resources.nUMD32.Replace("E_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\amdxn32.dll");
-					text5 = text5.Replace("E_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx32.dll");
-					text5 = text5.Replace("E_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc32.dll");
-					string text6 = GUIDTb.Text;
-					if (text6 != string.Empty)
+					string dx9UmdScript64 = string.Empty;
+					string dx9UmdScript32 = string.Empty;
+					dx9UmdScript64 = Properties.Resources.nUMD64.Replace("D_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\amdxn64.dll");
+					dx9UmdScript64 = dx9UmdScript64.Replace("D_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx64.dll");
+					dx9UmdScript64 = dx9UmdScript64.Replace("D_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc64.dll");
+					dx9UmdScript32 = Properties.Resources.nUMD32.Replace("E_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\amdxn32.dll");
+					dx9UmdScript32 = dx9UmdScript32.Replace("E_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx32.dll");
+					dx9UmdScript32 = dx9UmdScript32.Replace("E_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc32.dll");
+					string classKeyName = GUIDTb.Text;
+					if (classKeyName != string.Empty)
 					{
-						text4 = text4.Replace("xCountx", text6);
-						text5 = text5.Replace("xCountx", text6);
+						dx9UmdScript64 = dx9UmdScript64.Replace("xCountx", classKeyName);
+						dx9UmdScript32 = dx9UmdScript32.Replace("xCountx", classKeyName);
 						try
 						{
 							Process process = new Process
@@ -729,7 +729,7 @@ namespace CalveNex
 									RedirectStandardOutput = true,
 									RedirectStandardError = true,
 									FileName = "C:\\Windows\\System32\\cmd.exe",
-									Arguments = "/c  \"" + text4 + "\""
+									Arguments = "/c  \"" + dx9UmdScript64 + "\""
 								}
 							};
 							process.Start();
@@ -750,7 +750,7 @@ namespace CalveNex
 									RedirectStandardOutput = true,
 									RedirectStandardError = true,
 									FileName = "C:\\Windows\\System32\\cmd.exe",
-									Arguments = "/c  \"" + text5 + "\""
+									Arguments = "/c  \"" + dx9UmdScript32 + "\""
 								}
 							};
 							process.Start();
@@ -771,23 +771,23 @@ namespace CalveNex
 			{
 				return;
 			}
-			if (flag2)
+			if (hasDx9Loader64)
 			{
-				string text7 = string.Empty;
-				string text8 = string.Empty;
+				string loaderScript64 = string.Empty;
+				string loaderScript32 = string.Empty;
 				// Uses the same nUMD templates as the DirectX 9 UMD profile; only slot A changes
 				// to the loader DLL.
-				text7 = Properties.Resources.nUMD64.Replace("D_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\atidx9loader64.dll");
-				text7 = text7.Replace("D_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx64.dll");
-				text7 = text7.Replace("D_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc64.dll");
-				text8 = Properties.Resources.nUMD32.Replace("E_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\atidx9loader32.dll");
-				text8 = text8.Replace("E_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx32.dll");
-				text8 = text8.Replace("E_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc32.dll");
-				string text9 = GUIDTb.Text;
-				if (text9 != string.Empty)
+				loaderScript64 = Properties.Resources.nUMD64.Replace("D_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\atidx9loader64.dll");
+				loaderScript64 = loaderScript64.Replace("D_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx64.dll");
+				loaderScript64 = loaderScript64.Replace("D_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc64.dll");
+				loaderScript32 = Properties.Resources.nUMD32.Replace("E_3_D_V_e_n_d_o_r_DXA", InfRoot + "\\atidx9loader32.dll");
+				loaderScript32 = loaderScript32.Replace("E_3_D_V_e_n_d_o_r_DXB", InfRoot + "\\amdxx32.dll");
+				loaderScript32 = loaderScript32.Replace("E_3_D_V_e_n_d_o_r_DXC", InfRoot + "\\amdxc32.dll");
+				string classKeyName = GUIDTb.Text;
+				if (classKeyName != string.Empty)
 				{
-					text7 = text7.Replace("xCountx", text9);
-					text8 = text8.Replace("xCountx", text9);
+					loaderScript64 = loaderScript64.Replace("xCountx", classKeyName);
+					loaderScript32 = loaderScript32.Replace("xCountx", classKeyName);
 					try
 					{
 						Process process = new Process
@@ -799,7 +799,7 @@ namespace CalveNex
 								RedirectStandardOutput = true,
 								RedirectStandardError = true,
 								FileName = "C:\\Windows\\System32\\cmd.exe",
-								Arguments = "/c  \"" + text7 + "\""
+								Arguments = "/c  \"" + loaderScript64 + "\""
 							}
 						};
 						process.Start();
@@ -820,7 +820,7 @@ namespace CalveNex
 								RedirectStandardOutput = true,
 								RedirectStandardError = true,
 								FileName = "C:\\Windows\\System32\\cmd.exe",
-								Arguments = "/c  \"" + text8 + "\""
+								Arguments = "/c  \"" + loaderScript32 + "\""
 							}
 						};
 						process.Start();
@@ -843,75 +843,75 @@ namespace CalveNex
 		/// </summary>
 		public void D3DSW(string dxMode, bool GFX10Plus)
 		{
-			string text = string.Empty;
-			string text2 = string.Empty;
-			string text3 = string.Empty;
+			string script64 = string.Empty;
+			string script32 = string.Empty;
+			string driverListScript = string.Empty;
 			string infRoot = UMDDir;
-			bool flag = false;
+			bool hasAticfx64 = false;
 			if (File.Exists(UMDDir + "\\aticfx64.dll"))
 			{
-				flag = true;
+				hasAticfx64 = true;
 			}
 			switch (dxMode)
 			{
 			case "Regular DirectX 11":
-				text = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumd64.dll");
-				text = text.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx64.dll");
-				text2 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumdag.dll");
-				text2 = text2.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx32.dll");
+				script64 = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumd64.dll");
+				script64 = script64.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx64.dll");
+				script32 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumdag.dll");
+				script32 = script32.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx32.dll");
 				// The "\\0" in these lists is the two characters backslash and zero, not NUL, so
 				// the script receives them as literal separators. Entry order matters: dxlegacyDX
 				// and RemovelegacyDX read entries by position.
-				text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0atiumd64\\0atidxx64\\0atidxx64\\0atiumdag\\0atidxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
+				driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0atiumd64\\0atidxx64\\0atidxx64\\0atiumdag\\0atidxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
 				break;
 			case "Enhance DirectX 11":
-				text = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumd64.dll");
-				text = text.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx64.dll");
-				text2 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumdag.dll");
-				text2 = text2.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx32.dll");
-				text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0atiumd64\\0amdxx64\\0atidxx64\\0atiumdag\\0amdxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
+				script64 = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumd64.dll");
+				script64 = script64.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx64.dll");
+				script32 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\atiumdag.dll");
+				script32 = script32.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx32.dll");
+				driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0atiumd64\\0amdxx64\\0atidxx64\\0atiumdag\\0amdxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
 				break;
 			case "Legacy DirectX 11":
-				text = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn64.dll");
-				text = text.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx64.dll");
-				text2 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn32.dll");
-				text2 = text2.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx32.dll");
+				script64 = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn64.dll");
+				script64 = script64.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx64.dll");
+				script32 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn32.dll");
+				script32 = script32.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\atidxx32.dll");
 				if (GFX10Plus)
 				{
-					text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0amdxn64\\0atidxx64\\0atidxx64\\0amdxn32\\0atidxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
+					driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0amdxn64\\0atidxx64\\0atidxx64\\0amdxn32\\0atidxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
 				}
 				else
 				{
-					text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0amdxn64\\0atidxx64\\0amdxn32\\0atidxx32\\0atiumdva\\0atiumd6a");
+					driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0amdxn64\\0atidxx64\\0amdxn32\\0atidxx32\\0atiumdva\\0atiumd6a");
 				}
 				break;
 			case "Unified DirectX 10 / 11":
-				text = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn64.dll");
-				text = text.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx64.dll");
-				text2 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn32.dll");
-				text2 = text2.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx32.dll");
+				script64 = Properties.Resources.D3DSW_Struc_64.Replace("D_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn64.dll");
+				script64 = script64.Replace("D_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx64.dll");
+				script32 = Properties.Resources.D3DSW_Struc_32.Replace("E_3_D_V_e_n_d_o_r_DX12", infRoot + "\\amdxn32.dll");
+				script32 = script32.Replace("E_3_D_V_e_n_d_o_r_DX11", infRoot + "\\amdxx32.dll");
 				// With the standard profile and aticfx64.dll present, the 16-entry list keeps the
 				// aticfx entries. Otherwise the 8-entry list drops them.
 				if (configUMD.SelectedItem.ToString().Equals(configUMDStr_Std))
 				{
-					if (flag)
+					if (hasAticfx64)
 					{
-						text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0amdxn64\\0amdxx64\\0atidxx64\\0amdxn32\\0amdxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
+						driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "aticfx64\\0aticfx64\\0aticfx64\\0amdxc64\\0aticfx32\\0aticfx32\\0aticfx32\\0amdxc32\\0amdxn64\\0amdxx64\\0atidxx64\\0amdxn32\\0amdxx32\\0atidxx32\\0atiumdva\\0atiumd6a");
 					}
 					else
 					{
-						text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "amdxc64\\0amdxc32\\0amdxn64\\0amdxx64\\0amdxn32\\0amdxx32\\0atiumdva\\0atiumd6a");
+						driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "amdxc64\\0amdxc32\\0amdxn64\\0amdxx64\\0amdxn32\\0amdxx32\\0atiumdva\\0atiumd6a");
 					}
 				}
 				else
 				{
-					text3 = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "amdxc64\\0amdxc32\\0amdxn64\\0amdxx64\\0amdxn32\\0amdxx32\\0atiumdva\\0atiumd6a");
+					driverListScript = Properties.Resources.D3DSW.Replace("InstallDrversFilesNumberOrder", "amdxc64\\0amdxc32\\0amdxn64\\0amdxx64\\0amdxn32\\0amdxx32\\0atiumdva\\0atiumd6a");
 				}
 				break;
 			}
-			text = text.Replace("xCountx", GUIDTb.Text);
-			text2 = text2.Replace("xCountx", GUIDTb.Text);
-			text3 = text3.Replace("xCountx", GUIDTb.Text);
+			script64 = script64.Replace("xCountx", GUIDTb.Text);
+			script32 = script32.Replace("xCountx", GUIDTb.Text);
+			driverListScript = driverListScript.Replace("xCountx", GUIDTb.Text);
 			try
 			{
 				Process process = new Process
@@ -923,7 +923,7 @@ namespace CalveNex
 						RedirectStandardOutput = true,
 						RedirectStandardError = true,
 						FileName = "C:\\Windows\\System32\\cmd.exe",
-						Arguments = "/c  \"" + text + "\""
+						Arguments = "/c  \"" + script64 + "\""
 					}
 				};
 				process.Start();
@@ -944,7 +944,7 @@ namespace CalveNex
 						RedirectStandardOutput = true,
 						RedirectStandardError = true,
 						FileName = "C:\\Windows\\System32\\cmd.exe",
-						Arguments = "/c  \"" + text2 + "\""
+						Arguments = "/c  \"" + script32 + "\""
 					}
 				};
 				process.Start();
@@ -965,7 +965,7 @@ namespace CalveNex
 						RedirectStandardOutput = true,
 						RedirectStandardError = true,
 						FileName = "C:\\Windows\\System32\\cmd.exe",
-						Arguments = "/c  \"" + text3 + "\""
+						Arguments = "/c  \"" + driverListScript + "\""
 					}
 				};
 				process.Start();
@@ -983,17 +983,17 @@ namespace CalveNex
 				MessageBox.Show("DirectX mode switch completed.", "DirectX Control", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			string text4 = string.Empty;
+			string umdProfileName = string.Empty;
 			try
 			{
-				text4 = configUMD.SelectedItem.ToString();
+				umdProfileName = configUMD.SelectedItem.ToString();
 			}
 			catch
 			{
 			}
-			if (text4 != string.Empty)
+			if (umdProfileName != string.Empty)
 			{
-				MessageBox.Show("DirectX mode switch completed.\r\nUMD Configure Profile is not applied: " + text4, "DirectX Control", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show("DirectX mode switch completed.\r\nUMD Configure Profile is not applied: " + umdProfileName, "DirectX Control", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			else
 			{
