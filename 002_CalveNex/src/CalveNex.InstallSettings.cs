@@ -298,10 +298,10 @@ namespace CalveNex
                 }
             }
             catch { }
-            int num = 0;
+            int driverVerIndex = 0;
             // On the initial write no selection exists yet, so index 0 is stored.
             if (!initial)
-                num = this.DrvSecton.SelectedIndex;
+                driverVerIndex = this.DrvSecton.SelectedIndex;
 
             // These element names must match the case labels in LoadAppSettings and
             // LoadAppSettingsStart, or the values are silently ignored.
@@ -310,7 +310,7 @@ namespace CalveNex
       new XElement((XName) "CalveNexConfig", new object[5]
       {
         (object) new XElement((XName) "CalveNexDriverPath", (object) this.DriverPackagePath.Text),
-        (object) new XElement((XName) "DriverVerIndex", (object) num),
+        (object) new XElement((XName) "DriverVerIndex", (object) driverVerIndex),
         (object) new XElement((XName) "DriverPackagePath2", (object) this.DriverPackagePath2.Text),
         (object) new XElement((XName) "SetDirRoot", (object) this.SetDirRoot()),
         (object) new XElement((XName) "SetDriverRoot", (object) this.SetDriverRoot())
@@ -493,7 +493,7 @@ namespace CalveNex
             {
                 try
                 {
-                    System.Diagnostics.Process process1 = new System.Diagnostics.Process()
+                    System.Diagnostics.Process rdProcess = new System.Diagnostics.Process()
                     {
                         StartInfo =
                     {
@@ -505,11 +505,11 @@ namespace CalveNex
                       Arguments = "/c rd /q /s \"" + delPath + "\""
                     }
                     };
-                    process1.Start();
+                    rdProcess.Start();
                     // This waits at most 6 seconds. rd may still be running when the handle is
                     // closed, so the folder can still exist on return.
-                    process1.WaitForExit(6000);
-                    process1.Close();
+                    rdProcess.WaitForExit(6000);
+                    rdProcess.Close();
                 }
                 catch { }
             }
@@ -547,7 +547,7 @@ namespace CalveNex
 
                             try
                             {
-                                System.Diagnostics.Process process1 = new System.Diagnostics.Process()
+                                System.Diagnostics.Process taskkillProcess = new System.Diagnostics.Process()
                                 {
                                     StartInfo =
                    {
@@ -559,10 +559,10 @@ namespace CalveNex
                      Arguments = "/c %WINDIR%\\SYSTEM32\\TASKKILL.EXE /PID \"" + id + "\" /f"
                    }
                                 };
-                                process1.Start();
+                                taskkillProcess.Start();
                                 // This waits for taskkill without a timeout.
-                                process1.WaitForExit();
-                                process1.Close();
+                                taskkillProcess.WaitForExit();
+                                taskkillProcess.Close();
                             }
                             catch { }
                         }
@@ -588,36 +588,36 @@ namespace CalveNex
                 return;
             try
             {
-                System.Diagnostics.Process process3 = new System.Diagnostics.Process();
-                process3.StartInfo.UseShellExecute = false;
-                process3.StartInfo.CreateNoWindow = true;
-                process3.StartInfo.RedirectStandardOutput = false;
-                process3.StartInfo.RedirectStandardError = false;
-                process3.StartInfo.FileName = "C:\\Windows\\System32\\cmd.exe";
+                System.Diagnostics.Process resetProcess = new System.Diagnostics.Process();
+                resetProcess.StartInfo.UseShellExecute = false;
+                resetProcess.StartInfo.CreateNoWindow = true;
+                resetProcess.StartInfo.RedirectStandardOutput = false;
+                resetProcess.StartInfo.RedirectStandardError = false;
+                resetProcess.StartInfo.FileName = "C:\\Windows\\System32\\cmd.exe";
                 // The first pass takes ownership recursively, answering prompts with y, then
                 // resets ACLs to inherited ones. icacls runs only if takeown succeeds, because of
                 // &&.
-                process3.StartInfo.Arguments = "/c takeown /f \"" + PackagePath + "\" /r /d y && icacls \"" + PackagePath + "\" /reset /t /c /l";
-                process3.Start();
-                process3.WaitForExit();
-                process3.Close();
+                resetProcess.StartInfo.Arguments = "/c takeown /f \"" + PackagePath + "\" /r /d y && icacls \"" + PackagePath + "\" /reset /t /c /l";
+                resetProcess.Start();
+                resetProcess.WaitForExit();
+                resetProcess.Close();
             }
             catch { }
 
             try
             {
-                System.Diagnostics.Process process3 = new System.Diagnostics.Process();
-                process3.StartInfo.UseShellExecute = false;
-                process3.StartInfo.CreateNoWindow = true;
-                process3.StartInfo.RedirectStandardOutput = false;
-                process3.StartInfo.RedirectStandardError = false;
-                process3.StartInfo.FileName = "C:\\Windows\\System32\\cmd.exe";
+                System.Diagnostics.Process grantProcess = new System.Diagnostics.Process();
+                grantProcess.StartInfo.UseShellExecute = false;
+                grantProcess.StartInfo.CreateNoWindow = true;
+                grantProcess.StartInfo.RedirectStandardOutput = false;
+                grantProcess.StartInfo.RedirectStandardError = false;
+                grantProcess.StartInfo.FileName = "C:\\Windows\\System32\\cmd.exe";
                 // The grant runs after the reset, because a reset done later would wipe it.
                 // (OI)(CI)F gives the user full control that files and subfolders inherit.
-                process3.StartInfo.Arguments = "/c takeown /f \"" + PackagePath + "\" /r /d y && icacls \"" + PackagePath + "\" /grant \"" + userCMD + ":(OI)(CI)F\" /t /c /l /q";
-                process3.Start();
-                process3.WaitForExit();
-                process3.Close();
+                grantProcess.StartInfo.Arguments = "/c takeown /f \"" + PackagePath + "\" /r /d y && icacls \"" + PackagePath + "\" /grant \"" + userCMD + ":(OI)(CI)F\" /t /c /l /q";
+                grantProcess.Start();
+                grantProcess.WaitForExit();
+                grantProcess.Close();
             }
             catch { }
         }
@@ -742,36 +742,36 @@ namespace CalveNex
 
             // These combo boxes are never shown. They only act as sets of the distinct matching
             // rights strings, and an empty set means that identity lacks the expected rights.
-            ComboBox comboBox1 = new ComboBox();
-            ComboBox comboBox2 = new ComboBox();
-            ComboBox comboBox3 = new ComboBox();
-            ComboBox comboBox4 = new ComboBox();
-            string str1 = PackageFullPath;
-            string str2 = Environment.UserDomainName.ToString() + "\\" + Environment.UserName.ToString();
+            ComboBox currentUserRights = new ComboBox();
+            ComboBox builtinUsersRights = new ComboBox();
+            ComboBox systemRights = new ComboBox();
+            ComboBox authUsersRights = new ComboBox();
+            string folderPath = PackageFullPath;
+            string currentUserAccount = Environment.UserDomainName.ToString() + "\\" + Environment.UserName.ToString();
             string IdentityReference1 = "BUILTIN\\Users";
             string IdentityReference2 = "NT AUTHORITY\\SYSTEM";
             string IdentityReference3 = "NT AUTHORITY\\Authenticated Users";
             string FileSystemRights = "";
-            bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = false;
-            bool flag5 = true;
-            bool flag6 = true;
-            bool flag7 = true;
-            bool flag8 = true;
+            bool currentUserLacksRights = false;
+            bool builtinUsersLacksRights = false;
+            bool systemLacksRights = false;
+            bool authUsersLacksRights = false;
+            bool currentUserNoRule = true;
+            bool builtinUsersNoRule = true;
+            bool systemNoRule = true;
+            bool authUsersNoRule = true;
             try
             {
                 // This includes both explicit and inherited rules. Identities are compared to the
                 // account strings above by exact, case-sensitive equality.
-                foreach (FileSystemAccessRule accessRule in Directory.GetAccessControl(str1).GetAccessRules(true, true, typeof(NTAccount)))
+                foreach (FileSystemAccessRule accessRule in Directory.GetAccessControl(folderPath).GetAccessRules(true, true, typeof(NTAccount)))
                 {
-                    if (accessRule.IdentityReference.Value == str2)
+                    if (accessRule.IdentityReference.Value == currentUserAccount)
                     {
                         FileSystemRights = accessRule.FileSystemRights.ToString();
-                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !comboBox1.Items.Contains((object)FileSystemRights))
-                            comboBox1.Items.Add((object)FileSystemRights);
-                        flag5 = false;
+                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !currentUserRights.Items.Contains((object)FileSystemRights))
+                            currentUserRights.Items.Add((object)FileSystemRights);
+                        currentUserNoRule = false;
                     }
                     if (accessRule.IdentityReference.Value == IdentityReference1)
                     {
@@ -779,16 +779,16 @@ namespace CalveNex
                         // The expected text is exactly what the flags enum prints, names joined
                         // with ", " in the enum's fixed order. A rule with any extra right does
                         // not match.
-                        if (FileSystemRights.ToUpper().Equals("READANDEXECUTE, SYNCHRONIZE") && !comboBox2.Items.Contains((object)FileSystemRights))
-                            comboBox2.Items.Add((object)FileSystemRights);
-                        flag6 = false;
+                        if (FileSystemRights.ToUpper().Equals("READANDEXECUTE, SYNCHRONIZE") && !builtinUsersRights.Items.Contains((object)FileSystemRights))
+                            builtinUsersRights.Items.Add((object)FileSystemRights);
+                        builtinUsersNoRule = false;
                     }
                     if (accessRule.IdentityReference.Value == IdentityReference2)
                     {
                         FileSystemRights = accessRule.FileSystemRights.ToString();
-                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !comboBox3.Items.Contains((object)FileSystemRights))
-                            comboBox3.Items.Add((object)FileSystemRights);
-                        flag7 = false;
+                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !systemRights.Items.Contains((object)FileSystemRights))
+                            systemRights.Items.Add((object)FileSystemRights);
+                        systemNoRule = false;
                     }
                     if (accessRule.IdentityReference.Value == IdentityReference3)
                     {
@@ -798,27 +798,27 @@ namespace CalveNex
                         // numeric form is matched literally too. Changing the enum or the rule
                         // shape changes this text.
                         if ((FileSystemRights.ToUpper().Equals("MODIFY, SYNCHRONIZE") || FileSystemRights.ToUpper().Equals("DELETE, SYNCHRONIZE") || FileSystemRights.ToUpper().Equals("-536805376")) 
-                            && !comboBox4.Items.Contains((object)FileSystemRights))
-                            comboBox4.Items.Add((object)FileSystemRights);
-                        flag8 = false;
+                            && !authUsersRights.Items.Contains((object)FileSystemRights))
+                            authUsersRights.Items.Add((object)FileSystemRights);
+                        authUsersNoRule = false;
                     }
                 }
             }
             catch { }
-            if (comboBox1.Items.Count == 0)
-                flag1 = true;
-            if (comboBox2.Items.Count == 0)
-                flag2 = true;
-            if (comboBox3.Items.Count == 0)
-                flag3 = true;
-            if (comboBox4.Items.Count == 0)
-                flag4 = true;
-            // Returns true when the folder looks as if it needs repair. Flags 5 to 8 stay true
-            // when an identity has no rule at all, and flags 1 to 4 are true when none of its
+            if (currentUserRights.Items.Count == 0)
+                currentUserLacksRights = true;
+            if (builtinUsersRights.Items.Count == 0)
+                builtinUsersLacksRights = true;
+            if (systemRights.Items.Count == 0)
+                systemLacksRights = true;
+            if (authUsersRights.Items.Count == 0)
+                authUsersLacksRights = true;
+            // Returns true when the folder looks as if it needs repair. The *NoRule flags stay true
+            // when an identity has no rule at all, and the *LacksRights flags are true when none of its
             // rules has the expected rights text. So one missing or differently shaped rule is
-            // enough. An exception while reading the ACL also leaves flags 5 to 8 true, so an
+            // enough. An exception while reading the ACL also leaves the *NoRule flags true, so an
             // unreadable folder counts as needing repair.
-            return flag1 | flag2 | flag3 | flag4 | flag5 | flag6 | flag7 | flag8;
+            return currentUserLacksRights | builtinUsersLacksRights | systemLacksRights | authUsersLacksRights | currentUserNoRule | builtinUsersNoRule | systemNoRule | authUsersNoRule;
         }
 
         /// <summary>

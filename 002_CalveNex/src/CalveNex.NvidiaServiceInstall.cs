@@ -60,10 +60,10 @@ namespace CalveNex
             {
                 for (int t = 0; t < SIDsList.Items.Count; t++)
                 {
-                    string text0 = "HKEY_USERS\\" + SIDsList.Items[t].ToString() + "\\Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run";
-                    string text1 = "HKEY_USERS\\" + SIDsList.Items[t].ToString() + "\\Software\\Microsoft\\Windows\\CurrentVersion\\Run";
-                    KillRegSubKey(text0, "AMDNoiseSuppression");
-                    KillRegSubKey(text1, "AMDNoiseSuppression");
+                    string startupApprovedRunPath = "HKEY_USERS\\" + SIDsList.Items[t].ToString() + "\\Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run";
+                    string runKeyPath = "HKEY_USERS\\" + SIDsList.Items[t].ToString() + "\\Software\\Microsoft\\Windows\\CurrentVersion\\Run";
+                    KillRegSubKey(startupApprovedRunPath, "AMDNoiseSuppression");
+                    KillRegSubKey(runKeyPath, "AMDNoiseSuppression");
                 }
             }
         }

@@ -231,10 +231,10 @@ namespace CalveNex
 				}
 				if (Lc.SelectedIndex < 0)
 				{
-					string text = System.Globalization.CultureInfo.CurrentCulture.Name;
+					string cultureName = System.Globalization.CultureInfo.CurrentCulture.Name;
 					// zh-TW and zh-CHT map to Traditional Chinese. Every other culture gets
 					// English.
-					if (text == "zh-TW" || text == "zh-CHT")
+					if (cultureName == "zh-TW" || cultureName == "zh-CHT")
 					{
 						Lc.SelectedItem = "繁體中文";
 					}
@@ -246,8 +246,8 @@ namespace CalveNex
 			}
 			else if (Lc.SelectedIndex < 0)
 			{
-				string text = System.Globalization.CultureInfo.CurrentCulture.Name;
-				if (text == "zh-TW" || text == "zh-CHT")
+				string cultureName = System.Globalization.CultureInfo.CurrentCulture.Name;
+				if (cultureName == "zh-TW" || cultureName == "zh-CHT")
 				{
 					Lc.SelectedItem = "繁體中文";
 				}
@@ -285,12 +285,12 @@ namespace CalveNex
 			// list.
 			if (HidePackageBox.Items.Count > 0)
 			{
-				int num = 0;
+				int itemIndex = 0;
 				do
 				{
-					RadeonItemsPackage.Items.Add(HidePackageBox.Items[num].ToString(), "AMDbranding");
-					num++;
-				} while (num <= HidePackageBox.Items.Count - 1);
+					RadeonItemsPackage.Items.Add(HidePackageBox.Items[itemIndex].ToString(), "AMDbranding");
+					itemIndex++;
+				} while (itemIndex <= HidePackageBox.Items.Count - 1);
 			}
 			RadeonItemsPackage.Sort();
 		}
@@ -459,13 +459,13 @@ namespace CalveNex
 			if (RadeonTimerLoad == 1)
 			{
 				loadWindowsForRadeon.SetInfo(1);
-				TextBox textBox = WindowsDisplay;
-				TextBox textBox2 = WindowsDisplay2;
-				TextBox textBox3 = DriverPackageINFFile;
-				TextBox textBox4 = DriverPackageINFFile2;
-				string text;
-				WindowsDisplay.Text = text = (DriverPackageINFFile.Text = (WindowsDisplay2.Text = (DriverPackageINFFile2.Text = string.Empty)));
-				CCCReferPath.Text = (CCCReferPath2.Text = text);
+				TextBox windowsDisplayBox = WindowsDisplay;
+				TextBox windowsDisplay2Box = WindowsDisplay2;
+				TextBox driverInfFileBox = DriverPackageINFFile;
+				TextBox driverInfFile2Box = DriverPackageINFFile2;
+				string clearedText;
+				WindowsDisplay.Text = clearedText = (DriverPackageINFFile.Text = (WindowsDisplay2.Text = (DriverPackageINFFile2.Text = string.Empty)));
+				CCCReferPath.Text = (CCCReferPath2.Text = clearedText);
 				SetRadeonControl();
 				customTEXE.Text = "AMD Radeon Software Customize Setup v" + RSCVersion;
 				OSInfoBox.Text = CalveNex.GetWindowsVersion();
@@ -480,43 +480,43 @@ namespace CalveNex
 					// becomes "Pkg1".
 					if (InputComBoxlayer.Items.Count > 0)
 					{
-						bool flag = true;
-						int num = 0;
+						bool isNotDirectory = true;
+						int itemIndex = 0;
 						do
 						{
 							try
 							{
-								if ((File.GetAttributes(InputComBoxlayer.Items[num].ToString()) & FileAttributes.Directory) == FileAttributes.Directory)
+								if ((File.GetAttributes(InputComBoxlayer.Items[itemIndex].ToString()) & FileAttributes.Directory) == FileAttributes.Directory)
 								{
-									flag = false;
+									isNotDirectory = false;
 								}
 								else
 								{
-									flag = true;
+									isNotDirectory = true;
 								}
 							}
 							catch
 							{
 							}
-							if (!flag)
+							if (!isNotDirectory)
 							{
-								string text2 = string.Empty;
+								string relativePackageName = string.Empty;
 								try
 								{
-									text2 = InputComBoxlayer.Items[num].ToString().Replace(DrvMgrPath + "\\", string.Empty);
+									relativePackageName = InputComBoxlayer.Items[itemIndex].ToString().Replace(DrvMgrPath + "\\", string.Empty);
 								}
 								catch
 								{
 								}
-								if (text2 != string.Empty && !string.IsNullOrWhiteSpace(text2) && !string.IsNullOrEmpty(text2) && !HidePackageBox.Items.Contains(text2))
+								if (relativePackageName != string.Empty && !string.IsNullOrWhiteSpace(relativePackageName) && !string.IsNullOrEmpty(relativePackageName) && !HidePackageBox.Items.Contains(relativePackageName))
 								{
-									HidePackageBox.Items.Add(text2);
+									HidePackageBox.Items.Add(relativePackageName);
 								}
 							}
-							num++;
-						} while (num <= InputComBoxlayer.Items.Count - 1);
+							itemIndex++;
+						} while (itemIndex <= InputComBoxlayer.Items.Count - 1);
 					}
-					string text3 = string.Empty;
+					string driverPackageName = string.Empty;
 					// The package to select is the folder name of mDriver itself when the manager
 					// is locked. Otherwise it is the folder name of the directory one level above
 					// mDriver.
@@ -526,7 +526,7 @@ namespace CalveNex
 						{
 							try
 							{
-								text3 = System.IO.Path.GetFileName(GetUpperDirectory(mDriver, 1));
+								driverPackageName = System.IO.Path.GetFileName(GetUpperDirectory(mDriver, 1));
 							}
 							catch
 							{
@@ -536,7 +536,7 @@ namespace CalveNex
 						{
 							try
 							{
-								text3 = System.IO.Path.GetFileName(mDriver);
+								driverPackageName = System.IO.Path.GetFileName(mDriver);
 							}
 							catch
 							{
@@ -545,11 +545,11 @@ namespace CalveNex
 					}
 					if (HidePackageBox.Items.Count > 0)
 					{
-						if (text3 != string.Empty && HidePackageBox.Items.Contains(text3))
+						if (driverPackageName != string.Empty && HidePackageBox.Items.Contains(driverPackageName))
 						{
 							try
 							{
-								HidePackageBox.SelectedItem = text3;
+								HidePackageBox.SelectedItem = driverPackageName;
 							}
 							catch
 							{
@@ -575,17 +575,17 @@ namespace CalveNex
 						{
 							HidePackageBox.SelectedIndex = 0;
 						}
-						string text4 = string.Empty;
+						string selectedPackageName = string.Empty;
 						try
 						{
-							text4 = HidePackageBox.SelectedItem.ToString();
+							selectedPackageName = HidePackageBox.SelectedItem.ToString();
 						}
 						catch
 						{
 						}
 						// In manager mode the installer path is rebuilt from the relative name,
 						// for example "D:\Drv" + "\" + "Pkg1".
-						CustomInstallerPath.Text = DrvMgrPath + "\\" + text4;
+						CustomInstallerPath.Text = DrvMgrPath + "\\" + selectedPackageName;
 					}
 					else
 					{
@@ -596,10 +596,10 @@ namespace CalveNex
 				{
 					if (InputComBoxlayer.Items.Count > 0)
 					{
-						int num2 = 0;
+						int itemIndex = 0;
 						do
 						{
-							string upperDirectory = GetUpperDirectory(InputComBoxlayer.Items[num2].ToString(), 1);
+							string upperDirectory = GetUpperDirectory(InputComBoxlayer.Items[itemIndex].ToString(), 1);
 							if (customPath == string.Empty)
 							{
 								customPath = upperDirectory;
@@ -608,27 +608,27 @@ namespace CalveNex
 							{
 								HidePackageBox.Items.Add(customPath);
 							}
-							num2++;
-						} while (num2 <= InputComBoxlayer.Items.Count - 1);
+							itemIndex++;
+						} while (itemIndex <= InputComBoxlayer.Items.Count - 1);
 					}
-					string text5;
+					string bundledInstallerPath;
 					try
 					{
-						text5 = Application.StartupPath + "\\Installer";
+						bundledInstallerPath = Application.StartupPath + "\\Installer";
 					}
 					catch
 					{
-						text5 = string.Empty;
+						bundledInstallerPath = string.Empty;
 					}
 					if (HidePackageBox.Items.Count > 0)
 					{
 						// Outside manager mode, the bundled Installer folder is selected when it
 						// is in the list.
-						if (text5 != string.Empty && HidePackageBox.Items.Contains(text5))
+						if (bundledInstallerPath != string.Empty && HidePackageBox.Items.Contains(bundledInstallerPath))
 						{
 							try
 							{
-								HidePackageBox.SelectedItem = text5;
+								HidePackageBox.SelectedItem = bundledInstallerPath;
 							}
 							catch
 							{
@@ -638,15 +638,15 @@ namespace CalveNex
 						{
 							HidePackageBox.SelectedIndex = 0;
 						}
-						string text6 = string.Empty;
+						string selectedPackagePath = string.Empty;
 						try
 						{
-							text6 = HidePackageBox.SelectedItem.ToString();
+							selectedPackagePath = HidePackageBox.SelectedItem.ToString();
 						}
 						catch
 						{
 						}
-						CustomInstallerPath.Text = text6;
+						CustomInstallerPath.Text = selectedPackagePath;
 					}
 					else
 					{
@@ -1010,7 +1010,7 @@ namespace CalveNex
 		{
 			try
 			{
-				string text = string.Empty;
+				string drvMgtText = string.Empty;
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\CalveNex");
 				if (registryKey == null)
 				{
@@ -1019,31 +1019,31 @@ namespace CalveNex
 				try
 				{
 					// Convert.ToString turns a missing value into an empty string. Convert.ToInt32
-					// then throws on it, so num stays -1.
-					text = Convert.ToString(registryKey.GetValue("DrvMgtEnabled"));
+					// then throws on it, so parsedValue stays -1.
+					drvMgtText = Convert.ToString(registryKey.GetValue("DrvMgtEnabled"));
 				}
 				catch (Exception)
 				{
 					return true;
 				}
-				int num = -1;
+				int parsedValue = -1;
 				try
 				{
-					num = Convert.ToInt32(text);
+					parsedValue = Convert.ToInt32(drvMgtText);
 				}
 				catch
 				{
 				}
-				int num2 = num;
-				if (num2 == -1)
+				int drvMgtValue = parsedValue;
+				if (drvMgtValue == -1)
 				{
 					return true;
 				}
-				if (num2 == 0)
+				if (drvMgtValue == 0)
 				{
 					return true;
 				}
-				if (num2 != 1)
+				if (drvMgtValue != 1)
 				{
 					return true;
 				}

@@ -66,13 +66,13 @@ namespace CalveNex
         /// </summary>
         public void AutoBackupUI()
         {
-            string text1 = "Upgrade mode enabled: Enabling upgrade mode will automatically adjust some installation options.";
-            string text2 = "Would you like to disable upgrade mode and continue the installation?";
+            string upgradeNotice = "Upgrade mode enabled: Enabling upgrade mode will automatically adjust some installation options.";
+            string disablePrompt = "Would you like to disable upgrade mode and continue the installation?";
 
             if (Lc.SelectedItem.ToString().Equals("繁體中文"))
             {
-                text1 = "已啟用升級模式: 啟用升級模式將自動調整部分安裝選項。";
-                text2 = "請問您想要停用升級模式並繼續安裝程序嗎?";
+                upgradeNotice = "已啟用升級模式: 啟用升級模式將自動調整部分安裝選項。";
+                disablePrompt = "請問您想要停用升級模式並繼續安裝程序嗎?";
             }
 
             if (!EnabledInstallHIPOnlyMode && AutoBackupRadeonPanel.Checked)
@@ -81,7 +81,7 @@ namespace CalveNex
                 // answer.
                 ProcessTimer.Stop();
                 SyncProgress.Stop();
-                if (MessageBox.Show(text1 + "\r\n" + text2, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                if (MessageBox.Show(upgradeNotice + "\r\n" + disablePrompt, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                 {
                     AutoBackupRadeonPanel.Checked = false;
                     ProcessTimer.Start();

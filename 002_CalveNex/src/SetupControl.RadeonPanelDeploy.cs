@@ -19,7 +19,7 @@ namespace CalveNex
 	{
 		public void DelRootProgram(string delPath)
 		{
-			bool flag = false;
+			bool deleteFailed = false;
 			if (Directory.Exists(delPath))
 			{
 				try
@@ -28,13 +28,13 @@ namespace CalveNex
 				}
 				catch
 				{
-					flag = true;
+					deleteFailed = true;
 				}
 			}
 			// Directory.Delete can fail partway, so a failure or a folder that is still present
 			// falls back to "rd /s /q", waited on for at most 6 seconds. No result is reported
 			// either way.
-			if (flag || Directory.Exists(delPath))
+			if (deleteFailed || Directory.Exists(delPath))
 			{
 				try
 				{
@@ -94,17 +94,17 @@ namespace CalveNex
 		{
 			if (RadeonSettingsUI.Checked && InstallCCCMode.Checked && UseUWPAppx.Checked && !MSIXPack.Items.Contains("<Type of MSIX/APPX Package File>"))
 			{
-				string text = string.Empty;
+				string appxPackageName = string.Empty;
 				try
 				{
-					text = AMDGraphicsAppxPackage + MSIXPack.Items[MSIXPack.SelectedIndex].ToString();
+					appxPackageName = AMDGraphicsAppxPackage + MSIXPack.Items[MSIXPack.SelectedIndex].ToString();
 				}
 				catch
 				{
 				}
 				// An empty name means no package was selected, because SelectedIndex -1 throws and
 				// is caught above.
-				if (!(text != string.Empty) || !File.Exists(Application.StartupPath + "\\MSStore\\" + text))
+				if (!(appxPackageName != string.Empty) || !File.Exists(Application.StartupPath + "\\MSStore\\" + appxPackageName))
 				{
 					return;
 				}
@@ -126,22 +126,22 @@ namespace CalveNex
 				KillApp("CPUMetricsServer.exe");
 				try
 				{
-					string[] array = null;
+					string[] panelExeFiles = null;
 					try
 					{
-						array = Directory.GetFiles("C:\\Program Files\\AMD\\CNext\\CNext", "*.exe", SearchOption.AllDirectories);
+						panelExeFiles = Directory.GetFiles("C:\\Program Files\\AMD\\CNext\\CNext", "*.exe", SearchOption.AllDirectories);
 					}
 					catch
 					{
 					}
 					try
 					{
-						if (array != null && array.Length != 0)
+						if (panelExeFiles != null && panelExeFiles.Length != 0)
 						{
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < panelExeFiles.Length; i++)
 							{
-								string filename = Path.GetFileName(array[i]);
-								CalveNex.KillSafe(filename, array[i]);
+								string filename = Path.GetFileName(panelExeFiles[i]);
+								CalveNex.KillSafe(filename, panelExeFiles[i]);
 							}
 						}
 					}
@@ -153,7 +153,7 @@ namespace CalveNex
 				{
 				}
 				DelRootProgram("C:\\Program Files\\AMD\\CNext\\CNext");
-				ZIPInstall(Application.StartupPath + "\\MSStore\\" + text, Path.GetTempPath() + "\\CNext_Backup", ProcessTimer, SyncProgress);
+				ZIPInstall(Application.StartupPath + "\\MSStore\\" + appxPackageName, Path.GetTempPath() + "\\CNext_Backup", ProcessTimer, SyncProgress);
 				RadeonMSFiles.Items.Clear();
 				string[] resourceString = null;
 				try
@@ -225,14 +225,14 @@ namespace CalveNex
 					{
 						string input = GetUpperDirectory(RadeonMSFiles.Items[k].ToString(), 1).Replace(Path.GetTempPath() + "\\CNext_Backup\\radeonsoftware", string.Empty).Replace("\\", "/");
 						char x = '/';
-						// num is the count of separators in the file's folder relative to the
-						// extracted root. Each level from num down to 1 is passed to
+						// folderDepth is the count of separators in the file's folder relative to the
+						// extracted root. Each level from folderDepth down to 1 is passed to
 						// GetUpperDirectory, and the checks below keep the fixed install root and
 						// its parents out of the create calls.
-						int num = input.Where((char c) => c == x).Count();
-						while (num > 0)
+						int folderDepth = input.Where((char c) => c == x).Count();
+						while (folderDepth > 0)
 						{
-							string upperDirectory = GetUpperDirectory(RadeonMSFiles.Items[k].ToString().Replace(Path.GetTempPath() + "\\CNext_Backup\\radeonsoftware", "C:\\Program Files\\AMD\\CNext\\CNext"), num);
+							string upperDirectory = GetUpperDirectory(RadeonMSFiles.Items[k].ToString().Replace(Path.GetTempPath() + "\\CNext_Backup\\radeonsoftware", "C:\\Program Files\\AMD\\CNext\\CNext"), folderDepth);
 							if (!upperDirectory.Equals("C:\\Program Files\\AMD\\CNext\\CNext") && !upperDirectory.Equals("C:\\Program Files\\AMD\\CNext") && !upperDirectory.Equals("C:\\Program Files\\AMD") && !upperDirectory.Equals("C:\\Program Files") && !upperDirectory.Equals("C:\\") && !Directory.Exists(upperDirectory))
 							{
 								try
@@ -243,7 +243,7 @@ namespace CalveNex
 								{
 								}
 							}
-							num--;
+							folderDepth--;
 						}
 					}
 					catch
@@ -295,15 +295,15 @@ namespace CalveNex
 
 		private void CCC_DoWork(object sender, DoWorkEventArgs e)
 		{
-			string text = "Program Files 64\\AMD\\CNext\\CNext";
-			string text2 = "\\ccc-next64\\radeonsoftware";
+			string cnextSubPath = "Program Files 64\\AMD\\CNext\\CNext";
+			string radeonSoftwareSubPath = "\\ccc-next64\\radeonsoftware";
 			for (int i = 0; i < cnFilesList.Items.Count; i++)
 			{
 				try
 				{
 					// StreamWriter creates or truncates each target to an empty file. A missing
 					// folder throws, and that item is skipped.
-					StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\CCC-Install\\CN\\cnext\\cnext64\\" + text + cnFilesList.Items[i].ToString());
+					StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\CCC-Install\\CN\\cnext\\cnext64\\" + cnextSubPath + cnFilesList.Items[i].ToString());
 					streamWriter.Write(string.Empty);
 					streamWriter.Close();
 				}
@@ -316,9 +316,9 @@ namespace CalveNex
 			{
 				try
 				{
-					StreamWriter streamWriter2 = new StreamWriter(Application.StartupPath + "\\CCC-Install\\CN\\amddvr\\amddvr64\\" + text + DVR64Files.Items[j].ToString());
-					streamWriter2.Write(string.Empty);
-					streamWriter2.Close();
+					StreamWriter dvrStubWriter = new StreamWriter(Application.StartupPath + "\\CCC-Install\\CN\\amddvr\\amddvr64\\" + cnextSubPath + DVR64Files.Items[j].ToString());
+					dvrStubWriter.Write(string.Empty);
+					dvrStubWriter.Close();
 				}
 				catch
 				{
@@ -335,7 +335,7 @@ namespace CalveNex
 				{
 				}
 			}
-			CopyDireToDire(Application.StartupPath + text2, Application.StartupPath + cNext64);
+			CopyDireToDire(Application.StartupPath + radeonSoftwareSubPath, Application.StartupPath + cNext64);
 			DelRootProgram("C:\\Program Files\\CNext_Recover");
 			if (!Directory.Exists("C:\\Program Files\\CNext_Recover"))
 			{
@@ -347,12 +347,12 @@ namespace CalveNex
 				{
 				}
 			}
-			CopyDireToDire(Application.StartupPath + text2, "C:\\Program Files\\CNext_Recover");
+			CopyDireToDire(Application.StartupPath + radeonSoftwareSubPath, "C:\\Program Files\\CNext_Recover");
 			for (int k = 0; k < cnFilesList.Items.Count; k++)
 			{
 				try
 				{
-					File.Copy(Application.StartupPath + text2 + cnFilesList.Items[k].ToString(), Application.StartupPath + "\\CCC-Install\\CN\\cnext\\cnext64\\" + text + cnFilesList.Items[k].ToString(), true);
+					File.Copy(Application.StartupPath + radeonSoftwareSubPath + cnFilesList.Items[k].ToString(), Application.StartupPath + "\\CCC-Install\\CN\\cnext\\cnext64\\" + cnextSubPath + cnFilesList.Items[k].ToString(), true);
 				}
 				catch
 				{
@@ -363,7 +363,7 @@ namespace CalveNex
 			{
 				try
 				{
-					File.Copy(Application.StartupPath + text2 + DVR64Files.Items[l].ToString(), Application.StartupPath + "\\CCC-Install\\CN\\amddvr\\amddvr64\\" + text + DVR64Files.Items[l].ToString(), true);
+					File.Copy(Application.StartupPath + radeonSoftwareSubPath + DVR64Files.Items[l].ToString(), Application.StartupPath + "\\CCC-Install\\CN\\amddvr\\amddvr64\\" + cnextSubPath + DVR64Files.Items[l].ToString(), true);
 					// In this loop and the delete loop below, AppxCount grows only on success. The
 					// loops above count every item.
 					AppxCount++;
@@ -409,15 +409,15 @@ namespace CalveNex
 				{
 					if (files != null && files.Length != 0)
 					{
-						for (int num = 0; num < files.Length; num++)
+						for (int fileIndex = 0; fileIndex < files.Length; fileIndex++)
 						{
 							try
 							{
 								// The substring keeps the leading backslash, so
 								// "...\Radeon_ccc\a.dll" gives "\a.dll", which is appended
 								// straight onto the target folder.
-								string destFileName = files[num].ToString().Substring(files[num].ToString().LastIndexOf("\\"), files[num].ToString().Length - files[num].ToString().LastIndexOf("\\"));
-								File.Copy(files[num].ToString(), Application.StartupPath + "\\CCC-Install\\CN\\cnext\\cnext64\\" + text + destFileName, true);
+								string destFileName = files[fileIndex].ToString().Substring(files[fileIndex].ToString().LastIndexOf("\\"), files[fileIndex].ToString().Length - files[fileIndex].ToString().LastIndexOf("\\"));
+								File.Copy(files[fileIndex].ToString(), Application.StartupPath + "\\CCC-Install\\CN\\cnext\\cnext64\\" + cnextSubPath + destFileName, true);
 							}
 							catch
 							{
@@ -631,28 +631,28 @@ namespace CalveNex
 		{
 			try
 			{
-				int num = 21;
-				// This caps the result at 21 characters. A 30-character ID leaves num at 21 and
-				// returns its first 21 characters. A 10-character ID ends with num at 11, so
+				int nameLength = 21;
+				// This caps the result at 21 characters. A 30-character ID leaves nameLength at 21 and
+				// returns its first 21 characters. A 10-character ID ends with nameLength at 11, so
 				// Substring throws and the whole ID is returned unchanged. A null ID throws at
 				// Length and null is returned.
 				for (int i = 21; i > InputID.Length; i--)
 				{
-					num = i;
+					nameLength = i;
 				}
-				if (num <= -1)
+				if (nameLength <= -1)
 				{
-					num = 0;
+					nameLength = 0;
 				}
-				string text = InputID;
+				string trimmedName = InputID;
 				try
 				{
-					text = InputID.Substring(0, num);
+					trimmedName = InputID.Substring(0, nameLength);
 				}
 				catch
 				{
 				}
-				return text;
+				return trimmedName;
 			}
 			catch
 			{
