@@ -305,15 +305,15 @@ namespace CalveNex
 
             // These element names must match the case labels in LoadAppSettings and
             // LoadAppSettingsStart, or the values are silently ignored.
-            XElement xelement = new XElement((XName)"CalveNexXML", (object)new XElement[1]
+            XElement xelement = new XElement("CalveNexXML", new XElement[1]
     {
-      new XElement((XName) "CalveNexConfig", new object[5]
+      new XElement("CalveNexConfig", new object[5]
       {
-        (object) new XElement((XName) "CalveNexDriverPath", (object) this.DriverPackagePath.Text),
-        (object) new XElement((XName) "DriverVerIndex", (object) driverVerIndex),
-        (object) new XElement((XName) "DriverPackagePath2", (object) this.DriverPackagePath2.Text),
-        (object) new XElement((XName) "SetDirRoot", (object) this.SetDirRoot()),
-        (object) new XElement((XName) "SetDriverRoot", (object) this.SetDriverRoot())
+        new XElement("CalveNexDriverPath", this.DriverPackagePath.Text),
+        new XElement("DriverVerIndex", driverVerIndex),
+        new XElement("DriverPackagePath2", this.DriverPackagePath2.Text),
+        new XElement("SetDirRoot", this.SetDirRoot()),
+        new XElement("SetDriverRoot", this.SetDriverRoot())
       }
       )
     }
@@ -321,7 +321,7 @@ namespace CalveNex
 
             XmlWriterSettings settings = new XmlWriterSettings();
             // UTF-8 is written without a byte order mark.
-            settings.Encoding = (Encoding)new UTF8Encoding(false);
+            settings.Encoding = new UTF8Encoding(false);
             settings.Indent = true;
             try
             {
@@ -769,8 +769,8 @@ namespace CalveNex
                     if (accessRule.IdentityReference.Value == currentUserAccount)
                     {
                         FileSystemRights = accessRule.FileSystemRights.ToString();
-                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !currentUserRights.Items.Contains((object)FileSystemRights))
-                            currentUserRights.Items.Add((object)FileSystemRights);
+                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !currentUserRights.Items.Contains(FileSystemRights))
+                            currentUserRights.Items.Add(FileSystemRights);
                         currentUserNoRule = false;
                     }
                     if (accessRule.IdentityReference.Value == IdentityReference1)
@@ -779,15 +779,15 @@ namespace CalveNex
                         // The expected text is exactly what the flags enum prints, names joined
                         // with ", " in the enum's fixed order. A rule with any extra right does
                         // not match.
-                        if (FileSystemRights.ToUpper().Equals("READANDEXECUTE, SYNCHRONIZE") && !builtinUsersRights.Items.Contains((object)FileSystemRights))
-                            builtinUsersRights.Items.Add((object)FileSystemRights);
+                        if (FileSystemRights.ToUpper().Equals("READANDEXECUTE, SYNCHRONIZE") && !builtinUsersRights.Items.Contains(FileSystemRights))
+                            builtinUsersRights.Items.Add(FileSystemRights);
                         builtinUsersNoRule = false;
                     }
                     if (accessRule.IdentityReference.Value == IdentityReference2)
                     {
                         FileSystemRights = accessRule.FileSystemRights.ToString();
-                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !systemRights.Items.Contains((object)FileSystemRights))
-                            systemRights.Items.Add((object)FileSystemRights);
+                        if (FileSystemRights.ToUpper().Equals("FULLCONTROL") && !systemRights.Items.Contains(FileSystemRights))
+                            systemRights.Items.Add(FileSystemRights);
                         systemNoRule = false;
                     }
                     if (accessRule.IdentityReference.Value == IdentityReference3)
@@ -798,8 +798,8 @@ namespace CalveNex
                         // numeric form is matched literally too. Changing the enum or the rule
                         // shape changes this text.
                         if ((FileSystemRights.ToUpper().Equals("MODIFY, SYNCHRONIZE") || FileSystemRights.ToUpper().Equals("DELETE, SYNCHRONIZE") || FileSystemRights.ToUpper().Equals("-536805376")) 
-                            && !authUsersRights.Items.Contains((object)FileSystemRights))
-                            authUsersRights.Items.Add((object)FileSystemRights);
+                            && !authUsersRights.Items.Contains(FileSystemRights))
+                            authUsersRights.Items.Add(FileSystemRights);
                         authUsersNoRule = false;
                     }
                 }
