@@ -966,8 +966,7 @@ public partial class CalveNex : Form
                     try
                     {
                         string[] files = Directory.GetFiles(CleanupInputRoot, "*.delete");
-                        string[] array = files;
-                        foreach (string item in array)
+                        foreach (string item in files)
                         {
                             comboBox.Items.Add(item.ToString());
                         }
@@ -1005,12 +1004,12 @@ public partial class CalveNex : Form
             WUStopTimer.Start();
             loadWindows.SetInfo(6);
             loadWindows.ProgressStateUISync(100);
-            string text = System.Windows.Forms.Application.StartupPath + "\\SetupSTM\\Require";
-            if (File.Exists(text + "\\GallaLix.pfx"))
+            string requireFolder = System.Windows.Forms.Application.StartupPath + "\\SetupSTM\\Require";
+            if (File.Exists(requireFolder + "\\GallaLix.pfx"))
             {
                 try
                 {
-                    File.Delete(text + "\\GallaLix.pfx");
+                    File.Delete(requireFolder + "\\GallaLix.pfx");
                 }
                 catch
                 {
@@ -1104,8 +1103,8 @@ public partial class CalveNex : Form
             {
             }
         }
-        string text = "C:\\Windows\\System32\\wuauservx";
-        if (Directory.Exists(text))
+        string wuauservxFolder = "C:\\Windows\\System32\\wuauservx";
+        if (Directory.Exists(wuauservxFolder))
         {
             try
             {
@@ -1117,7 +1116,7 @@ public partial class CalveNex : Form
                 process.StartInfo.FileName = "C:\\Windows\\System32\\cmd.exe";
                 // rd /q /s removes the tree without prompting, including subfolders and files that
                 // Directory.Delete would stop on.
-                process.StartInfo.Arguments = "/c rd /q /s \"" + text + "\"";
+                process.StartInfo.Arguments = "/c rd /q /s \"" + wuauservxFolder + "\"";
                 process.Start();
                 // Waits at most 2 seconds. Close releases the process handle without ending cmd,
                 // so a slow removal keeps running in the background.

@@ -201,7 +201,6 @@ namespace CalveNex
 						{
 							continue;
 						}
-						_ = string.Empty;
 						try
 						{
 							Microsoft.Win32.RegistryKey classKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + driverValue);

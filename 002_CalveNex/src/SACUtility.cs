@@ -487,8 +487,7 @@ public partial class SACUtility : Form
 			pjAuthorLb.Text = "作者";
 			AppVerLb.Text = "版本";
 			MoreGP.Text = "更多清理選項";
-			string text;
-			AMDRadeonSoftwareCleanup.Text = (text = (GeForceExperienceCleanup.Text = (NVIDIAPowerManagementCleanup.Text = "開始")));
+			AMDRadeonSoftwareCleanup.Text = GeForceExperienceCleanup.Text = NVIDIAPowerManagementCleanup.Text = "開始";
 			CleanAllTemp.Text = "立即清理";
 			TempLb.Text = "臨時檔案";
 			NVCPUninstall.Text = "總是清理 NVIDIA 控制面板應用程式 (僅限 NVIDIA)";
@@ -501,7 +500,6 @@ public partial class SACUtility : Form
 
 	public void CalveNexRequireFiles()
 	{
-		_ = string.Empty;
 		if (!Directory.Exists(Application.StartupPath + "\\7z"))
 		{
 			try
@@ -623,19 +621,19 @@ public partial class SACUtility : Form
 		// A manual cleanup is always full, so the Radeon-only flag sent to the installer on close
 		// is cleared.
 		SkippingMode = false;
-		string text = GPUType.SelectedItem.ToString();
-		if (text == "AMD")
+		string gpuType = GPUType.SelectedItem.ToString();
+		if (gpuType == "AMD")
 		{
 			RunClean();
 			return;
 		}
-		if (text == "NVIDIA")
+		if (gpuType == "NVIDIA")
 		{
 			RunCleanNV();
 			return;
 		}
 		// Any type other than AMD, NVIDIA or AMDChip does nothing.
-		if (!(text == "AMDChip"))
+		if (!(gpuType == "AMDChip"))
 		{
 			return;
 		}

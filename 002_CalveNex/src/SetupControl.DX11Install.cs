@@ -59,7 +59,6 @@ namespace CalveNex
 							{
 								continue;
 							}
-							_ = string.Empty;
 							try
 							{
 								// The Driver value is a path relative to the Class key. A missing
@@ -91,8 +90,8 @@ namespace CalveNex
 									// D3DVendorName is read as a multi-string. Any other type or a
 									// missing value throws, leaving the list empty so the device
 									// adds nothing.
-									string[] obj = (string[])key.GetValue("D3DVendorName");
-									foreach (string SubString in obj)
+									string[] vendorNames = (string[])key.GetValue("D3DVendorName");
+									foreach (string SubString in vendorNames)
 									{
 										Key3D3DVendorName.Items.Add(SubString.ToString());
 									}

@@ -66,35 +66,35 @@ namespace CalveNex
 
     public bool getEnableConsoleLogging(bool NGX)
     {
-      var str = "Streamline";
+      var globalKeyName = "Streamline";
       if (NGX)
-        str = "NGXCore";
+        globalKeyName = "NGXCore";
       try
       {
-        var str1 = string.Empty;
-        var registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NVIDIA Corporation\\Global\\" + str);
+        var storedValue = string.Empty;
+        var registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NVIDIA Corporation\\Global\\" + globalKeyName);
         if (registryKey == null)
           return false;
         try
         {
-          str1 = Convert.ToString(registryKey.GetValue("EnableConsoleLogging"));
+          storedValue = Convert.ToString(registryKey.GetValue("EnableConsoleLogging"));
         }
         catch (Exception)
         {
         }
 
-        if (str1 == string.Empty)
+        if (storedValue == string.Empty)
           return false;
-        var num = 0;
+        var loggingValue = 0;
         try
         {
-          num = Convert.ToInt32(str1);
+          loggingValue = Convert.ToInt32(storedValue);
         }
         catch
         {
         }
 
-        if (num == 1)
+        if (loggingValue == 1)
           return true;
       }
       catch (Exception)
@@ -106,25 +106,25 @@ namespace CalveNex
 
     public int getLogLevel(bool NGX)
     {
-      var str = "Streamline";
+      var globalKeyName = "Streamline";
       if (NGX)
-        str = "NGXCore";
+        globalKeyName = "NGXCore";
       try
       {
-        var num = 2;
-        var registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NVIDIA Corporation\\Global\\" + str);
+        var logLevel = 2;
+        var registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NVIDIA Corporation\\Global\\" + globalKeyName);
         if (registryKey == null)
           return 2;
         try
         {
-          num = Convert.ToInt32(registryKey.GetValue("LogLevel"));
+          logLevel = Convert.ToInt32(registryKey.GetValue("LogLevel"));
         }
         catch (Exception)
         {
         }
 
-        if (num >= 0 && num <= 2)
-          return num;
+        if (logLevel >= 0 && logLevel <= 2)
+          return logLevel;
         return 2;
       }
       catch (Exception)
@@ -355,20 +355,20 @@ namespace CalveNex
     {
       try
       {
-        var num = 0;
+        var serverType = 0;
         var registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NVIDIA Corporation\\Global\\NGXCore");
         if (registryKey == null)
           return 0;
         try
         {
-          num = Convert.ToInt32(registryKey.GetValue("CDNServerType"));
+          serverType = Convert.ToInt32(registryKey.GetValue("CDNServerType"));
         }
         catch (Exception)
         {
         }
 
-        if (num >= 0 && num <= 1)
-          return num;
+        if (serverType >= 0 && serverType <= 1)
+          return serverType;
         return 0;
       }
       catch (Exception)
@@ -392,53 +392,53 @@ namespace CalveNex
 
     public bool getdlssOverriddenByUser()
     {
-      var flag = true;
+      var overriddenByUser = true;
       try
       {
-        var str = string.Empty;
+        var storedValue = string.Empty;
         var registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\NVIDIA Corporation\\Global\\NGXCore");
         if (registryKey == null)
         {
-          flag = true;
+          overriddenByUser = true;
         }
         else
         {
           try
           {
-            str = Convert.ToString(registryKey.GetValue("dlssOverriddenByUser"));
+            storedValue = Convert.ToString(registryKey.GetValue("dlssOverriddenByUser"));
           }
           catch (Exception)
           {
           }
         }
 
-        if (str == string.Empty)
+        if (storedValue == string.Empty)
         {
-          flag = true;
+          overriddenByUser = true;
         }
         else
         {
-          var num = 0;
+          var overrideValue = 0;
           try
           {
-            num = Convert.ToInt32(str);
+            overrideValue = Convert.ToInt32(storedValue);
           }
           catch
           {
           }
 
-          if (num == 2)
-            flag = false;
+          if (overrideValue == 2)
+            overriddenByUser = false;
           else
-            flag = true;
+            overriddenByUser = true;
         }
       }
       catch
       {
-        flag = true;
+        overriddenByUser = true;
       }
 
-      return flag;
+      return overriddenByUser;
     }
   }
 }
