@@ -147,9 +147,15 @@ namespace Tests
             File.WriteAllText(Path.Combine(earlier, "Setup.exe"), "setup");
 
             var form = new CalveNex.AMDDecompresser(null, null, package, drivers, string.Empty, Path.Combine(Root, "Installer"), false, true, "English (US)");
+            bool closedByTest = false;
+            var watch = new Timer { Interval = 30000 };
+            watch.Tick += (s, e) => { watch.Stop(); closedByTest = form.ForceStop = true; form.Close(); };
+            watch.Start();
             form.ShowDialog();
+            watch.Dispose();
             form.Dispose();
 
+            Assert.False(closedByTest);
             Assert.False(form.CheckDriverState);
             Assert.Equal("setup", File.ReadAllText(Path.Combine(earlier, "Setup.exe")));
         }
