@@ -633,8 +633,8 @@ namespace CalveNex {
 							}
 						}
 					}
-					// Lines of three characters or fewer after trimming, such as "C:", are
-					// rejected.
+					// Lines of three characters or fewer after trimming, such as "C:", and lines
+					// that do not start with a drive letter and ":\" are rejected.
 					if (TestString.ToString().Length <= 3 || TestString.Substring(1, 2) != @":\")
 					{
 						AddListAccess = false;
