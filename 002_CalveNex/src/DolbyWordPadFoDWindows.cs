@@ -280,7 +280,7 @@ namespace CalveNex
                 }
                 try
                 {
-                    using (ZipArchive PackageArchive = Task.Run(() => ZipFile.OpenRead(ZipfilePath)).Result)
+                    using (ZipArchive PackageArchive = ZipFile.OpenRead(ZipfilePath))
                     {
                         foreach (var file in PackageArchive.Entries)
                         {
@@ -289,30 +289,27 @@ namespace CalveNex
                         if (ActiveProgressUI) ProgressStateUI.Maximum = fileZipList.Count;
                         foreach (var file in fileZipList)
                         {
-                            Task.Run(() =>
+                            // Zip entry names use '/' separators, and an entry ending in one
+                            // is a folder that is only created. For example, "a/b.txt" with
+                            // TargetFolder C:\T becomes C:\T\a\b.txt.
+                            var destinationPath = extractTargetPath + (file.FullName.Replace('/', Path.DirectorySeparatorChar));
+                            if (destinationPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                             {
-                                // Zip entry names use '/' separators, and an entry ending in one
-                                // is a folder that is only created. For example, "a/b.txt" with
-                                // TargetFolder C:\T becomes C:\T\a\b.txt.
-                                var destinationPath = extractTargetPath + (file.FullName.Replace('/', Path.DirectorySeparatorChar));
-                                if (destinationPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                                {
-                                    try { Directory.CreateDirectory(destinationPath); }
-                                    catch { }
-                                }
-                                else
-                                {
-                                    try { file.ExtractToFile(destinationPath, overwrite: true); }
-                                    catch { }
-                                }
+                                try { Directory.CreateDirectory(destinationPath); }
+                                catch { }
+                            }
+                            else
+                            {
+                                try { file.ExtractToFile(destinationPath, overwrite: true); }
+                                catch { }
+                            }
 
-                                filesZipExtracted += 1;
-                                if (ActiveProgressUI)
-                                {
-                                    try { ProgressStateUI.Value = filesZipExtracted; }
-                                    catch { }
-                                }
-                            }).Wait();
+                            filesZipExtracted += 1;
+                            if (ActiveProgressUI)
+                            {
+                                try { ProgressStateUI.Value = filesZipExtracted; }
+                                catch { }
+                            }
                         }
                     }
                 }
