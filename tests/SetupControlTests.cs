@@ -196,6 +196,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// A component .inf that can't be overwritten (held open here) keeps its .inf_bak; once
+        /// it is free, the next restore puts the backup back and removes it.
+        /// </summary>
+        [Fact]
+        public void InfRestoreKeepsTheBackupUntilItIsCopiedBack()
+        {
+            string package = MakePackage("Pkg1");
+            string inf = Path.Combine(package, "Packages", "Drivers", "Display", "WT6A_INF", "amdafd", "amdafd.inf");
+            Directory.CreateDirectory(Path.GetDirectoryName(inf));
+            File.WriteAllText(inf, "patched");
+            File.WriteAllText(inf + "_bak", "original");
+            var form = Open(package);
+
+            using (new FileStream(inf, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Call(form, "RestoreDrv");
+            Assert.Equal("original", File.ReadAllText(inf + "_bak"));
+
+            Call(form, "RestoreDrv");
+            Assert.Equal("original", File.ReadAllText(inf));
+            Assert.False(File.Exists(inf + "_bak"));
+            form.Dispose();
+        }
+
+        /// <summary>
         /// "Radeon Control Only" profiles keep the panel and drop the graphics driver and its
         /// components; "(UWP)" picks the Microsoft Store panel; "[OS] Lite" is the Light install.
         /// </summary>
