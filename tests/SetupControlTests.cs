@@ -196,26 +196,35 @@ namespace Tests
         }
 
         /// <summary>
-        /// A component .inf that can't be overwritten (held open here) keeps its .inf_bak; once
-        /// it is free, the next restore puts the backup back and removes it.
+        /// A component .inf or the manifest that can't be overwritten (held open here) keeps its
+        /// _bak; once it is free, the next restore puts the backup back and removes it.
         /// </summary>
         [Fact]
-        public void InfRestoreKeepsTheBackupUntilItIsCopiedBack()
+        public void RestoresKeepTheBackupUntilItIsCopiedBack()
         {
             string package = MakePackage("Pkg1");
             string inf = Path.Combine(package, "Packages", "Drivers", "Display", "WT6A_INF", "amdafd", "amdafd.inf");
+            string manifest = Path.Combine(package, "Config", "InstallManifest.json");
             Directory.CreateDirectory(Path.GetDirectoryName(inf));
             File.WriteAllText(inf, "patched");
             File.WriteAllText(inf + "_bak", "original");
             var form = Open(package);
+            File.WriteAllText(manifest + "_bak", "original");
 
             using (new FileStream(inf, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            using (new FileStream(manifest, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
                 Call(form, "RestoreDrv");
+                form.DeleteJXL();
+            }
             Assert.Equal("original", File.ReadAllText(inf + "_bak"));
+            Assert.Equal("original", File.ReadAllText(manifest + "_bak"));
 
             Call(form, "RestoreDrv");
+            form.DeleteJXL();
             Assert.Equal("original", File.ReadAllText(inf));
-            Assert.False(File.Exists(inf + "_bak"));
+            Assert.Equal("original", File.ReadAllText(manifest));
+            Assert.False(File.Exists(inf + "_bak") || File.Exists(manifest + "_bak"));
             form.Dispose();
         }
 

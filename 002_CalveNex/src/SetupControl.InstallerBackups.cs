@@ -747,13 +747,8 @@ namespace CalveNex {
             if (File.Exists(CustomInstallerPath.Text + "\\Config\\InstallManifest.json_bak")) {
                 try {
                     // Copy overwrites the live manifest with the saved one. The "_bak" file is
-                    // then removed as a separate step.
+                    // then removed, only once that copy worked.
                     File.Copy(CustomInstallerPath.Text + "\\Config\\InstallManifest.json_bak", CustomInstallerPath.Text + "\\Config\\InstallManifest.json", true);
-                }
-                catch {
-                }
-
-                try {
                     File.Delete(CustomInstallerPath.Text + "\\Config\\InstallManifest.json_bak");
                 }
                 catch {
@@ -763,11 +758,6 @@ namespace CalveNex {
             if (File.Exists(CustomInstallerPath.Text + "\\Config\\cccmanifest_64.json_bak")) {
                 try {
                     File.Copy(CustomInstallerPath.Text + "\\Config\\cccmanifest_64.json_bak", CustomInstallerPath.Text + "\\Config\\cccmanifest_64.json", true);
-                }
-                catch {
-                }
-
-                try {
                     File.Delete(CustomInstallerPath.Text + "\\Config\\cccmanifest_64.json_bak");
                 }
                 catch {
@@ -777,11 +767,6 @@ namespace CalveNex {
             if (File.Exists(CustomInstallerPath.Text + "\\Bin64\\cccmanifest_64.json_bak")) {
                 try {
                     File.Copy(CustomInstallerPath.Text + "\\Bin64\\cccmanifest_64.json_bak", CustomInstallerPath.Text + "\\Bin64\\cccmanifest_64.json", true);
-                }
-                catch {
-                }
-
-                try {
                     File.Delete(CustomInstallerPath.Text + "\\Bin64\\cccmanifest_64.json_bak");
                 }
                 catch {
@@ -791,11 +776,6 @@ namespace CalveNex {
             if (File.Exists(CustomInstallerPath.Text + "\\Config\\CIMTracker.json_bak")) {
                 try {
                     File.Copy(CustomInstallerPath.Text + "\\Config\\CIMTracker.json_bak", CustomInstallerPath.Text + "\\Config\\CIMTracker.json", true);
-                }
-                catch {
-                }
-
-                try {
                     File.Delete(CustomInstallerPath.Text + "\\Config\\CIMTracker.json_bak");
                 }
                 catch {

@@ -762,9 +762,10 @@ namespace CalveNex
                             try
                             {
                                 // The current file is removed, the .bak is copied back, and then
-                                // the .bak is removed. When all three succeed, the file is as it
-                                // was before patching and no .bak is left, so a second restore has
-                                // nothing to do for this file.
+                                // the .bak is removed, in the copy's try, so a copy that fails
+                                // keeps it. When all three succeed, the file is as it was before
+                                // patching and no .bak is left, so a second restore has nothing to
+                                // do for this file.
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe");
                             }
                             catch
@@ -773,12 +774,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atieclxx.exe.bak");
                             }
                             catch
@@ -804,12 +799,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\atiesrxx.exe.bak");
                             }
                             catch
@@ -835,12 +824,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak");
                             }
                             catch
@@ -866,12 +849,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak");
                         }
                         catch
@@ -893,12 +870,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak");
                             }
                             catch
@@ -922,12 +893,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak");
                         }
                         catch
@@ -949,12 +914,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.stz.bak");
                             }
                             catch
@@ -978,12 +937,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak");
                         }
                         catch
@@ -1005,12 +958,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.itz.bak");
                             }
                             catch
@@ -1034,12 +981,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak");
                         }
                         catch
@@ -1061,12 +1002,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdfendr.ctz.bak");
                             }
                             catch
@@ -1090,12 +1025,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak");
                         }
                         catch
@@ -1117,12 +1046,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak");
                             }
                             catch
@@ -1148,12 +1071,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak");
                             }
                             catch
@@ -1179,12 +1096,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut + "\\WT6A_INF\\" + InfFilesListValue.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak");
                             }
                             catch
@@ -1774,12 +1685,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atieclxx.exe.bak");
                             }
                             catch
@@ -1805,12 +1710,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\atiesrxx.exe.bak");
                             }
                             catch
@@ -1836,12 +1735,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrsr.etz.bak");
                             }
                             catch
@@ -1865,12 +1758,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrsr.etz.bak");
                         }
                         catch
@@ -1892,12 +1779,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendrmgr.stz.bak");
                             }
                             catch
@@ -1921,12 +1802,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendrmgr.stz.bak");
                         }
                         catch
@@ -1948,12 +1823,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.stz.bak");
                             }
                             catch
@@ -1977,12 +1846,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.stz.bak");
                         }
                         catch
@@ -2004,12 +1867,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.itz.bak");
                             }
                             catch
@@ -2033,12 +1890,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.itz.bak");
                         }
                         catch
@@ -2060,12 +1911,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdfendr.ctz.bak");
                             }
                             catch
@@ -2089,12 +1934,6 @@ namespace CalveNex
                         try
                         {
                             File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz", true);
-                        }
-                        catch
-                        {
-                        }
-                        try
-                        {
                             File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\AMDWIN\\amdfendr.ctz.bak");
                         }
                         catch
@@ -2116,12 +1955,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.ctz.bak");
                             }
                             catch
@@ -2147,12 +1980,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.itz.bak");
                             }
                             catch
@@ -2178,12 +2005,6 @@ namespace CalveNex
                             try
                             {
                                 File.Copy(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak", CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz", true);
-                            }
-                            catch
-                            {
-                            }
-                            try
-                            {
                                 File.Delete(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + CheckGPUDriverRequire(CustomInstallerPath.Text + "\\Packages\\Drivers\\" + this.displayPathOut2 + "\\WT6A_INF\\" + InfFilesListValue2.SelectedItem.ToString()) + "\\amdkmpfd.stz.bak");
                             }
                             catch
