@@ -35,6 +35,37 @@ namespace Tests
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
         }
 
+        /// <summary>
+        /// With no GPU found (as here), the start and the cleanup utility's redetection lift the
+        /// device-ID lock that this tool writes and leave the machine's other device-installation
+        /// policies in place.
+        /// </summary>
+        [Fact]
+        public void StartWithNoGPULiftsOnlyTheDeviceIDLock()
+        {
+            const string policies = "SOFTWARE\\Policies\\Microsoft\\Windows\\DeviceInstall";
+            RegistryKey restrictions = Registry.LocalMachine.CreateSubKey(policies + "\\Restrictions");
+            restrictions.SetValue("DenyDeviceIDsEnabled", 1, RegistryValueKind.DWord);
+            restrictions.SetValue("DenyRemovableDevices", 1, RegistryValueKind.DWord);
+            restrictions.CreateSubKey("DenyDeviceIDs").SetValue("0", "PCI\\VEN_1002&DEV_73BF");
+            Registry.LocalMachine.CreateSubKey(policies + "\\Settings").SetValue("AllowRemoteRPC", 1, RegistryValueKind.DWord);
+
+            Started();
+
+            Assert.Null(Value(Registry.LocalMachine, policies + "\\Restrictions", "DenyDeviceIDsEnabled"));
+            Assert.Null(Registry.LocalMachine.OpenSubKey(policies + "\\Restrictions\\DenyDeviceIDs"));
+            Assert.Equal(1, Value(Registry.LocalMachine, policies + "\\Restrictions", "DenyRemovableDevices"));
+            Assert.Equal(1, Value(Registry.LocalMachine, policies + "\\Settings", "AllowRemoteRPC"));
+
+            // The Advanced Cleanup Utility's redetection does the same.
+            Registry.LocalMachine.CreateSubKey(policies + "\\Restrictions").SetValue("DenyDeviceIDsEnabled", 1, RegistryValueKind.DWord);
+            var sac = new CalveNex.SACUtility("English (US)", null, true, null, false, false, false, false, false, string.Empty, false, true);
+            Call(sac, "RedectBtn_Click", null, null);
+            Assert.Null(Value(Registry.LocalMachine, policies + "\\Restrictions", "DenyDeviceIDsEnabled"));
+            Assert.Equal(1, Value(Registry.LocalMachine, policies + "\\Restrictions", "DenyRemovableDevices"));
+            sac.Dispose();
+        }
+
         [Fact]
         public void ToolItemOpensItsFormWithCalveNexHiddenAndShowsItAgainWhenTheFormCloses()
         {

@@ -1100,9 +1100,9 @@ namespace CalveNex
             }
 
             // With no adapter found, placeholders keep both lists non-empty and the lock is
-            // unchecked and disabled. The whole DeviceInstall policy tree is then deleted, not
-            // only Restrictions, so every device-installation policy under it goes too. If the
-            // tree is absent, the delete throws and is ignored.
+            // unchecked and disabled. The device-ID lock this tool writes (the DenyDeviceIDs
+            // values and list under Restrictions) is then lifted; the machine's other
+            // device-installation policies stay. If Restrictions is absent, the catch ignores it.
             if (GPUList.Items.Count <= 0)
             {
 
@@ -1113,7 +1113,11 @@ namespace CalveNex
 
                 try
                 {
-                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Policies\Microsoft\Windows\DeviceInstall");
+                    RegistryKey restrictionsKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Policies\Microsoft\Windows\DeviceInstall\Restrictions", true);
+                    restrictionsKey.DeleteSubKeyTree("DenyDeviceIDs", false);
+                    restrictionsKey.DeleteValue("DenyDeviceIDs", false);
+                    restrictionsKey.DeleteValue("DenyDeviceIDsEnabled", false);
+                    restrictionsKey.DeleteValue("DenyDeviceIDsRetroactive", false);
                 }
                 catch
                 {

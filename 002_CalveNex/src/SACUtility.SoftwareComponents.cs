@@ -150,9 +150,14 @@ namespace CalveNex
 
                 try
                 {
-                    // With no matching device, the DeviceInstall policy key is deleted. Any
-                    // failure, including the key being absent, is ignored.
-                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Policies\Microsoft\Windows\DeviceInstall");
+                    // With no matching device, the device-ID lock this tool writes is lifted and
+                    // the other DeviceInstall policies stay. Any failure, including Restrictions
+                    // being absent, is ignored.
+                    RegistryKey restrictionsKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Policies\Microsoft\Windows\DeviceInstall\Restrictions", true);
+                    restrictionsKey.DeleteSubKeyTree("DenyDeviceIDs", false);
+                    restrictionsKey.DeleteValue("DenyDeviceIDs", false);
+                    restrictionsKey.DeleteValue("DenyDeviceIDsEnabled", false);
+                    restrictionsKey.DeleteValue("DenyDeviceIDsRetroactive", false);
                 }
                 catch { }
             }
