@@ -143,6 +143,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// At the install's first step each app box whose installer the package lacks is cleared:
+        /// with the LED app's MSI present and the branding MSI missing, only the branding box.
+        /// </summary>
+        [Fact]
+        public void InstallClearsOnlyTheAppBoxesWhoseInstallerIsMissing()
+        {
+            string package = MakePackage("Pkg1");
+            Directory.CreateDirectory(Path.Combine(package, "Packages", "Apps", "RadeonLED"));
+            File.WriteAllText(Path.Combine(package, "Packages", "Apps", "RadeonLED", "RadeonLED.msi"), "msi");
+            var form = Open(package);
+            Field<CheckBox>(form, "LedUSBApp").Checked = Field<CheckBox>(form, "CNCbranch").Checked = true;
+
+            form.SetupControlisCheck(false, false);
+
+            Assert.True(Field<CheckBox>(form, "LedUSBApp").Checked);
+            Assert.False(Field<CheckBox>(form, "CNCbranch").Checked);
+            form.Dispose();
+        }
+
+        /// <summary>
         /// Before the install the package folder and each entry in it get their permissions back,
         /// one per tick (takeown and icacls are absent here), and then the steps go on at 1.
         /// </summary>

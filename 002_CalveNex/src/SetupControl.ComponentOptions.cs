@@ -771,7 +771,7 @@ namespace CalveNex
 
                 if (!File.Exists(CustomInstallerPath.Text + "\\Packages\\Apps\\CNBranding\\CNBranding64.msi"))
                 {
-                    LedUSBApp.Checked = false;
+                    CNCbranch.Checked = false;
                 }
                 if (!File.Exists(EnableDIMEInstall))
                 {
