@@ -163,6 +163,35 @@ namespace Tests
         }
 
         /// <summary>
+        /// The feature tweak copies each _NA switch of the Radeon adapter to Software\AMD\CN with
+        /// the adapter's type: a DWORD switch as REG_DWORD, a "true"/"false" one as REG_SZ. cmd.exe
+        /// is stood in by a script that logs its command lines.
+        /// </summary>
+        [Fact]
+        public void FeatureTweakWritesEachSwitchUnderCNWithItsAdapterType()
+        {
+            string tools = Path.Combine(Root, "tools");
+            Directory.CreateDirectory(tools);
+            File.WriteAllText(Path.Combine(tools, "cmd.exe"), "#!/bin/sh\nprintf '%s\\n' \"$*\" >> \"$(dirname \"$0\")/cmd.log\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(tools, "cmd.exe")).WaitForExit();
+            RegistryKey adapter = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\{4d36e968-e325-11ce-bfc1-08002be10318}\\0000");
+            adapter.SetValue("InfSection", "ati2mtag_Navi21");
+            adapter.SetValue("Sharpening_NA", 1, RegistryValueKind.DWord);
+            adapter.SetValue("Chill_NA", "true");
+            var form = Open(MakePackage("Pkg1"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", tools + ":" + path);
+            try { form.ConfigRadeonFeatures(false); }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+
+            string[] cn = File.ReadAllLines(Path.Combine(tools, "cmd.log")).Where(l => l.Contains("\\Software\\AMD\\CN ")).ToArray();
+            Assert.Equal(4, cn.Length);
+            Assert.All(cn.Where(l => l.Contains("Sharpening_NA")), l => Assert.EndsWith("/t REG_DWORD /d 0", l));
+            Assert.All(cn.Where(l => l.Contains("Chill_NA")), l => Assert.EndsWith("/t REG_SZ /d false", l));
+            form.Dispose();
+        }
+
+        /// <summary>
         /// Before the install the package folder and each entry in it get their permissions back,
         /// one per tick (takeown and icacls are absent here), and then the steps go on at 1.
         /// </summary>

@@ -433,8 +433,9 @@ namespace CalveNex
 					}
 				}
 				
-				// The same names are written again under Software\AMD\CN, first in HKLM and then
-				// in HKCU. Each name advances the bar once for both writes together.
+				// The same names are written again, with the same types, under Software\AMD\CN,
+				// first in HKLM and then in HKCU. Each name advances the bar once for both writes
+				// together.
 				if(AMDFeaturesFlagNA.Items.Count > 0)
 				{
 					for(int zp = 0; zp < AMDFeaturesFlagNA.Items.Count; zp++)
@@ -547,7 +548,7 @@ namespace CalveNex
 					{
 						try
 						{
-							string REGKEY_CMD_NA = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_SZ /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagDw.Items[zp].ToString()));
+							string REGKEY_CMD_NA = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_DWORD /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagDw.Items[zp].ToString()));
 	        					REGKEY_CMD_NA = REGKEY_CMD_NA.Replace("REGVALUE", "HKEY_LOCAL_MACHINE\\Software\\AMD\\CN");
 	        					REGKEY_CMD_NA = REGKEY_CMD_NA.Replace("REGNUMBER", DVRInstallEligible_DVRTrackingEnabledBuild_01.ToString());
 	        					
@@ -569,7 +570,7 @@ namespace CalveNex
 						
 						try
 						{
-							string REGKEY_CMD_NAt = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_SZ /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagDw.Items[zp].ToString()));
+							string REGKEY_CMD_NAt = "REG ADD \"REGVALUE\" /f /v \"*InputNA*\" /t REG_DWORD /d \"REGNUMBER\"".Replace("*InputNA*", SafeRegValueName(AMDFeaturesFlagDw.Items[zp].ToString()));
 	        					REGKEY_CMD_NAt = REGKEY_CMD_NAt.Replace("REGVALUE", "HKEY_CURRENT_USER\\Software\\AMD\\CN");
 	        					REGKEY_CMD_NAt = REGKEY_CMD_NAt.Replace("REGNUMBER", DVRInstallEligible_DVRTrackingEnabledBuild_01.ToString());
 	        					
