@@ -210,7 +210,7 @@ public partial class SACUtility : Form
 	private ComboBox NVSoftwareList;
 
 	[DllImport("newdev.dll", EntryPoint = "DiInstallDriver")]
-	public static extern bool DiInstallDriver([In] IntPtr hwndParent, [In] string FullInfPath, [In] uint Flags, [Out] bool NeedReboot);
+	public static extern bool DiInstallDriver([In] IntPtr hwndParent, [In] string FullInfPath, [In] uint Flags, [Out] out bool NeedReboot);
 
 	public SACUtility(string LangStr, CalveNex an, bool MinBox, SetupControl setupControl, bool NVIDIAMode, bool AMDAnW, bool AMDCleanupTool, bool Adv, bool ExpMode, string ModeType, bool RadeonSoftwareOnly, bool Singlemode)
 	{

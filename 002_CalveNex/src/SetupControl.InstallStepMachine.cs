@@ -1361,7 +1361,7 @@ namespace CalveNex
                                         + displayPathOut2 + "\\WT6A_INF\\" + DriverPackageINFFile2.Text)
                                         + ")\r\n");
                                     DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                        displayPathOut2 + "\\WT6A_INF\\" + DriverPackageINFFile2.Text, 0, false);
+                                        displayPathOut2 + "\\WT6A_INF\\" + DriverPackageINFFile2.Text, 0, out _);
                                     PnPInstallInfo("AMD Software: AMD Radeon Software - Graphics (Combined)", false);
                                 }
                                 else
@@ -1380,7 +1380,7 @@ namespace CalveNex
                                         + displayPathOut + "\\WT6A_INF\\" + DriverPackageINFFile.Text)
                                         + ")\r\n");
                                     DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                        displayPathOut + "\\WT6A_INF\\" + DriverPackageINFFile.Text, 0, false);
+                                        displayPathOut + "\\WT6A_INF\\" + DriverPackageINFFile.Text, 0, out _);
                                     PnPInstallInfo("AMD Software: AMD Radeon Software - Graphics (Primary)", false);
                                 }
                                 else
@@ -1441,7 +1441,7 @@ namespace CalveNex
                                             "\\WT6A_INF\\amdocl\\" + ocl64test + ".inf";
                                         if (File.Exists(ocl32test))
                                         {
-                                            DiInstallDriver(IntPtr.Zero, ocl32test, 0, false);
+                                            DiInstallDriver(IntPtr.Zero, ocl32test, 0, out _);
                                             PnPInstallInfo("AMD Software: AMD-OpenCL User Mode Driver (Combined)", false);
                                         }
                                     }
@@ -1484,7 +1484,7 @@ namespace CalveNex
                                             "\\WT6A_INF\\amdocl\\" + ocl64test + ".inf";
                                         if (File.Exists(ocl32test))
                                         {
-                                            DiInstallDriver(IntPtr.Zero, ocl32test, 0, false);
+                                            DiInstallDriver(IntPtr.Zero, ocl32test, 0, out _);
                                             PnPInstallInfo("AMD Software: AMD-OpenCL User Mode Driver (Primary)", false);
                                         }
                                     }
@@ -1531,7 +1531,7 @@ namespace CalveNex
                                         catch { }
                                         if (File.Exists(win32test))
                                         {
-                                            DiInstallDriver(IntPtr.Zero, win32test, 0, false);
+                                            DiInstallDriver(IntPtr.Zero, win32test, 0, out _);
                                             PnPInstallInfo("AMD Software: AMD-Windows Support Components (Combined)", false);
                                         }
                                     }
@@ -1578,7 +1578,7 @@ namespace CalveNex
                                         catch { }
                                         if (File.Exists(win32test))
                                         {
-                                            DiInstallDriver(IntPtr.Zero, win32test, 0, false);
+                                            DiInstallDriver(IntPtr.Zero, win32test, 0, out _);
                                             PnPInstallInfo("AMD Software: AMD-Windows Support Components (Primary)", false);
                                         }
                                     }
@@ -1603,7 +1603,7 @@ namespace CalveNex
                             displayPathOut2 + "\\WT6A_INF\\amdafd\\amdafd.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut2 + "\\WT6A_INF\\amdafd\\amdafd.inf", 0, false);
+                                displayPathOut2 + "\\WT6A_INF\\amdafd\\amdafd.inf", 0, out _);
                         }
 
                         // Install pri amdafd.inf
@@ -1611,7 +1611,7 @@ namespace CalveNex
                             displayPathOut + "\\WT6A_INF\\amdafd\\amdafd.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut + "\\WT6A_INF\\amdafd\\amdafd.inf", 0, false);
+                                displayPathOut + "\\WT6A_INF\\amdafd\\amdafd.inf", 0, out _);
                         }
 
                         PnPInstallInfo("AMD Software: High Definition Audio Bus", false);
@@ -1627,7 +1627,7 @@ namespace CalveNex
                             displayPathOut2 + "\\WT6A_INF\\amdfendr\\amdfendr.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut2 + "\\WT6A_INF\\amdfendr\\amdfendr.inf", 0, false);
+                                displayPathOut2 + "\\WT6A_INF\\amdfendr\\amdfendr.inf", 0, out _);
                         }
 
                         // Install pri amdfendr.inf
@@ -1635,7 +1635,7 @@ namespace CalveNex
                             displayPathOut + "\\WT6A_INF\\amdfendr\\amdfendr.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut + "\\WT6A_INF\\amdfendr\\amdfendr.inf", 0, false);
+                                displayPathOut + "\\WT6A_INF\\amdfendr\\amdfendr.inf", 0, out _);
                         }
 
                         PnPInstallInfo("AMD Software: AMD Crash Defender Manager Driver", false);
@@ -1651,7 +1651,7 @@ namespace CalveNex
                             displayPathOut2 + "\\WT6A_INF\\amdpcibridge\\amdpcibridgeextension.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut2 + "\\WT6A_INF\\amdpcibridge\\amdpcibridgeextension.inf", 0, false);
+                                displayPathOut2 + "\\WT6A_INF\\amdpcibridge\\amdpcibridgeextension.inf", 0, out _);
                         }
 
                         // Install pri amdpcibridgeextension.inf
@@ -1659,7 +1659,7 @@ namespace CalveNex
                             displayPathOut + "\\WT6A_INF\\amdpcibridge\\amdpcibridgeextension.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut + "\\WT6A_INF\\amdpcibridge\\amdpcibridgeextension.inf", 0, false);
+                                displayPathOut + "\\WT6A_INF\\amdpcibridge\\amdpcibridgeextension.inf", 0, out _);
                         }
 
                         PnPInstallInfo("AMD Software: AMD PCI Bridge Device Extension", false);
@@ -1675,7 +1675,7 @@ namespace CalveNex
                             displayPathOut2 + "\\WT6A_INF\\amdxe\\amdxe.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut2 + "\\WT6A_INF\\amdxe\\amdxe.inf", 0, false);
+                                displayPathOut2 + "\\WT6A_INF\\amdxe\\amdxe.inf", 0, out _);
                         }
 
                         // Install pri amdxe.inf
@@ -1683,7 +1683,7 @@ namespace CalveNex
                             displayPathOut + "\\WT6A_INF\\amdxe\\amdxe.inf"))
                         {
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                displayPathOut + "\\WT6A_INF\\amdxe\\amdxe.inf", 0, false);
+                                displayPathOut + "\\WT6A_INF\\amdxe\\amdxe.inf", 0, out _);
                         }
 
                         PnPInstallInfo("AMD Software: AMD Link Controller Emulation", false);
@@ -1711,7 +1711,7 @@ namespace CalveNex
                                     displayPathOut2 + "\\WT6A_INF\\amdfdans\\AMDFDANS.inf"))
                                 {
                                     DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                        displayPathOut2 + "\\WT6A_INF\\amdfdans\\AMDFDANS.inf", 0, false);
+                                        displayPathOut2 + "\\WT6A_INF\\amdfdans\\AMDFDANS.inf", 0, out _);
                                 }
 
                                 // Install pri FDANS.inf
@@ -1719,7 +1719,7 @@ namespace CalveNex
                                     displayPathOut + "\\WT6A_INF\\amdfdans\\AMDFDANS.inf"))
                                 {
                                     DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text + "\\Packages\\Drivers\\" +
-                                        displayPathOut + "\\WT6A_INF\\amdfdans\\AMDFDANS.inf", 0, false);
+                                        displayPathOut + "\\WT6A_INF\\amdfdans\\AMDFDANS.inf", 0, out _);
                                 }
 
                                 // Restart ANR Service
@@ -1829,105 +1829,105 @@ namespace CalveNex
                         {
                             PnPInstallInfo("Preparing to install AMD Audio Filter", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPAfd\\WT64A\\amdacpafd.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPAfd\\WT64A\\amdacpafd.inf", 0, out _);
                             PnPInstallInfo("AMD Audio Filter", false);
                         }
                         if (ACPBtAfd && !NoACPBtAfd)
                         {
                             PnPInstallInfo("Preparing to install AMD Audio CoProcessor Bluetooth Audio filter", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPBtAfd\\WT64A\\amdacpbt.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPBtAfd\\WT64A\\amdacpbt.inf", 0, out _);
                             PnPInstallInfo("AMD Audio CoProcessor Bluetooth Audio filter", false);
                         }
                         if (ACPBus && !NoACPBus)
                         {
                             PnPInstallInfo("Preparing to install AMD Audio CoProcessor Bus", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPBus\\WT64A\\amdacpbus.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPBus\\WT64A\\amdacpbus.inf", 0, out _);
                             PnPInstallInfo("AMD Audio CoProcessor Bus", false);
                         }
                         if (HDABus && !NoHDABus)
                         {
                             PnPInstallInfo("Preparing to install AMD High Definition Audio Controller", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\HDABus\\WT64A\\amdhdaudbus.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\HDABus\\WT64A\\amdhdaudbus.inf", 0, out _);
                             PnPInstallInfo("AMD High Definition Audio Controller", false);
                         }
                         if (atihdwt6 && !NoHDMI)
                         {
                             PnPInstallInfo("Preparing to install AMD HDMI Audio", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\HDMI\\WT64A\\AtihdWT6.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\HDMI\\WT64A\\AtihdWT6.inf", 0, out _);
                             PnPInstallInfo("AMD HDMI Audio", false);
                         }
                         if (I2STDM && !NoI2STDM)
                         {
                             PnPInstallInfo("Preparing to install AMD I2STDMI Filter", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\I2STDM\\WT64A\\amdi2stdmafd.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\I2STDM\\WT64A\\amdi2stdmafd.inf", 0, out _);
                             PnPInstallInfo("AMD I2STDMI Filter", false);
                         }
                         if (SAFD && !NoSAFD)
                         {
                             PnPInstallInfo("Preparing to install AMD Streaming Audio Device", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\SAFD\\WT64A\\amdsafd.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\SAFD\\WT64A\\amdsafd.inf", 0, out _);
                             PnPInstallInfo("AMD Streaming Audio Device", false);
                         }
                         if (SWR && !NoSWR)
                         {
                             PnPInstallInfo("Preparing to install AMD Sound Wire Audio Device", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\SWR\\WT64A\\amdsndwireafd.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\SWR\\WT64A\\amdsndwireafd.inf", 0, out _);
                             PnPInstallInfo("AMD Sound Wire Audio Device", false);
                         }
                         if (SDWC && !NoSDWC)
                         {
                             PnPInstallInfo("Preparing to install AMD SoundWire Audio Controller", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\SDWC\\WT64A\\amdsdwc.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\SDWC\\WT64A\\amdsdwc.inf", 0, out _);
                             PnPInstallInfo("AMD SoundWire Audio Controller", false);
                         }
                         if (SDWS && !NoSDWS)
                         {
                             PnPInstallInfo("Preparing to install AMD SoundWire Audio Streaming Device", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\SDWS\\WT64A\\amdsdws.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\SDWS\\WT64A\\amdsdws.inf", 0, out _);
                             PnPInstallInfo("AMD SoundWire Audio Streaming Device", false);
                         }
                         if (ACPAFDSVC && !NoACPAFDSVC)
                         {
                             PnPInstallInfo("Preparing to install AMD Audio Device Extension", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPAFDSVC\\WT64A\\amdacpafdext.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPAFDSVC\\WT64A\\amdacpafdext.inf", 0, out _);
                             PnPInstallInfo("AMD Audio Device Extension", false);
                         }
                         if (ACPBTACX && !NoACPBTACX)
                         {
                             PnPInstallInfo("Preparing to install AMD BT LE ACX Audio Device", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPBTACX\\WT64A\\amdacpbtacx.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPBTACX\\WT64A\\amdacpbtacx.inf", 0, out _);
                             PnPInstallInfo("AMD BT LE ACX Audio Device", false);
                         }
                         if (ACPBus2 && !NoACPBus2)
                         {
                             PnPInstallInfo("Preparing to install AMD Audio CoProcessor Nxt", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPBus2\\WT64A\\amdacpbus2.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPBus2\\WT64A\\amdacpbus2.inf", 0, out _);
                             PnPInstallInfo("AMD Audio CoProcessor Nxt", false);
                         }
                         if (ACPHPd && !NoACPHPd)
                         {
                             PnPInstallInfo("Preparing to install AMD ACP AFD HPD User Service", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPHPd\\WT64A\\amdacphpdext.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPHPd\\WT64A\\amdacphpdext.inf", 0, out _);
                             PnPInstallInfo("AMD ACP AFD HPD User Service", false);
                         }
                         if (ACPUsbAfd && !NoACPUsbAfd)
                         {
                             PnPInstallInfo("Preparing to install AMD USB Audio Device", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\Audio\\ACPUsbAfd\\WT64A\\amdacpusb.inf", 0, false);
+                                "\\Packages\\Drivers\\Audio\\ACPUsbAfd\\WT64A\\amdacpusb.inf", 0, out _);
                             PnPInstallInfo("AMD USB Audio Device", false);
                         }
                     }
@@ -1954,7 +1954,7 @@ namespace CalveNex
                         // Install Navi UCSI
                         PnPInstallInfo("Preparing to install AMD Navi UCSI Driver", true);
                         DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                            "\\Packages\\Drivers\\SBDrv\\AMDUCSI\\WT64A\\amducsi.inf", 0, false);
+                            "\\Packages\\Drivers\\SBDrv\\AMDUCSI\\WT64A\\amducsi.inf", 0, out _);
                         PnPInstallInfo("AMD Navi UCSI Driver", false);
                     }
                 }
@@ -1980,7 +1980,7 @@ namespace CalveNex
 
                             PnPInstallInfo("Preparing to install AMD Radeon(TM) USB LED", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\RadeonLED\\WT64A\\amdusbledfd.inf", 0, false);
+                                "\\Packages\\Drivers\\RadeonLED\\WT64A\\amdusbledfd.inf", 0, out _);
                             PnPInstallInfo("AMD Radeon(TM) USB LED", false);
                         }
                     }
@@ -1997,7 +1997,7 @@ namespace CalveNex
 
                             PnPInstallInfo("Preparing to install AMD ISP Bridge Device Driver", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\AMDISP\\WT64A\\amdisp.inf", 0, false);
+                                "\\Packages\\Drivers\\AMDISP\\WT64A\\amdisp.inf", 0, out _);
                             PnPInstallInfo("AMD ISP Bridge Device Driver", false);
                         }
                     }
@@ -2017,7 +2017,7 @@ namespace CalveNex
                             // While install NPU Device
                             PnPInstallInfo("Preparing to install AMD Kipudrv Device", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\AMDIPU\\WT64A\\kipudrv.inf", 0, false);
+                                "\\Packages\\Drivers\\AMDIPU\\WT64A\\kipudrv.inf", 0, out _);
                             PnPInstallInfo("AMD Kipudrv Device", false);
                         }
                     }
@@ -2033,7 +2033,7 @@ namespace CalveNex
                             // While install NPU Device
                             PnPInstallInfo("Preparing to install AMD Kipudrv Device for WDF", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\AMDNPUWDF\\WT64A\\kipudrv.inf", 0, false);
+                                "\\Packages\\Drivers\\AMDNPUWDF\\WT64A\\kipudrv.inf", 0, out _);
                             PnPInstallInfo("AMD Kipudrv Device for WDF", false);
                         }
                     }
@@ -2049,7 +2049,7 @@ namespace CalveNex
                             // While install NPU Device
                             PnPInstallInfo("Preparing to install AMD Kipudrv Device for MCDM", true);
                             DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                "\\Packages\\Drivers\\AMDNPUMCDM\\WT64A\\kipudrv.inf", 0, false);
+                                "\\Packages\\Drivers\\AMDNPUMCDM\\WT64A\\kipudrv.inf", 0, out _);
                             PnPInstallInfo("AMD Kipudrv Device for MCDM", false);
                         }
                     }
@@ -2069,7 +2069,7 @@ namespace CalveNex
 
                                 PnPInstallInfo("Preparing to install AMD PCI Root Bus Lower Filter", true);
                                 DiInstallDriver(IntPtr.Zero, CustomInstallerPath.Text +
-                                    "\\Packages\\Drivers\\AMDPCIBus\\WT64A\\amdkmpfd.inf", 0, false);
+                                    "\\Packages\\Drivers\\AMDPCIBus\\WT64A\\amdkmpfd.inf", 0, out _);
                                 PnPInstallInfo("AMD PCI Root Bus Lower Filter", false);
                             }
                         }

@@ -687,7 +687,7 @@ namespace CalveNex
             [In] IntPtr hwndParent,
             [In] string FullInfPath,
             [In] uint Flags,
-            [Out] bool NeedReboot
+            [Out] out bool NeedReboot
         );
 
         /// <summary>
