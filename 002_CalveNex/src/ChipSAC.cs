@@ -400,13 +400,13 @@ namespace CalveNex
 
                                                 try
                                                 {
-                                                    // The placeholder becomes the INF's full path, with
-                                                    // quotes removed so the path cannot end the quoted
+                                                    // The placeholder becomes the INF's published name,
+                                                    // with quotes removed so it cannot end the quoted
                                                     // argument early. /uninstall also detaches the
                                                     // driver from devices using it, and /force deletes
                                                     // the package even while it is in use.
                                                     string InfunCmd = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-                                                    InfunCmd = InfunCmd.Replace("UNINSTALLAMD", StripQuotes(AMDChipsetInfList.Items[p].ToString()));
+                                                    InfunCmd = InfunCmd.Replace("UNINSTALLAMD", StripQuotes(SACUtility.PublishedInfName(AMDChipsetInfList.Items[p].ToString())));
                                                     Process CmdProcess = new Process
                                                     {
                                                         StartInfo =

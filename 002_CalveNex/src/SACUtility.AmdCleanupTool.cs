@@ -38,10 +38,10 @@ namespace CalveNex
 								outputTextBox.AppendText("[" + DateTime.Now.ToString("HH:mm:ss") + "] Path: [" + i.ToString() + "] " + getDirectories[i].ToString() + "\\nvhda.inf\r\n");
 								try
 								{
-									// The placeholder token is swapped for the full INF path, and
-									// the quotes keep a path with spaces as one pnputil argument.
+									// The placeholder token is swapped for the INF's published
+									// name, and the quotes keep it as one pnputil argument.
 									string str = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str = str.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\nvhda.inf"));
+									str = str.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\nvhda.inf")));
 									Process process = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str) }
@@ -65,7 +65,7 @@ namespace CalveNex
 								try
 								{
 									string str1 = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str1 = str1.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\nvmoduletracker.inf"));
+									str1 = str1.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\nvmoduletracker.inf")));
 									Process process1 = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str1) }
@@ -85,7 +85,7 @@ namespace CalveNex
 								try
 								{
 									string str2 = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str2 = str2.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\NVSWCFilter.inf"));
+									str2 = str2.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\NVSWCFilter.inf")));
 									Process process2 = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str2) }
@@ -105,7 +105,7 @@ namespace CalveNex
 								try
 								{
 									string str3 = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str3 = str3.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\nvvad.inf"));
+									str3 = str3.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\nvvad.inf")));
 									Process process3 = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str3) }
@@ -125,7 +125,7 @@ namespace CalveNex
 								try
 								{
 									string str4 = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str4 = str4.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\nvvhci.inf"));
+									str4 = str4.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\nvvhci.inf")));
 									Process process4 = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str4) }
@@ -145,7 +145,7 @@ namespace CalveNex
 								try
 								{
 									string str5 = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str5 = str5.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\nvpcf.inf"));
+									str5 = str5.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\nvpcf.inf")));
 									Process process5 = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str5) }
@@ -166,7 +166,7 @@ namespace CalveNex
 								try
 								{
 									string str6 = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-									str6 = str6.Replace("UNINSTALLAMD", string.Concat(getDirectories[i].ToString(), "\\nvppc.inf"));
+									str6 = str6.Replace("UNINSTALLAMD", PublishedInfName(string.Concat(getDirectories[i].ToString(), "\\nvppc.inf")));
 									Process process6 = new Process()
 									{
 										StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = string.Concat("/c ", str6) }

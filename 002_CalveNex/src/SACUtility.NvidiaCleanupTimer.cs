@@ -567,7 +567,7 @@ namespace CalveNex
                                     }
 
                                     // fname is empty only if GetFileName threw. The log line is
-                                    // skipped, but pnputil still runs on the full path.
+                                    // skipped, but pnputil still runs on the package.
                                     if (fname != string.Empty)
                                     {
                                         outputTextBox.AppendText(("[" + (DateTime.Now.ToString("HH:mm:ss") + ("] GPU: Uninstalling graphics driver *.Inf file from DriverStore: " + (fname + "\r\n")))));
@@ -575,9 +575,9 @@ namespace CalveNex
                                     try
                                     {
                                         argContent = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-                                        // pnputil gets the full .inf path from the DriverStore,
-                                        // not a published oemNN.inf name.
-                                        argContent = argContent.Replace("UNINSTALLAMD", files[j].ToString());
+                                        // pnputil gets the published oemNN.inf name of the
+                                        // DriverStore .inf.
+                                        argContent = argContent.Replace("UNINSTALLAMD", PublishedInfName(files[j].ToString()));
                                         Process RegImp = new Process { StartInfo = { UseShellExecute = false, CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden, FileName = "cmd.exe", Arguments = "/c " + argContent } };
                                         RegImp.Start();
                                         RegImp.WaitForExit(8000);

@@ -57,9 +57,9 @@ namespace CalveNex
                                     try
                                     {
                                         string RemovePNPInf = "PNPUTIL /delete-driver \"UNINSTALLAMD\" /uninstall /force";
-                                        // The full .inf path is placed inside the quotes of the
-                                        // pnputil command.
-                                        RemovePNPInf = RemovePNPInf.Replace("UNINSTALLAMD", InfArray[x].ToString());
+                                        // The .inf's published name is placed inside the quotes
+                                        // of the pnputil command.
+                                        RemovePNPInf = RemovePNPInf.Replace("UNINSTALLAMD", PublishedInfName(InfArray[x].ToString()));
                                         Process procInf = new Process
                                         {
                                             StartInfo = { UseShellExecute = false, CreateNoWindow = true, FileName = "cmd.exe", Arguments = "/c " + RemovePNPInf, WindowStyle = ProcessWindowStyle.Hidden }

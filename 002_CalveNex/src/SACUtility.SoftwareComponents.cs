@@ -551,8 +551,20 @@ namespace CalveNex
         }
 
         /// <summary>
+        /// pnputil /delete-driver takes a driver package's published name (oemNN.inf), not a path
+        /// in the driver store. The store folder's key under DriverDatabase\DriverPackages holds
+        /// that name as its default value; without such a key the path is returned as given.
+        /// </summary>
+        public static string PublishedInfName(string storeInfPath)
+        {
+            RegistryKey packageKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\DriverDatabase\DriverPackages\" + Path.GetFileName(Path.GetDirectoryName(storeInfPath)));
+            return packageKey?.GetValue(string.Empty) as string ?? storeInfPath;
+        }
+
+        /// <summary>
         /// Collects each install package whose DrvStoreInfPath file exists, then runs pnputil to
-        /// delete and uninstall that driver. The product name is logged first when one was read.
+        /// delete and uninstall that driver by its published name. The product name is logged
+        /// first when one was read.
         /// </summary>
         void RemoveAMDRadeonSoftwareWithKey()
         {
@@ -631,7 +643,7 @@ namespace CalveNex
                         {
                             var P = new Process
                             {
-                                StartInfo = { UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true, RedirectStandardError = true, FileName = "cmd.exe", Arguments = @"/c pnputil /delete-driver """ + CBArray.Items[i] + @""" /uninstall /force" }
+                                StartInfo = { UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true, RedirectStandardError = true, FileName = "cmd.exe", Arguments = @"/c pnputil /delete-driver """ + PublishedInfName(CBArray.Items[i].ToString()) + @""" /uninstall /force" }
                             };
                             P.Start();
                             // Each pnputil run is capped at 8 seconds before the next package
